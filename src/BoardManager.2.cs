@@ -11,6 +11,7 @@ namespace Mystic
 {
 	namespace PhotoAlbum
 	{
+		using PhotoType = Mystic.PhotoAlbum.Component.PhotoType;
 		public class BoardManager : MonoBehaviour
 		{
 			public PhotoType juminType;
@@ -25,7 +26,7 @@ namespace Mystic
 			public void BackToPreviousScene()
 			{
 				Audio.StartSfx (Constants.AUDIO.SFX.DIGI_COWBELL);
-				if(Extra.ExtraMode) {
+				if(Control.Extra.ExtraMode) {
 					Level.LoadScene (Constants.LEVELS.EXTRA, true);
 				} else {
 					Level.LoadScene (Constants.LEVELS.MAIN_MENU, true);

@@ -11,7 +11,7 @@ using Mystic.Control;
 using Mystic.Localization;
 using Mystic.SpriteControl;
 using Mystic.Threading;
-using Mystic.Chat.Command.Controller.Arbiter;
+using static Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic
 {
@@ -197,7 +197,7 @@ namespace Mystic
 					_phoneCall.TerminateCall ();
 				}
 
-				Extra.ExtraPhoneSelect = false;
+				Control.Extra.ExtraPhoneSelect = false;
 			}
 		}
 	}

@@ -5,7 +5,7 @@ using TMPro;
 
 using Mystic.Threading;
 using Mystic.Chat.Command;
-using Mystic.Chat.Command.Controller.Arbiter;
+using static Mystic.Chat.Command.Controller.Arbiter;
 using Mystic.Config;
 using Mystic.Control;
 

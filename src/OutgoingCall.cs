@@ -13,6 +13,7 @@ using Mystic.Cloud.Save;
 using Mystic.Phone.Archive;
 using Mystic.ChatroomList;
 using CloudPhoneCall = Mystic.Cloud.Save.PhoneCall;
+using Manager = Mystic.Cloud.Manager;
 
 namespace Mystic
 {

@@ -15,6 +15,7 @@ namespace Mystic
 	{
 		namespace Save
 		{
+			using RealTime = Mystic.TimeZone.RealTime;
 			/// <summary>
 			/// DynamoDB record for one save slot. The hash key S_ID combines the user id and the
 			/// slot index, so each user has one record per slot.

@@ -11,6 +11,7 @@ namespace Mystic
 	{
 		namespace Save
 		{
+			using RealTime = Mystic.TimeZone.RealTime;
 			/// <summary>
 			/// Per-NPC message state. DatedUids maps each uid to the UTC time string at which it
 			/// unlocks.
@@ -155,17 +156,17 @@ namespace Mystic
 					return addCount;
 				}
 
-				public List<Heart> AppendNeededHearts (List<Heart> heartData)
+				public List<Storage.Temporary.Heart> AppendNeededHearts (List<Storage.Temporary.Heart> heartData)
 				{
 					if (!HasValidHeartUids ()) {
 						HeartUids = new List<string> ();
 					}
 				
-					List<Heart> heartsToSet = new List<Heart> ();
+					List<Storage.Temporary.Heart> heartsToSet = new List<Storage.Temporary.Heart> ();
 
 					// Each uid is returned at most once across calls, because it is recorded as
 					// soon as it is returned.
-					foreach (Heart heart in heartData) {
+					foreach (Storage.Temporary.Heart heart in heartData) {
 						string uid = heart.Uid;
 
 						if (!HeartUids.Contains (uid)) {

@@ -21,6 +21,7 @@ using System.Collections.Generic;
 
 namespace Mystic.AfterEnding
 {
+	using Extra = Mystic.Control.Extra;
 	/// <summary>
 	/// Scene controller for the after-ending menu; selectEnding is the shared key
 	/// ("h","g","s","y","j","se1","se2") that CharacterEndingPanel and SecretEndingPanel read when

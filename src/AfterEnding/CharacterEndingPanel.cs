@@ -38,7 +38,7 @@ namespace Mystic.AfterEnding
 		{
 			int hgCost = HOURGLASS_COST.AFTER_ENDING.UNLOCK_AFTER_ENDING;
 			Chatroom chatRoom = new Chatroom();
-			Script script = null;
+			Archive.Script script = null;
 
             Audio.StartSfx(Constants.AUDIO.SFX.MUSIC_HARP_QUESTION);
 

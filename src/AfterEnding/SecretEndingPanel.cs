@@ -1,5 +1,4 @@
 using Mystic.AfterEnding.Component;
-using Mystic.AMG.DataModels;
 using Mystic.Archive;
 using Mystic.ChatroomList;
 using Mystic.Cloud;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using Mystic.Config;
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 
 namespace Mystic.Archive
 {

@@ -8,7 +8,7 @@ namespace Mystic.Archive
 		/// The command match is case-insensitive and can occur anywhere in content. With brackets
 		/// required, the start token only has to appear somewhere, not next to the command.
 		/// </summary>
-		public static bool IsCommand(string content, string command, bool useBrackets)
+		public static bool IsCommand(string content, string command, bool useBrackets = false)
 		{
 			var contentCommandIndex = content.IndexOf(command, StringComparison.OrdinalIgnoreCase);
             var isCommand = contentCommandIndex != -1;

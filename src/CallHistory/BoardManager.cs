@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Mystic.Board;
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 using UnityEngine;
 using UnityEngine.UI;
 

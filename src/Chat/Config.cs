@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Constants = Mystic.Config.Constants;
 using Locality = Mystic.Localization.Locality;
 
 namespace Mystic.Chat

@@ -17,6 +17,7 @@ using Mystic.TimeZone;
 
 namespace Mystic.ChatHistory
 {
+	using Extra = Mystic.Control.Extra;
 	/// <summary>
 	/// Chat history screen: turns the player's cleared route flags into button states and a
 	/// per-character clear status, then opens the chosen route's day list.
@@ -65,7 +66,7 @@ namespace Mystic.ChatHistory
 		{
 			Extra.ExtraSelectScene = string.Empty;
 			Audio.StartSfx(Constants.AUDIO.SFX.DIGI_COWBELL);
-			Level.LoadScene(Constants.LEVELS.EXTRA, soft: true);
+			Level.LoadScene(Constants.LEVELS.EXTRA);
 		}
 
 		/// <summary>
@@ -147,7 +148,7 @@ namespace Mystic.ChatHistory
 			}
 			else
 			{
-				Level.LoadDayListScene(route.ToLower(), soft: true);
+				Level.LoadDayListScene(route.ToLower());
 			}
 		}
 

@@ -19,6 +19,8 @@ using Mystic.Native;
 using Mystic.Native.Push;
 using Mystic.Threading;
 using Mystic.TimeZone;
+using Arbiter = Mystic.Config.Arbiter;
+using Manager = Mystic.Cloud.Manager;
 
 namespace Mystic.ChatroomList
 {
@@ -177,7 +179,7 @@ namespace Mystic.ChatroomList
 							}
 						}
 
-						hasSeenAllChatroomsInToday = DialogueScriptSystem.HasSeenAllChatrooms(chatroomsToday, includeSpecial: true);
+						hasSeenAllChatroomsInToday = DialogueScriptSystem.HasSeenAllChatrooms(chatroomsToday, stopAtCheckpoint: true);
 						previousScript = user.GetCloudScriptByChatroom(chatroomChild);
 
 						if (previousScript == null)
@@ -338,7 +340,7 @@ namespace Mystic.ChatroomList
 					DialogueScriptSystem.CreateDialogueScriptIfNeeded(scriptName, false, true, chatroomChild, delegate(Cloud.Save.Script newScript)
 					{
 						Level.LoadVisualNovel(newScript, chatroomChild);
-					}, playStoryIntro: true, makeScriptActive: true);
+					});
 				});
 			}
 			else if (script == null)
@@ -358,7 +360,7 @@ namespace Mystic.ChatroomList
 						DialogueScriptSystem.CreateDialogueScriptIfNeeded(scriptName, false, true, chatroomChild, delegate(Cloud.Save.Script newScript)
 						{
 							Level.LoadVisualNovel(newScript, chatroomChild);
-						}, playStoryIntro: false, makeScriptActive: false);
+						});
 					});
 				}
 			}
@@ -482,7 +484,7 @@ namespace Mystic.ChatroomList
                 {
                 	UserInterface.ShowPopup("Room no longer available!", delegate
 					{
-						Level.LoadScene(Constants.LEVELS.DAY_LIST, soft: true);
+						Level.LoadScene(Constants.LEVELS.DAY_LIST);
 					}, null, -1, false, false, true);
                 }
             });

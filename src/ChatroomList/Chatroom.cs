@@ -4,7 +4,6 @@ using UnityEngine;
 using Mystic.Archive;
 using Mystic.Phone;
 using Mystic.Localization;
-using Mystic.Extensions;
 using Mystic.Config;
 
 namespace Mystic.ChatroomList

@@ -12,9 +12,9 @@ using Mystic.Threading;
 using Mystic.WebService;
 using Mystic.Component;
 using Mystic.Cloud.SubManager;
-using Mystic.Utility;
 using Mystic.Localization;
 using Mystic.TimeZone;
+using Arbiter = Mystic.Storage.Persistent.Arbiter;
 
 namespace Mystic.Cloud
 {

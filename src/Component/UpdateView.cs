@@ -1,6 +1,5 @@
 using DG.Tweening;
-using DG.Tweening.Plugins.Options;
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 using Mystic.Component.Transitory;
 using Mystic.Config;
 using Mystic.Config.Constants;

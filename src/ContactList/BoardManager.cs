@@ -4,7 +4,6 @@ using Mystic.Control;
 using Mystic.Layout;
 using Mystic.SpriteControl;
 using Mystic.ContactList.Component;
-using Mystic.Command.Param;
 using Mystic.Phone;
 using Mystic.Config;
 using System.Linq;

@@ -5,9 +5,9 @@ using Mystic.Component;
 using Mystic.Config;
 using System;
 using System.Linq;
-using Mystic.Chat.Command.Component;
 using Mystic.Chat.Command.Controller;
 using Mystic.Threading;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Control
 {

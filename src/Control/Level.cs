@@ -552,11 +552,11 @@ namespace Mystic.Control
                     Archive.Stem.VisualNovelManager.ParseScriptSections(chatroom.ArchiveScript);
 
                     Chat.Command.Controller.Messenger controller = new Chat.Command.Controller.Messenger(
-                        Classifier: Mystic.Archive.Stem.DialogueManager.ReadScriptAtSection(
+                        Mystic.Archive.Stem.DialogueManager.ReadScriptAtSection(
                             chatroom.Section
                         ),
-                        IsBackScript: false,
-                        DialogueBridgeCommands: Mystic.Archive.Stem.DialogueManager.ReadBridgeCommandsAtSection(
+                        false,
+                        Mystic.Archive.Stem.DialogueManager.ReadBridgeCommandsAtSection(
                             chatroom.ArchiveScript,
                             chatroom.Section
                         )

@@ -3,16 +3,11 @@ namespace Mystic.Control {
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using OctanerFront;
     using VoxelBusters.NativePlugins;
-    using VoxelBusters.NativePlugins.Internal;
-    using VoxelBusters.RuntimeSerialization;
     using VoxelBusters.Utility;
 
     using Mystic.Cloud;
     using Mystic.Control;
-    using Mystic.Data;
-    using Mystic.UI;
 
     using Constants = Mystic.Config.Constants;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Mystic.Control
 {
-    using Player = Mystic.Cloud.Manager.Player;
+    using static Mystic.Cloud.Manager;
     using Config = Mystic.Config;
     using Constants = Mystic.Config.Constants;
     using Save = Mystic.Cloud.Save;

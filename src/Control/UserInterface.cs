@@ -432,7 +432,7 @@ namespace Mystic.Control
         /// Shows the end-of-chat message once. Its action unlocks photos, saves progress and then
         /// runs GoBackAction on the main thread.
         /// </summary>
-        public static void ShowFinishedMessage(bool storyMode)
+        public static void ShowFinishedMessage(bool storyMode = false)
         {
             if (FindObjectsOfType<Chat.Component.FinishedMessage>().Length > 0)
             {
@@ -517,7 +517,7 @@ namespace Mystic.Control
                             {
                                 if (Extra.ExtraMode == false && Extra.AfterEndingMode == false)
                                 {
-                                    Cloud.SubManager.DialogueScriptSystem.SaveScriptState(finished: true);
+                                    Cloud.SubManager.DialogueScriptSystem.SaveScriptState(markAsSeen: true);
                                     if (Extra.AfterEndingMode == false)
                                     {
                                         Storage.Persistent.Arbiter.LoadSavedStartTime();
@@ -564,7 +564,7 @@ namespace Mystic.Control
         /// sends the captured lists to SaveToCloud, so a second display would only get empty data,
         /// which is why duplicates are blocked.
         /// </summary>
-        public static void ShowChatResultsDisplay(bool storyMode)
+        public static void ShowChatResultsDisplay(bool storyMode = false)
         {
             if (FindObjectsOfType<ChatResultsDisplay>().Length > 0)
             {
@@ -572,7 +572,7 @@ namespace Mystic.Control
             }
             var uiPrefab = Instantiate(Resources.Load("Prefabs/UI/ChatResultsDisplay")) as GameObject;
             var chatResults = uiPrefab.GetComponent<ChatResultsDisplay>();
-            List<Heart> heartData = Storage.Temporary.Arbiter.PopHearts();
+            List<Storage.Temporary.Heart> heartData = Storage.Temporary.Arbiter.PopHearts();
             List<string> selectData = Storage.Temporary.Arbiter.PopSelects();
             List<int> guestData = Storage.Temporary.Arbiter.PopGuests();
             int hourGlassCount = Storage.Temporary.Arbiter.HourGlassCount;
@@ -629,7 +629,7 @@ namespace Mystic.Control
                 }
             }
 
-            Sprite loadingImage = ChatroomList.GetRouteLoadingSprite(type);
+            Sprite loadingImage = SpriteControl.ChatroomList.GetRouteLoadingSprite(type);
 
             // With no sprite, the loading view stays instantiated but is never parented.
             if(loadingImage != null)
@@ -756,7 +756,7 @@ namespace Mystic.Control
             {
                 GameObject endingPrefab = Instantiate(Resources.Load("Prefabs/UI/GameOverImage")) as GameObject;
                 Image endImage = endingPrefab.GetComponent<Image>();
-                endImage.sprite = endingHolder.CreateSpriteFromTexture2D();
+                endImage.sprite = PhotoTexture.CreateSpriteFromTexture2D(endingHolder);
                 Canvas maxCanvas = GetHighestOrderCanvas(false);
                 endingPrefab.transform.SetParent(maxCanvas.transform, false);
             }

@@ -5,7 +5,6 @@ using Mystic.Config;
 using Mystic.Control;
 using Mystic.DayList.Component;
 using Mystic.Layout;
-using Mystic.StoryVariable;
 using Mystic.Threading;
 using System.Collections.Generic;
 using UnityEngine;

@@ -6,7 +6,6 @@ using Mystic.Cloud;
 using Mystic.Cloud.Client;
 using Mystic.Config;
 using Mystic.Control;
-using Mystic.StoryVariable;
 
 namespace Mystic.DayList
 {
@@ -30,7 +29,7 @@ namespace Mystic.DayList
 		{
 			// Extra mode with a selected route lists common days only for routes starting with c
 			// or f, then the route's extra days, capped at day 12.
-			if (SelectRoute != null && Extra.ExtraMode)
+			if (SelectRoute != null && Control.Extra.ExtraMode)
 			{
                 int thisDay = 12;
 

@@ -8,6 +8,7 @@ using Mystic.TimeZone;
 
 namespace Mystic.EmailBox
 {
+	using RealTime = Mystic.TimeZone.RealTime;
 	/// <summary>
 	/// Works out when guest replies arrive, in UTC game time.
 	/// </summary>

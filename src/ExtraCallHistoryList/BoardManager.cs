@@ -14,9 +14,11 @@ using Mystic.Phone;
 using Mystic.SpriteControl;
 using Mystic.Threading;
 using Mystic.Board;
+using PhoneCall = Mystic.Cloud.Save.PhoneCall;
 
 namespace Mystic.ExtraCallHistoryList
 {
+    using Extra = Mystic.Control.Extra;
     public class BoardManager : BaseScroll
     {
 

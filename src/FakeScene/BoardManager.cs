@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Mystic.Combat;
 using Mystic.Config;
 using Mystic.Cloud;
 using Mystic.Control;

@@ -18,14 +18,12 @@ using Amazon.S3.Model;
 
 using Mystic.Component;
 using Mystic.Threading;
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 using Mystic.Storage;
 using Mystic.Storage.Cache;
-using Mystic.Network;
 using Mystic.Localization;
 using Mystic.Config;
 using Mystic.Control;
-using Mystic.Animation;
 
 using TMPro;
 

@@ -9,6 +9,7 @@ using Mystic.Threading;
 using Mystic.SpriteControl;
 using System;
 using TMPro;
+using SubManager = Mystic.Cloud.SubManager;
 
 namespace Mystic.MemberProfile
 {
@@ -56,7 +57,7 @@ namespace Mystic.MemberProfile
             Image uiSprite = profileName.GetComponent<Image>();
 
             profileFace.sprite = NpcFace.profileFace[npcInfo];
-            profileBackground.sprite = SubManager.MemberProfileSystem.GetProfileImage(profileType);
+            profileBackground.sprite = SubManager.MemberProfileSystem.GetProfileImage(profileType, false);
             profileText.text = NpcFace.profileText[npcInfo];
             // Drops the last character of the stored text; an empty string here would make Remove
             // throw.

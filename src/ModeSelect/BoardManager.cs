@@ -75,7 +75,7 @@ namespace Mystic.ModeSelect
 			{
 				player.User = newUser;
 			});
-			Extra.ExtraMode = false;
+			Control.Extra.ExtraMode = false;
 			Audio.PlayBgm(Constants.AUDIO.BGM.CHAT, false);
 
 			if (player != null)

@@ -5,14 +5,10 @@ using Mystic.Cloud;
 using Mystic.Cloud.Save;
 using Mystic.Config;
 using Mystic.Control;
-using Mystic.Event;
-using Mystic.GameObjects;
-using Mystic.Master;
 using Mystic.Phone.Archive;
 using Mystic.Localization;
 using Mystic.ChatroomList;
 using Mystic.PartyEmail.Statement;
-using Mystic.Sound;
 
 
 namespace Mystic.PartyEmail {

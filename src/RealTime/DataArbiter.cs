@@ -14,6 +14,7 @@ using Mystic.Threading;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
+using BoardManager = Mystic.MainMenu.BoardManager;
 
 namespace Mystic.RealTime {
 	/// <summary>

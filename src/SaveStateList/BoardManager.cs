@@ -7,7 +7,6 @@
  * RefreshList.
  */
 namespace Mystic.SaveStateList {
-  using GameDevWare.Serialization;
   using System;
   using System.Linq;
   using System.Collections.Generic;
@@ -25,7 +24,6 @@ namespace Mystic.SaveStateList {
   using Mystic.Component;
   using Manager = Mystic.Cloud.Manager;
   using Mystic.Cloud.Client;
-  using Mystic.Login.Component;
   using Mystic.SaveStateList.Component;
   using Mystic.Localization;
   using Mystic.Layout;

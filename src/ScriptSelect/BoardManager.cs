@@ -7,7 +7,6 @@
  * reopens the last file's section list.
  */
 namespace Mystic.ScriptSelect {
-  using GameDevWare.Serialization;
   using System;
   using System.IO;
   using System.Collections;
@@ -20,10 +19,11 @@ namespace Mystic.ScriptSelect {
   using Amazon.DynamoDBv2.Model;
 
   using Mystic.Archive;
-  using Mystic.Archive.Stem;
+  using static Mystic.Archive.Stem;
   using Mystic.Board;
   using Mystic.Chat;
   using Mystic.Chat.Command.Controller;
+  using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
   using Mystic.Component;
   using Mystic.Threading;
   using Mystic.Config;

@@ -20,6 +20,8 @@ namespace Mystic.Splash
 		// Use this for initialization
 		void Start () 
 		{
+			// The main-thread queue must exist before the first Enqueue on the login path.
+			Threading.MainThread.Construct();
 			StartCoroutine (StartFlow());
 		}
 

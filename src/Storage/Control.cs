@@ -24,7 +24,7 @@ namespace Mystic.Storage {
                 stream = File.Create (path);
 				bf.Serialize (stream, data);
 				stream.Close ();
-                return ErrorCode.OK;
+                return ErrorCode.Success;
             }
             catch (UnauthorizedAccessException e)
             {

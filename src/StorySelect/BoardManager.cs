@@ -1,4 +1,3 @@
-using ClientModels;
 using DG.Tweening;
 using Mystic.Cloud;
 using Mystic.Config;
@@ -12,8 +11,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-using IOS_Pickers;
-using Androids;
 
 namespace Mystic.StorySelect
 {

@@ -7,8 +7,6 @@ using Mystic.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 
-using IOS_Pickers;
-using Androids;
 
 namespace Mystic.Test
 {

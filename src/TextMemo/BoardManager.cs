@@ -13,6 +13,7 @@ using Mystic.Threading;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using TextMessage = Mystic.Cloud.Save.TextMessage;
 
 namespace Mystic.TextMemo
 {
@@ -52,7 +53,7 @@ namespace Mystic.TextMemo
 			};
 			
 			TextMessage savedMessengerData = Manager.GetCurrentTextMessage();
-			Extra.ExtraMode = false;
+			Control.Extra.ExtraMode = false;
 			GamePlay.InTestingMode = false;
 
 			// Without a current conversation the sub-header keeps its scene text instead of a

@@ -27,15 +27,15 @@ namespace Mystic.WebService
 			// must be assigned before that runs.
 			_canTryUnban = canTryUnban;
 
-			Manager.CreateNewPlayer(userId, token, new Action(()=> {
-				SaveState currentSaveState = Manager.Player.CurrentSaveState;
+			Cloud.Manager.CreateNewPlayer(userId, token, new Action(()=> {
+				SaveState currentSaveState = Cloud.Manager.Player.CurrentSaveState;
 
 				if (currentSaveState != null)
 				{
 					// Both checks run before the branch, so a repeated-entry match found here can
 					// turn an intended reset into unbanCallback.
 					bool hasBanValidTimestamps = HasBanValidTimestamps(currentSaveState);
-					bool hasBanValidScripts = HasBanValidScripts(Manager.Player.Scripts);
+					bool hasBanValidScripts = HasBanValidScripts(Cloud.Manager.Player.Scripts);
 
 					// 치팅으로 차단된 계정일 경우
 					if (hasBanValidTimestamps && hasBanValidScripts)
@@ -79,23 +79,23 @@ namespace Mystic.WebService
 				new UnityAction(delegate() {
 					// Logged before the reset so the old hourglass and heart values are still
 					// recorded.
-					Loggly.LogNotice("notice.banned_account", string.Format("!== UnbanAccount. reset all data(hourglass  : {0} -> 0, heart : {1} -> 0) ==!", Manager.Player.User.Hourglass, Manager.Player.User.LTH));
-					Manager.Player.User.UBANC = -1;
-					Manager.Player.User.Hourglass = 0;
-					Manager.Player.User.LTH = 0;
-					Manager.Player.User.SaveS3KeyName = string.Empty;
-					Manager.Player.User.PreviousSaveS3KeyName = string.Empty;
-					Manager.Player.UserIsDirty = true;
+					Loggly.LogNotice("notice.banned_account", string.Format("!== UnbanAccount. reset all data(hourglass  : {0} -> 0, heart : {1} -> 0) ==!", Cloud.Manager.Player.User.Hourglass, Cloud.Manager.Player.User.LTH));
+					Cloud.Manager.Player.User.UBANC = -1;
+					Cloud.Manager.Player.User.Hourglass = 0;
+					Cloud.Manager.Player.User.LTH = 0;
+					Cloud.Manager.Player.User.SaveS3KeyName = string.Empty;
+					Cloud.Manager.Player.User.PreviousSaveS3KeyName = string.Empty;
+					Cloud.Manager.Player.UserIsDirty = true;
 					// Local collections and storage are cleared only after the cleared user record
 					// has been saved.
-					Manager.Player.SaveIfDirty(delegate() { // Save
+					Cloud.Manager.Player.SaveIfDirty(delegate() { // Save
 						// clear data
-						Manager.Player.Scripts.Clear();
-						Manager.Player.TextMessages.Clear();
-						Manager.Player.Emails.Clear();
-						Manager.Player.CallHistory.Clear();
-						Manager.Player.Heart = new Heart();
-						Manager.Player.CurrentSaveState = SaveState.MakeFor(Manager.Player.User, 0, 1, Constants.ROUTES.COMMON_1, null, 0, "save data");
+						Cloud.Manager.Player.Scripts.Clear();
+						Cloud.Manager.Player.TextMessages.Clear();
+						Cloud.Manager.Player.Emails.Clear();
+						Cloud.Manager.Player.CallHistory.Clear();
+						Cloud.Manager.Player.Heart = new Heart();
+						Cloud.Manager.Player.CurrentSaveState = SaveState.MakeFor(Cloud.Manager.Player.User, 0, 1, Constants.ROUTES.COMMON_1, null, 0, "save data");
 						// resetCallback runs only after local data is deleted, and never on the NO
 						// branch.
 						Arbiter.DeleteAllData();

@@ -587,7 +587,7 @@ namespace Mystic.WebService
 
                 Cloud.Manager.CreateNewPlayer(userId, token, delegate ()
                 {
-                    Level.LoadScene(Constants.LEVELS.LOAD_ASSET, bypassLoadingView: true);
+                    Level.LoadScene(Constants.LEVELS.LOAD_ASSET);
                 });
             }
             else if (code == Constants.WEB_SERVICE.CODE.AUTH.LOGIN.BAN_USER)
@@ -658,7 +658,7 @@ namespace Mystic.WebService
                 {
                     yield return Manager.SaveSaveStates(delegate ()
                     {
-                        Level.LoadScene(Constants.LEVELS.LOAD_ASSET, bypassLoadingView: true);
+                        Level.LoadScene(Constants.LEVELS.LOAD_ASSET);
                     });
                 }
                 else
@@ -761,12 +761,12 @@ namespace Mystic.WebService
                                     {
                                         TimeCheckSystem.TryTimeZoneUpdate(delegate ()
                                         {
-                                            Level.LoadScene(Constants.LEVELS.LOAD_ASSET, bypassLoadingView: true);
+                                            Level.LoadScene(Constants.LEVELS.LOAD_ASSET);
                                         });
                                     }
                                     else
                                     {
-                                        Level.LoadScene(Constants.LEVELS.LOAD_ASSET, bypassLoadingView: true);
+                                        Level.LoadScene(Constants.LEVELS.LOAD_ASSET);
                                     }
                                 },
                                 null,

@@ -21,7 +21,7 @@ namespace Mystic.AfterEnding.Component
 
 		public NpcNameModule SetLabelImage(string type)
 		{
-			labelImage.sprite = PhotoAlbum.GetNpcTypeSprite(type);
+			labelImage.sprite = SpriteControl.PhotoAlbum.GetNpcTypeSprite(type);
 
 			return this;
 		}

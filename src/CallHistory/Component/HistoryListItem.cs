@@ -5,6 +5,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
+using PhoneCall = Mystic.Cloud.Save.PhoneCall;
 
 namespace Mystic.CallHistory.Component
 {

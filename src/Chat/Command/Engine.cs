@@ -1,5 +1,3 @@
-using Mystic.Chat.Command.Analyst;
-using Mystic.Chat.Command.Constant;
 using Mystic.Chat.Command.Controller;
 using Mystic.Chat.Command.Foundation;
 using Mystic.Config;

@@ -157,7 +157,7 @@ namespace Mystic.Chat.Command
 					// Retrieve command and perform
 					BaseCommand command = commandSet["Single"];
 					command.Perform();
-					Temporary.Arbiter.AddLine(command.Content);
+					Storage.Temporary.Arbiter.AddLine(command.Content);
 				}
 			}
 		}

@@ -6,6 +6,7 @@ using Mystic.Control;
 
 namespace Mystic.Chat.Command
 {
+	using Extra = Mystic.Control.Extra;
 	public static class Resolver
 	{
 		/// <summary>

@@ -60,7 +60,7 @@ namespace Mystic.Chat.Component
 			// Only the total is shown. For example, Zen 3 plus Jaehee 2 displays 5.
 			int total = tempAmounts[0] + tempAmounts[1] + tempAmounts[2] + tempAmounts[3] + tempAmounts[4];
 			this.sumAmountText.text = total.ToString();
-			this.hourGlassAmountText.text = Arbiter.HourGlassCount.ToString();
+			this.hourGlassAmountText.text = Storage.Temporary.Arbiter.HourGlassCount.ToString();
 
 			return this;
 		}

@@ -1,4 +1,4 @@
-using Mystic.Chat.Config;
+using static Mystic.Chat.Config;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

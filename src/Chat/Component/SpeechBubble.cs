@@ -8,9 +8,7 @@ using Mystic.Chat.Component;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Component.Speech;
 using DG.Tweening;
-using Mystic.Guild;
 using System.Collections.Generic;
-using Mystic.Game;
 using TMPro;
 using Mystic.Localization;
 

@@ -7,7 +7,6 @@ using Mystic.SpriteControl;
 using Mystic.Chat.Component;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Component.Speech;
-using Mystic.Guild;
 using TMPro;
 using Mystic.Localization;
 

@@ -6,6 +6,7 @@ using Mystic.Localization;
 using UnityEngine;
 using UnityEngine.UI;
 using Mystic.SpriteControl;
+using Fiddler = Mystic.Chat.Command.Fiddler;
 
 namespace Mystic.ChatroomList.Component
 {

@@ -7,6 +7,7 @@ using Mystic.Cloud.Save;
 using System;
 using Mystic.Config.Archives;
 using Mystic.Control;
+using Arbiter = Mystic.Storage.Persistent.Arbiter;
 
 namespace Mystic.Cloud.Client {
   public class DataFixModerator {
@@ -116,7 +117,7 @@ namespace Mystic.Cloud.Client {
     public static void FixFourthDayCorruptSaveState() {
       // The last available chatroom is treated as the checkpoint that sets the route; with none
       // available nothing is changed or saved.
-      var chatrooms = ListResolver.GetAvailableChatrooms(false, true);
+      var chatrooms = ChatroomList.ListResolver.GetAvailableChatrooms(false, true);
 
       // Gets last chatroom and sets it to player's route as if they completed the path
       if (chatrooms.Count > 0) {

@@ -17,7 +17,6 @@ using Amazon.S3;
 using Amazon.S3.Model;
 using Amazon.Runtime;
 using Amazon.CognitoIdentity;
-using Amazon.CognitoIdentity.Model;
 
 using Mystic;
 using Mystic.Control;
@@ -39,6 +38,7 @@ using Mystic.Native.Photo;
 using Mystic.WebService;
 using Mystic.Cloud.SubManager;
 using Arbiter = Mystic.Storage.Persistent.Arbiter;
+using PhoneCall = Mystic.Cloud.Save.PhoneCall;
 
 namespace Mystic.Cloud.Client
 {

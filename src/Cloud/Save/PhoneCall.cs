@@ -117,7 +117,7 @@ namespace Mystic.Cloud.Save
             // Set before Direction, but the Missed getter reports true only once Direction is
             // Incoming below.
             phoneCall.Missed = true;
-            phoneCall.DateTime = RealTime.ParseDateToString(callTime);
+            phoneCall.DateTime = TimeZone.RealTime.ParseDateToString(callTime);
             phoneCall.Direction = CallDirection.Incoming;
             // A new empty list, so this call never shares choices with another call.
             phoneCall.Selects = new List<string>();

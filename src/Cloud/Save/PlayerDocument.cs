@@ -7,6 +7,7 @@ using Mystic.Config;
 
 namespace Mystic.Cloud.Save
 {
+	using RealTime = Mystic.TimeZone.RealTime;
 	/// <summary>
     /// This is an email document that represents the email box progress of an user.
     /// </summary>

@@ -14,6 +14,7 @@ using Mystic.WebService;
 using Mystic.Threading;
 using Mystic.Localization;
 using Mystic.Native.Push;
+using Heart = Mystic.Storage.Temporary.Heart;
 
 namespace Mystic.Cloud.SubManager
 {

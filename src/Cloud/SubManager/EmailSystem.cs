@@ -10,8 +10,10 @@ using Mystic.Storage.Persistent;
 using Mystic.EmailBox;
 using Mystic.Native.Push;
 using Mystic.TimeZone;
+using Scheduler = Mystic.EmailBox.Scheduler;
 
 namespace Mystic.Cloud.SubManager {
+    using RealTime = Mystic.TimeZone.RealTime;
     /// <summary>
     /// Static helpers that schedule, delay, time out and repair NPC email replies, each email
     /// holding up to three response dates.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Mystic.Cloud.Save;
 using Mystic.Cloud.Client;
 using Mystic.Control;
-using Mystic.Archive.Stem;
+using static Mystic.Archive.Stem;
 using Mystic.Storage.Temporary;
 using Mystic.Layout;
 using Mystic.EmailBox;
@@ -16,6 +16,7 @@ using Mystic.Config;
 using Mystic.Native.Push;
 using System.Collections;
 using TextMessage = Mystic.Cloud.Save.TextMessage;
+using Heart = Mystic.Storage.Temporary.Heart;
 
 namespace Mystic.Cloud.SubManager {
    

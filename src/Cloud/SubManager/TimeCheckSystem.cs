@@ -13,6 +13,7 @@ using UnityEngine;
 
 namespace Mystic.Cloud.SubManager
 {
+    using RealTime = Mystic.TimeZone.RealTime;
     public class TimeCheckSystem
     {
         /// <summary>
@@ -198,7 +199,7 @@ namespace Mystic.Cloud.SubManager
                         );
                     }
                     ));
-                }, force: true);
+                }, needAutoSaveData: true);
             });
         }
 

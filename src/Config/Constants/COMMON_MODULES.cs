@@ -385,7 +385,8 @@ namespace Mystic.Config.Constants
 
     public static class ENCRYPT
     {
-        public static readonly string KEY = "ENCRYPTION_KEY_PLACEHOLDER";
+        // A development key made for these machines; the account service stand-in decrypts with it.
+        public static readonly string KEY = "bno6LSiGxQ8csoUVcmM8sdju70LiHopF/nTPUuQe4lU=";
     }
 
     /// <summary>

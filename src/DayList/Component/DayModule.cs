@@ -1,7 +1,6 @@
 using System;
 using Mystic.Cloud;
 using Mystic.Cloud.Client;
-using Mystic.StoryVariable;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using Mystic.Cloud.SubManager;
 using Mystic.Config.Constants;
 using Mystic.Control;
 using Mystic.DayList;
-using Mystic.Layout.Shell;
 using Mystic.Localization;
 using Mystic.PartyEmail.Statement;
 using Mystic.SpriteControl;

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using Mystic;
-using Mystic.Cloud.Manager;
-using Mystic.Cloud.Model;
+using static Mystic.Cloud.Manager;
 using Mystic.Component;
 using Mystic.Config;
 using Mystic.Control;

@@ -159,7 +159,7 @@ public class Arbiter {
     /// seconds ahead or any past date gives false.
     /// </summary>
     private static bool IsMessageExpired(DateTime deployTime) {
-            DateTime currentTime  = RealTime.GetUtcNow(true);
+            DateTime currentTime  = TimeZone.RealTime.GetUtcNow(true);
             double diffSeconds = (deployTime - currentTime).TotalSeconds;
 
             return (diffSeconds > 60.0);

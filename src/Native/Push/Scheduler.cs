@@ -7,7 +7,7 @@ using Mystic.Cloud.Client;
 using Mystic.Cloud.Save;
 using Mystic.ChatroomList;
 using Mystic.Config;
-using Mystic.Archive.Stem;
+using static Mystic.Archive.Stem;
 using Mystic.TimeZone;
 
 namespace Mystic.Native.Push {

@@ -7,7 +7,6 @@ using Mystic.Cloud;
 using Mystic.ChatroomList;
 using Mystic.Archive;
 using Mystic.TimeZone;
-using Mystic.Tracking;
 
 namespace Mystic.Phone.Archive {
 public class Manager : BaseManager {

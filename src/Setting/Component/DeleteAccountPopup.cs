@@ -1,4 +1,4 @@
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 using Mystic.Component;
 using Mystic.Control;
 using Mystic.Localization;

@@ -1,5 +1,5 @@
 using System;
-using Mystic.Cloud.Manager;
+using static Mystic.Cloud.Manager;
 using Mystic.Component;
 using Mystic.Control;
 using Mystic.Localization;

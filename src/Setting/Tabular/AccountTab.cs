@@ -13,7 +13,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System.Collections;
-using Constants = Mystic.Config.Constants;
 using Manager = Mystic.Cloud.Manager;
 using Arbiter = Mystic.Storage.Persistent.Arbiter;
 

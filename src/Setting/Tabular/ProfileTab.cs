@@ -20,7 +20,7 @@ namespace Mystic.Setting.Tabular {
   /// </summary>
   public class ProfileTab : BaseTab {
 
-    public Arbiter nativePhotoArbiter;
+    public Native.Photo.Arbiter nativePhotoArbiter;
     public InputPopup nameInputPopup;
     public Button updateImageButton;
     public Button updateNameButton;

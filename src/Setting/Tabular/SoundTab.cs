@@ -2,7 +2,7 @@ namespace Mystic.Setting.Tabular
 {
 	using Config;
 	using Control;
-	using Component.Tabular;
+	using Mystic.Component.Tabular;
 	using UnityEngine;
 	using UnityEngine.UI;
 

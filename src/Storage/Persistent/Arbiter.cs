@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using Constants = Mystic.Config.Constants;
 using Manager = Mystic.Cloud.Manager;
-using Player = Mystic.Cloud.Player;
+using Player = Mystic.Cloud.Client.Player;
 using Save = Mystic.Cloud.Save;
 
 namespace Mystic.Storage.Persistent

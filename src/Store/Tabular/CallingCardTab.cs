@@ -13,7 +13,6 @@ using Mystic.Control;
 using Mystic.Localization;
 using Mystic.SpriteControl;
 
-using Constants = Mystic.Config.Constants;
 
 namespace Mystic.Store.Tabular
 {

@@ -5,6 +5,7 @@ using Mystic.Config;
 using Mystic.Config.Constants;
 using System;
 using System.Collections.Generic;
+using Script = Mystic.Archive.Script;
 
 namespace Mystic.TextMemo.Archive
 {

@@ -7,9 +7,11 @@ using Mystic.SpriteControl;
 using Mystic.TimeZone;
 using UnityEngine;
 using UnityEngine.UI;
+using TextMessage = Mystic.Cloud.Save.TextMessage;
 
 namespace Mystic.TextMemo.Component
 {
+	using Archive = Mystic.Archive;
 	public class PreviewModule : MonoBehaviour
 	{
 		public Button mainButton;		
@@ -129,7 +131,7 @@ namespace Mystic.TextMemo.Component
 			
 			mainButton.onClick.AddListener(delegate
 			{
-				Level.LoadTextMessageScene(textMessage);
+				Control.Level.LoadTextMessageScene(textMessage);
 			});
 			
 			return this;			

@@ -5,7 +5,6 @@ using UnityEngine;
 using Mystic.Chat.Command.Foundation;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Threading;
-using Mystic.Change;
 
 namespace Mystic.Chat.Command.Controller
 {

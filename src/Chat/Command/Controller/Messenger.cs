@@ -31,13 +31,13 @@ namespace Mystic.Chat.Command.Controller
                          bool calculateDepth = false,
                          OrderedDictionary bridgeCommands = null)
         {
-            this.CommandEngine = new Controller.Engine
+            this.CommandEngine = new Command.Engine
             {
-                CommandList = new Controller.Listing(mainQueue, calculateDepth, bridgeCommands),
+                CommandList = new Command.Listing(mainQueue, calculateDepth, bridgeCommands, true),
                 ParentController = this
             };
 
-            this.Config = new Controller.Config
+            this.Config = new Chat.Config
             {
                 IsSkipping = false,
                 CanContinue = true,

@@ -4,24 +4,21 @@ using System.Collections.Generic;
 using System.Linq;
 using Mystic.Animate;
 using Mystic.Archive;
-using Mystic.Archive.Stem;
+using static Mystic.Archive.Stem;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Command.Foundation;
-using Mystic.Chat.Command.Model;
 using Mystic.Cloud;
 using Mystic.Cloud.Save;
-using Mystic.Commands;
 using Mystic.Config;
 using Mystic.Control;
 using Mystic.Discussion;
 using Mystic.Phone;
 using Mystic.Storage;
-using Mystic.Storage.Communication;
 using Mystic.Threading;
 using Mystic.TimeZone;
 using UnityEngine;
 using Arbiter = Mystic.Storage.Temporary.Arbiter;
-using General = Mystic.Chat.Command.Foundation.General;
+using General = Mystic.Chat.Command.Controller.General;
 
 namespace Mystic.Chat.Command.Controller {
     /// <summary>
@@ -171,7 +168,7 @@ namespace Mystic.Chat.Command.Controller {
                 }
             }
             else if (!hasNoPreviousAnswers &&
-                     !Extra.ExtraMode)
+                     !Control.Extra.ExtraMode)
             {
                 CommandEngine.CommandList.PushCommandQueueOn(selectAlreadyAnswered.Value.SubCommands);
                 selectAlreadyAnswered.Value.Perform();

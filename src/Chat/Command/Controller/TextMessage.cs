@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using Mystic.Animate;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Command.Foundation;
-using Mystic.Chat.Command.Model;
 using Mystic.Chat.Component;
 using Mystic.Cloud;
 using Mystic.Cloud.Save;
 using Mystic.Config;
 using Mystic.Control;
 using Mystic.Discussion;
-using Mystic.Storage.Communication;
 using Mystic.Storage.Temporary;
 using Mystic.ChatroomList;
 using Mystic.SpriteControl;
@@ -19,11 +17,12 @@ using Mystic.TimeZone;
 using UnityEngine;
 using UnityEngine.UI;
 using Arbiter = Mystic.Storage.Temporary.Arbiter;
-using General = Mystic.Chat.Command.Foundation.General;
+using General = Mystic.Chat.Command.Controller.General;
 using TextMessage = Mystic.Cloud.Save.TextMessage;
-using Constants = Mystic.Config.Constants;
+using CommandControl = Mystic.Archive.CommandControl;
 
 namespace Mystic.Chat.Command.Controller {
+    using RealTime = Mystic.TimeZone.RealTime;
     /// <summary>
     /// Replays a text-message thread: cached lines are rebuilt as bubbles, and lines only appear
     /// once their dated uid is in the past.
@@ -91,7 +90,7 @@ namespace Mystic.Chat.Command.Controller {
                     // plus effect when first checking text message, not re-looking
                     if (isNewest) {
                         Mystic.Animate.Control.ShowHeartPlus(positive, route);
-                        Arbiter.AddHeart(uniqueId, route, type);
+                        Storage.Temporary.Arbiter.AddHeart(uniqueId, route, type);
                     }
                 }
             }
@@ -190,8 +189,8 @@ namespace Mystic.Chat.Command.Controller {
                             speakerText = splitPacket[0];
                             imgName = Formatter.RemoveBrackets(splitPacket[2].Trim());
 
-                            Arbiter.AddPhoto(imgName);
-                            Manager.Player.UnlockPhotosAsync(Arbiter.PopPhotos());
+                            Storage.Temporary.Arbiter.AddPhoto(imgName);
+                            Manager.Player.UnlockPhotosAsync(Storage.Temporary.Arbiter.PopPhotos());
                             AddImg(speakerText, imgName, uid, 0);
                         }
                     }

@@ -1,28 +1,27 @@
 using System;
 using System.Collections.Generic;
 using Mystic.Archive;
-using Mystic.Archive.Stem;
+using static Mystic.Archive.Stem;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Command.Foundation;
-using Mystic.Chat.Command.Model;
 using Mystic.Cloud;
 using Mystic.Cloud.Save;
 using Mystic.Config;
 using Mystic.Control;
 using Mystic.Discussion;
-using Mystic.Storage.Communication;
 using Mystic.Storage.Temporary;
 using Mystic.ChatroomList;
-using Mystic.Commands;
 using Mystic.SpriteControl;
 using Mystic.VisualNovel;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Arbiter = Mystic.Storage.Temporary.Arbiter;
-using General = Mystic.Chat.Command.Foundation.General;
+using General = Mystic.Chat.Command.Controller.General;
 using Chatroom = Mystic.ChatroomList.Chatroom;
+using Manager = Mystic.Cloud.Manager;
 
 namespace Mystic.Chat.Command.Controller {
+    using Extra = Mystic.Control.Extra;
     /// <summary>
     /// Visual-novel scene controller: portraits, speaker box, voices per character setting, and
     /// route branches.

@@ -29,7 +29,7 @@ namespace Mystic.Chat.Command.Foundation
         public override void Perform()
         {
             string speaker = name.ToLower();
-            Arbiter.Current.AddGuest(speaker);
+            Controller.Arbiter.Current.AddGuest(speaker);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 
 using Mystic.Chat.Command.Controller;
 using Mystic.Config;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Chat.Command.Foundation
 {

@@ -6,6 +6,7 @@ using Mystic.Config;
 using Mystic.Threading;
 
 using UnityEngine;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Chat.Command.Foundation
 {

@@ -13,7 +13,7 @@ namespace Mystic.Chat.Command.Foundation
         {
             Animate.Control.FadeOut();
             // The next command waits 2 seconds while the fade runs.
-            Arbiter.Current.Config.CalculateCommandTime(2f);
+            Controller.Arbiter.Current.Config.CalculateCommandTime(2f);
         }
     }
 }

@@ -4,6 +4,7 @@ using Mystic.Component;
 using Mystic.Config;
 using Mystic.Localization;
 using Mystic.Threading;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Chat.Command.Foundation
 {

@@ -29,7 +29,7 @@ namespace Mystic.Chat.Command.Foundation
 
         public override void Perform()
         {
-            Messenger controller = Arbiter.MessengerController;
+            Messenger controller = Controller.Arbiter.MessengerController;
 
             if (controller != null)
             {

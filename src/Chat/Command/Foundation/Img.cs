@@ -1,5 +1,6 @@
 using Mystic.Chat.Command.Controller;
 using Mystic.Config;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Chat.Command.Foundation
 {

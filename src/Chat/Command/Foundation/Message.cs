@@ -1,12 +1,12 @@
 using System.Collections;
 
-using Mystic.Chat.Command.Constant;
 using Mystic.Chat.Command.Controller;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Config;
 using Mystic.Threading;
 
 using UnityEngine;
+using Arbiter = Mystic.Chat.Command.Controller.Arbiter;
 
 namespace Mystic.Chat.Command.Foundation
 {

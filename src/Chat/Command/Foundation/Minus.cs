@@ -28,7 +28,7 @@ namespace Mystic.Chat.Command.Foundation
         {
             if (route != null)
             {
-                Arbiter.Current.ShowHeartAnimation(false, route, uniqueId, Constants.HEART.MINUS);
+                Controller.Arbiter.Current.ShowHeartAnimation(false, route, uniqueId, Constants.HEART.MINUS);
             }
         }
     }

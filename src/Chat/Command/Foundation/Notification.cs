@@ -62,7 +62,7 @@ namespace Mystic.Chat.Command.Foundation
                     translatedName = Manager.GetPlayerName();
                 }
 
-                Messenger controller = Arbiter.MessengerController;
+                Messenger controller = Controller.Arbiter.MessengerController;
                 if (controller != null)
                 {
                     controller.AddNotification(string.Format(announcement, translatedName));

@@ -32,7 +32,7 @@ namespace Mystic.Chat.Command.Foundation
                 if (phoneImages.ContainsKey(name))
                 {
                     // retrieves asset from phone controller based on background name
-                    Messenger controller = Arbiter.MessengerController;
+                    Messenger controller = Controller.Arbiter.MessengerController;
                     controller.ApplyPhoneBg(phoneImages[name]);
                 }
             }

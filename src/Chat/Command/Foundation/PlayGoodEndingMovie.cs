@@ -23,7 +23,7 @@ namespace Mystic.Chat.Command.Foundation
 		/// </summary>
 		public override void Perform()
 		{
-			VisualNovel visualNovelController = Arbiter.VisualNovelController;
+			Controller.VisualNovel visualNovelController = Arbiter.VisualNovelController;
 			Messenger messengerController = Arbiter.MessengerController;
 
 			if (visualNovelController != null)
@@ -61,7 +61,7 @@ namespace Mystic.Chat.Command.Foundation
 		{
 			// The text between the first and second delimiters picks the movie; a line with no
 			// delimiter throws IndexOutOfRangeException here, while construction is still running.
-			string uidParams = Formatter.RemoveBrackets(Content).Split(Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER)[1].Trim();
+			string uidParams = Formatter.RemoveBrackets(Content).Split(Mystic.Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER)[1].Trim();
 			endingMovie = "aDQDF8iRhJA";
 
 			// "v" and "u" each pick their own video ID; anything else keeps the default ID.

@@ -19,7 +19,7 @@ namespace Mystic.Chat.Command.Foundation
 		{
 			this.uniqueId = uniqueId;
 			string clean = Formatter.RemoveBrackets(content);
-			string[] parts = clean.Split(Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER);
+			string[] parts = clean.Split(Mystic.Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER);
 
 			if (parts.Length > 1)
 			{
@@ -33,7 +33,7 @@ namespace Mystic.Chat.Command.Foundation
 			{
 				// The true flag and HEART.PLUS mark this as a gain, shown for the given route and
 				// line uid.
-				Arbiter.Current.ShowHeartAnimation(true, route, uniqueId, Config.Constants.HEART.PLUS);
+				Arbiter.Current.ShowHeartAnimation(true, route, uniqueId, Mystic.Config.Constants.HEART.PLUS);
 			}
 		}
 	}

@@ -32,7 +32,7 @@ namespace Mystic.Chat.Command.Foundation
 			int textCount = controller.CommandEngine.CommandList.GetNextCommandTextCount();
 			controller.Config.CalculateCommandTime(0f, textCount);
 
-			Temporary.Arbiter.AddSelect(UniqueId);
+			Storage.Temporary.Arbiter.AddSelect(UniqueId);
 		}
 	}
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using Mystic.Archive;
 using Mystic.Control;
 using Mystic.Storage;
-using Mystic.Storage.Assets.Splicer;
 using Mystic.Config;
 
 namespace Mystic.Chat.Command.Foundation
@@ -34,7 +33,7 @@ namespace Mystic.Chat.Command.Foundation
 				// manager exists.
 				if (!GamePlay.InTestingMode && Stem.DialogueManager.IsPresent)
 				{
-					Temporary.Arbiter.AddTextMessage(npc, section, true);
+					Storage.Temporary.Arbiter.AddTextMessage(npc, section, true);
 				}
 			}
 			else

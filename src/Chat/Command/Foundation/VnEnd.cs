@@ -12,7 +12,7 @@ namespace Mystic.Chat.Command.Foundation
 		/// </summary>
 		public override void Perform()
 		{
-			VisualNovel visualNovelController = Arbiter.VisualNovelController;
+			Controller.VisualNovel visualNovelController = Arbiter.VisualNovelController;
 			if (visualNovelController != null)
 			{
 				visualNovelController.DismissStandings();

@@ -7,8 +7,8 @@ using Mystic.Chat.Command.Controller;
 using Mystic.ScriptSelect;
 using Mystic.Threading;
 using Mystic.Storage;
-using Mystic.Storage.Assets.Splicer;
 using System;
+using BoardManager = Mystic.ScriptSelect.BoardManager;
 
 namespace Mystic.Chat.Command.Foundation
 {
@@ -38,7 +38,7 @@ namespace Mystic.Chat.Command.Foundation
 					// existing one so its state is reused.
 					if (Arbiter.VisualNovelController == null)
 					{
-						Arbiter.VisualNovelController = new VisualNovel(commands, false, null, Chatroom.ActiveChatroom);
+						Arbiter.VisualNovelController = new Controller.VisualNovel(commands, false, null, Chatroom.ActiveChatroom);
 					}
 					else
 					{
