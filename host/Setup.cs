@@ -13,7 +13,7 @@ using UnityEngine.StandIn;
 
 namespace Host
 {
-    public static class Setup
+    public static partial class Setup
     {
         const string Ui = "UnityEngine.UI.";
         const string Tmp = "TMPro.TextMeshProUGUI";
@@ -33,7 +33,7 @@ namespace Host
             Prefabs();
             Registry.Placeholder("Sound/", typeof(AudioClip));
             Registry.Placeholder("PlayerProfile/", typeof(Texture2D));
-            ServiceStandIns.AccountService.Decrypt = text => new Mystic.Qrypt.Qryptor().Decrypt(text);
+            Services();
         }
 
         static ObjectSpec O(string name, params string[] types)
@@ -174,13 +174,14 @@ namespace Host
                         Panel(), Tray(),
                         O("emailModule", "Mystic.EmailBox.Component.EmailModule").Asset(),
                         O("pageNumberButton", "Mystic.EmailBox.Component.PageNumberButton", Ui + "Button").Asset(),
-                        O("conversationWindow", "Mystic.EmailBox.Component.ConversationWindow").Add(O("scrollContent", Ui + "VerticalLayoutGroup")),
+                        O("conversationWindow", "Mystic.EmailBox.Component.ConversationWindow").Inactive().Add(
+                            O("scrollContent", Ui + "VerticalLayoutGroup"), O("emailReplyWindow", "Mystic.EmailBox.Component.EmailReplyWindow").Inactive()),
                     } },
                 { "GuestList", new[]
                     {
                         Panel(), Tray(),
                         O("guestItem").Asset().Add(Button("Button")),
-                        O("guestDetail", "Mystic.GuestList.Component.GuestDetail"),
+                        O("guestDetail", "Mystic.GuestList.Component.GuestDetail").Inactive(),
                     } },
                 { "TextMessageList", new[] { Panel(), Tray(), O("previewModule", "Mystic.TextMemo.Component.PreviewModule").Asset() } },
                 { "TextMessage", new[] { Background() } },
@@ -261,8 +262,8 @@ namespace Host
                 Registry.Prefab("Prefabs/UI/" + name, O(name, Chat + name));
             }
             Registry.Prefab("Prefabs/UI/GameOverImage", O("GameOverImage", Ui + "Image"));
-            Registry.Prefab("Prefabs/TextMessage/PopUp", O("PopUp", Component + "TextMessagePopUp"));
-            Registry.Prefab("Prefabs/EmailBox/PopUp", O("PopUp", Component + "EmailPopUp"));
+            Registry.Prefab("Prefabs/TextMessage/PopUp", O("PopUp", Component + "TextMessagePopUp", Component + "SelfDestruction"));
+            Registry.Prefab("Prefabs/EmailBox/PopUp", O("PopUp", Component + "EmailPopUp", Component + "SelfDestruction"));
             Registry.Prefab("Prefabs/EmailBox/ReplyChoice", O("ReplyChoice", "Mystic.EmailBox.Component.ReplyChoice"));
             Registry.Prefab("Prefabs/Chat/CommandInvoker", O("CommandInvoker", "Mystic.Chat.Command.Invoker"));
             Registry.Prefab("Prefabs/Chat/NpcSpeech", Bubble("NpcSpeech", Chat + "SpeechBubble"));
@@ -288,7 +289,8 @@ namespace Host
             }
             foreach (var name in new[] { "General", "Chat", "TextMessage", "ChatroomList", "EmailBox", "TextMessageList", "PhotoAlbum", "Store", "SaveStateList", "VisualNovel" })
             {
-                Registry.Prefab("Prefabs/SpriteControl/" + name, O(name, "Mystic.SpriteControl." + name));
+                // MessageBase's bubble arrays: one sprite per speaker of the index map, then the default.
+                Registry.Prefab("Prefabs/SpriteControl/" + name, O(name, "Mystic.SpriteControl." + name).Length("speechBubbleSprites", 8).Length("speechCornerSprites", 8));
             }
         }
 
