@@ -1,0 +1,65 @@
+// The start program's stand-in for the story scene files: what each of these scenes holds beside its
+// board's own fields (see Setup.cs).
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.StandIn;
+
+namespace Host
+{
+    public static partial class Setup
+    {
+        static ObjectSpec[] DayListScene()
+        {
+            return new[]
+            {
+                Panel(), Tray(),
+                O("dayModule", "Mystic.DayList.Component.DayModule").Asset().Add(Button("startButton")),
+            };
+        }
+
+        static ObjectSpec[] ChatroomListScene()
+        {
+            return new[]
+            {
+                Panel(), Tray(),
+                O("hourItem", "Mystic.ChatroomList.Component.HourItem").Asset(),
+                O("roomItem", "Mystic.ChatroomList.Component.RoomItem").Asset(),
+                O("storyItem", "Mystic.ChatroomList.Component.StoryItem").Asset().Add(Button("button")),
+                O("cautionItem").Asset().Add(Button("Button")),
+                O("partyItem").Asset().Add(Button("Button")),
+                O("unlockNextDayItem").Asset(),
+            };
+        }
+
+        static void StoryScenes(Dictionary<string, ObjectSpec[]> scenes)
+        {
+            scenes["StorySelect"] = new[] { Panel(), Tray() };
+            scenes["DayList"] = DayListScene();
+            scenes["ChatroomList"] = ChatroomListScene();
+            scenes["Dialogue"] = new[] { Background(), O("hourglass").Asset(), O("inputButton", Ui + "Button", Ui + "Image", "UnityEngine.Animator") };
+            scenes["VisualNovel"] = new[] { Background() };
+            scenes["TextMessageList"] = new[] { Panel(), Tray(), O("previewModule", "Mystic.TextMemo.Component.PreviewModule").Asset() };
+            scenes["TextMessage"] = new[] { Background() };
+            scenes["ContactList"] = new[]
+                {
+                    Panel(), Tray(),
+                    O("contactListItem", "Mystic.ContactList.Component.ContactListItem").Inactive().Add(
+                        Button("CallButton"), O("phoneNumber", Ui + "Text")),
+                    O("scrollContentBumper").Inactive(),
+                    Button("callHistoryButton", "CallHistoryClick"),
+                };
+            scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick") };
+            scenes["PhoneCall"] = new[] { Background(), Button("playButton", "PlayClick"), Button("pauseButton", "PauseClick") };
+            scenes["RfaParty"] = new[]
+                {
+                    O("guestDisplay", "Mystic.RfaParty.Component.GuestDisplay").Length("digitSprites", 10).Add(O("guestImage", Ui + "Image").Asset()),
+                };
+            scenes["SaveStateList"] = new[] { Panel(), Tray(), O("stateSlot", "Mystic.SaveStateList.Component.StateSlot").Asset() };
+            scenes["ScriptSelect"] = new[]
+                {
+                    Button("koreanButton"), Button("englishButton"),
+                    O("actionElement", "Mystic.ScriptSelect.Component.ActionElement").Asset().Add(Button("actionButton1"), Button("actionButton2")),
+                };
+        }
+    }
+}
