@@ -43,7 +43,7 @@ namespace Host
         }
 
         /// <summary>Runs one command and then a short settle of frames; false ends the program.</summary>
-        static bool Run(string line)
+        public static bool Run(string line)
         {
             var parts = line.Split(new[] { ' ' }, 2);
             var command = parts[0].ToLowerInvariant();

@@ -10,7 +10,7 @@ namespace Mystic.Tests
 {
     static class Startup
     {
-        /// <summary>Every run gets its own empty data folder and the start program's registrations.</summary>
+        /// <summary>Every run gets its own empty data folder.</summary>
         [ModuleInitializer]
         internal static void Init()
         {

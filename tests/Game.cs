@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+namespace Mystic.Tests
+{
+    /// <summary>
+    /// Drives the game as the start program does: the same registry, frame loop and console
+    /// commands, on a fresh data folder for each start.
+    /// </summary>
+    static class Game
+    {
+        static bool registered;
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Ends the running game, gives it an empty data folder and starts it on the scene.</summary>
+        public static void Start(string scene)
+        {
+            if (!registered)
+            {
+                Engine.Message += Messages.Add;
+                Setup.RegisterAll();
+                registered = true;
+            }
+            Engine.Reset();
+            NewDataFolder();
+            Messages.Clear();
+            Engine.Start(scene);
+            Engine.Wait(0.5f);
+        }
+
+        public static void NewDataFolder()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "mystic-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            Environment.SetEnvironmentVariable("MYSTIC_DATA", data);
+        }
+
+        /// <summary>Runs console commands as a person would type them.</summary>
+        public static void Do(params string[] commands)
+        {
+            foreach (var command in commands)
+            {
+                Program.Run(command);
+            }
+        }
+
+        public static string Scene
+        {
+            get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
+        }
+
+        public static string Text(string path)
+        {
+            var found = GameObject.Find(path);
+            return found == null ? null : found.GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        /// <summary>The exceptions that the game's scripts threw (the engine reports them, as Unity logs them).</summary>
+        public static IEnumerable<string> Exceptions
+        {
+            get { return Messages.Where(m => m.StartsWith("exception:")); }
+        }
+    }
+}
