@@ -13,7 +13,7 @@ namespace Host
             return new[]
             {
                 Panel(), Tray(),
-                O("dayModule", "Mystic.DayList.Component.DayModule").Asset().Add(Button("startButton")),
+                O("dayModule", "Mystic.DayList.Component.DayModule", Ui + "LayoutElement").Asset().Add(Button("startButton")),
             };
         }
 
@@ -48,7 +48,7 @@ namespace Host
                     O("scrollContentBumper").Inactive(),
                     Button("callHistoryButton", "CallHistoryClick"),
                 };
-            scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick") };
+            scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick"), O("scrollContent", Ui + "VerticalLayoutGroup") };
             scenes["PhoneCall"] = new[] { Background(), Button("playButton", "PlayClick"), Button("pauseButton", "PauseClick") };
             scenes["RfaParty"] = new[]
                 {

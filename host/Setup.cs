@@ -48,11 +48,6 @@ namespace Host
             return method == null ? button : button.Click(method, argument);
         }
 
-        static ObjectSpec Dropdown(string name)
-        {
-            return O(name, "Mystic.Setting.Component.Dropdown").Add(Button("mainButton"));
-        }
-
         static ObjectSpec Panel()
         {
             return O("BasePanel", "Mystic.Layout.BasePanel").Length("titleBannerTextSprites", 20).Length("titleBannerDaySprites", 11);
@@ -89,8 +84,6 @@ namespace Host
                     return new[] { "Mystic.VisualNovel.Engine" };
                 case "ExtraDayList":
                     return new[] { "Mystic.DayList.BoardManager" };
-                case "ExtraChatroomList":
-                    return new[] { "Mystic.ChatroomList.BoardManager" };
                 case "FreeTalk":
                     return new string[0];
                 case "Setting":
@@ -127,8 +120,8 @@ namespace Host
                 Registry.Prefab("Prefabs/UI/" + name, O(name, Component + name));
             }
             Registry.Prefab("Prefabs/UI/twitterNotice", O("twitterNotice", Component + "TwitterNotic"));
-            Registry.Prefab("Prefabs/UI/ViewImageModal", O("ViewImageModal", Component + "ViewImageModal").Add(O("PinchSpace")));
-            Registry.Prefab("Prefabs/UI/StoreWindow", O("StoreWindow", "Mystic.Store.StoreWindow"));
+            Registry.Prefab("Prefabs/UI/ViewImageModal", O("ViewImageModal", Component + "ViewImageModal"));
+            Registry.Prefab("Prefabs/UI/StoreWindow", StoreWindow());
             foreach (var name in new[] { "ChoiceButton", "ChoiceAnswerButton", "ChoiceTextMessageButton" })
             {
                 Registry.Prefab("Prefabs/UI/" + name, O(name, Chat + "Choice", Ui + "Button", Ui + "Image"));

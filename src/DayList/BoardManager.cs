@@ -39,17 +39,38 @@ namespace Mystic.DayList
 		// 보드 판의 초기 오프셋
 		private float initialOffset = 0f;
 
+		/// <summary>
+		/// This board also lays out the ExtraDayList scene: the days of the route chosen in the
+		/// chat or call history, each opening that day's replay rooms or calls.
+		/// </summary>
+		private static bool InExtraDayList
+		{
+			get { return Application.loadedLevelName == Constants.LEVELS.EXTRA_DAY_LIST; }
+		}
+
+		/// <summary>
+		/// The main menu, or from the extra day list the history that opened it.
+		/// </summary>
+		private static string BackScene()
+		{
+			if (!InExtraDayList)
+			{
+				return Constants.LEVELS.MAIN_MENU;
+			}
+			return Control.Extra.ExtraSelectScene == Constants.EXTRA.CALL_HISTORY ? Constants.LEVELS.EXTRA_CALL_HISTORY : Constants.LEVELS.CHAT_HISTORY;
+		}
+
 		void Awake()
 		{
 			// The hardware back action and the back button do the same thing, so both leave
-			// SelectRoute null before the main menu loads.
+			// SelectRoute null before the main menu (or the history) loads.
 			MainThread.backToPreviousSceneAction = () =>
 			{
 				Audio.StartSfx(Constants.AUDIO.SFX.DIGI_COWBELL);
 
                 ListResolver.SelectRoute = null;
 
-				Level.LoadScene(Constants.LEVELS.MAIN_MENU);
+				Level.LoadScene(BackScene());
 			};
 
 			var basePanel = FindObjectOfType<BasePanel>();
@@ -65,7 +86,7 @@ namespace Mystic.DayList
 
                 ListResolver.SelectRoute = null;
 
-				Level.LoadScene(Constants.LEVELS.MAIN_MENU);
+				Level.LoadScene(BackScene());
 			});
 
            // 사운드 볼륨에 따른 값 가져옴
@@ -102,9 +123,9 @@ namespace Mystic.DayList
 				thisDay = days.Length;
 			}
 
-			// Always eleven tiles; slots past the resolved day list, or days the route may not
-			// open yet, get a blank tile numbered childIndex + 1.
-			for (var childIndex = 0; childIndex < 11; childIndex++)
+			// Eleven tiles (in the extra day list, one a listed day); slots past the resolved day
+			// list, or days the route may not open yet, get a blank tile numbered childIndex + 1.
+			for (var childIndex = 0; childIndex < (InExtraDayList ? days.Length : 11); childIndex++)
 			{
 				Day day = null;
 				if (childIndex < thisDay && childIndex < days.Length)
@@ -289,7 +310,12 @@ namespace Mystic.DayList
 				.SetButtonAction(() =>
 				{
 					Audio.StartSfx(Constants.AUDIO.SFX.DIGI_CHIME_UP);
-                    Level.LoadChatroomListScene(previousDay, day, nextDay);
+					if (!InExtraDayList)
+						Level.LoadChatroomListScene(previousDay, day, nextDay);
+					else if (Control.Extra.ExtraSelectScene == Constants.EXTRA.CALL_HISTORY)
+						Level.LoadExtraCallListScene(day);
+					else
+						Level.LoadExtraChatroomListScene(previousDay, day, nextDay);
 				});
 
             // 모드 선택 화면에서 일기장으로 들어왔을때는 출석바 숨기기

@@ -121,9 +121,11 @@ namespace UnityEngine
             readonly bool live;
             readonly List<GameObject> objects = new List<GameObject>();
             readonly List<GameObject> registered = new List<GameObject>();
+            readonly HashSet<GameObject> made = new HashSet<GameObject>();
             readonly List<KeyValuePair<Component, ObjectSpec>> pending = new List<KeyValuePair<Component, ObjectSpec>>();
             readonly Dictionary<Component, int> depths = new Dictionary<Component, int>();
             readonly List<KeyValuePair<GameObject, ObjectSpec>> wired = new List<KeyValuePair<GameObject, ObjectSpec>>();
+            readonly Dictionary<GameObject, List<string>> aliases = new Dictionary<GameObject, List<string>>();
 
             internal Batch(string where, bool live)
             {
@@ -135,6 +137,7 @@ namespace UnityEngine
             {
                 var go = new GameObject(spec.name, live);
                 go.activeSelfFlag = !spec.inactive;
+                aliases[go] = spec.aliases;
                 Attach(go, parent);
                 objects.Add(go);
                 registered.Add(go);
@@ -370,14 +373,19 @@ namespace UnityEngine
                 var child = new GameObject(name, live);
                 Attach(child, owner.transform);
                 objects.Add(child);
+                made.Add(child);
                 return child;
             }
 
-            /// <summary>An object of that name (and component), the nearest below the owner first.</summary>
+            /// <summary>
+            /// An object of that name or alias (and component), the nearest below the owner first; a
+            /// child made for another object's field is that object's own.
+            /// </summary>
             GameObject Named(string name, Type type, GameObject owner)
             {
-                return objects.Where(o => string.Equals(o.name, name, StringComparison.OrdinalIgnoreCase)
-                        && (type == null || o.GetComponent(type) != null))
+                return objects.Where(o => (string.Equals(o.name, name, StringComparison.OrdinalIgnoreCase) || aliases.ContainsKey(o) && aliases[o].Contains(name))
+                        && (type == null || o.GetComponent(type) != null)
+                        && (!made.Contains(o) || Depth(o.transform, owner.transform) != int.MaxValue))
                     .OrderBy(o => Depth(o.transform, owner.transform))
                     .FirstOrDefault();
             }

@@ -28,6 +28,8 @@ namespace UnityEngine
         internal static int backFrame = -1;
         internal static string sceneName;
         internal static bool quit;
+        /// <summary>Calls that a stand-in service answers on a worker thread and that have not come back yet.</summary>
+        internal static int backgroundCalls;
 
         internal static void Register(GameObject go)
         {
@@ -147,6 +149,7 @@ namespace UnityEngine
             pendingScene = null;
             sceneName = null;
             quit = false;
+            backgroundCalls = 0;
             frame = 0;
             backFrame = -1;
             Time.now = Time.unscaledNow = 0;

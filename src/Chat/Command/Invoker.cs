@@ -45,9 +45,10 @@ namespace Mystic.Chat.Command
 		{
 			if (chatEngine != null)
 			{
-				if (chatEngine.inputAnswer)
+				if (chatEngine.inputAnswer || CommandEngine.CommandList.PeekCommandQueue() == null)
 				{
-					// A choice waits for the player, so skipping stops there.
+					// A choice waits for the player, or the content is finished, so skipping stops
+					// there (the finish then runs once).
 					CommandEngine.ParentController.Config.IsSkipping = false;
 				}
 				else if (wasAnswering)

@@ -471,7 +471,7 @@ namespace Mystic.Cloud.Client
 				if (scriptSelects != null)
 				{
 
-					foreach(string sel in scriptSelects)
+					foreach(string sel in scriptSelects.ToList())
 					{
 						string packedIndex = string.Empty;
 						int index = scriptSelects.IndexOf(sel);

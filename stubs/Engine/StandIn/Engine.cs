@@ -28,13 +28,22 @@ namespace UnityEngine.StandIn
             Loop.Frame();
         }
 
-        /// <summary>Runs frames until the (unscaled) virtual clock has moved on by the seconds.</summary>
+        /// <summary>
+        /// Runs frames until the (unscaled) virtual clock has moved on by the seconds, and until the
+        /// calls that stand-in services answer on worker threads are back, as from a quick network
+        /// (two seconds of real time at most).
+        /// </summary>
         public static void Wait(float seconds)
         {
             var end = Time.unscaledNow + seconds;
-            while (Time.unscaledNow < end - 1e-6)
+            var patience = DateTime.UtcNow.AddSeconds(2);
+            while (Time.unscaledNow < end - 1e-6 || Loop.backgroundCalls > 0 && DateTime.UtcNow < patience)
             {
                 Loop.Frame();
+                if (Loop.backgroundCalls > 0)
+                {
+                    System.Threading.Thread.Sleep(1);
+                }
             }
         }
 

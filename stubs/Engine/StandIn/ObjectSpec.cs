@@ -15,6 +15,7 @@ namespace UnityEngine.StandIn
         internal bool asset;
         internal readonly List<string[]> clicks = new List<string[]>();
         internal readonly List<KeyValuePair<string, object>> values = new List<KeyValuePair<string, object>>();
+        internal readonly List<string> aliases = new List<string>();
 
         public ObjectSpec(string name, params string[] componentTypeNames)
         {
@@ -32,6 +33,13 @@ namespace UnityEngine.StandIn
         public ObjectSpec Length(string arrayField, int length)
         {
             lengths[arrayField] = length;
+            return this;
+        }
+
+        /// <summary>Other names that fields refer to this object by (one object that two fields of the editor point at).</summary>
+        public ObjectSpec Alias(params string[] fieldNames)
+        {
+            aliases.AddRange(fieldNames);
             return this;
         }
 

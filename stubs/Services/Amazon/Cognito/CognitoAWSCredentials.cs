@@ -38,6 +38,7 @@ namespace Amazon.CognitoIdentity
 		public void GetIdentityIdAsync(AmazonCognitoIdentityCallback<string> callback)
 		{
 			MainThreadDispatcher.Ensure();
+			Interlocked.Increment(ref UnityEngine.Loop.backgroundCalls);
 			ThreadPool.QueueUserWorkItem(delegate
 			{
 				AmazonCognitoIdentityResult<string> result = new AmazonCognitoIdentityResult<string>();
@@ -53,7 +54,11 @@ namespace Amazon.CognitoIdentity
 				{
 					result.Exception = e;
 				}
-				MainThreadDispatcher.Post(() => callback(result));
+				MainThreadDispatcher.Post(() =>
+				{
+					Interlocked.Decrement(ref UnityEngine.Loop.backgroundCalls);
+					callback(result);
+				});
 			});
 		}
 
