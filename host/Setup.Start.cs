@@ -44,12 +44,15 @@ namespace Host
             scenes["Setting"] = new[] { Panel(), Tray(), ProfileTab(), PushTab(), AccountTab() };
         }
 
-        /// <summary>The badges show only for VIP and super-sonic members; the preview of the image popup is the photo picker's too.</summary>
+        /// <summary>
+        /// The VIP badge shows only for VIP members; the super-sonic badge is active, since its label
+        /// is looked up before the code shows it. The preview of the image popup is the photo picker's too.
+        /// </summary>
         static ObjectSpec ProfileTab()
         {
             return O("profileTab", "Mystic.Setting.Tabular.ProfileTab").Add(
                 O("isVip", Ui + "Image").Inactive(),
-                O("isSuperSonic", Ui + "Image").Inactive().Add(O("Label", Ui + "Text")),
+                O("isSuperSonic", Ui + "Image").Add(O("Label", Ui + "Text")),
                 InputPopup("nameInputPopup", "Mystic.Component.InputPopup", "inputField"),
                 O("imageChangePopup").Inactive().Add(
                     O("previewImage", Ui + "Image").Alias("uiPreviewImage"),

@@ -28,33 +28,40 @@ namespace Host
                 O("cautionItem").Asset().Add(Button("Button")),
                 O("partyItem").Asset().Add(Button("Button")),
                 O("unlockNextDayItem").Asset(),
+                Button("backButton", "BackToDayList"),
             };
         }
 
         static void StoryScenes(Dictionary<string, ObjectSpec[]> scenes)
         {
-            scenes["StorySelect"] = new[] { Panel(), Tray() };
+            scenes["StorySelect"] = new[] { Panel(), Tray(), Button("backButton", "BackToModeSelect") };
             scenes["DayList"] = DayListScene();
             scenes["ChatroomList"] = ChatroomListScene();
-            scenes["Dialogue"] = new[] { Background(), O("hourglass").Asset(), O("inputButton", Ui + "Button", Ui + "Image", "UnityEngine.Animator") };
+            scenes["Dialogue"] = new[] { Background(), O("hourglass").Asset(), O("inputButton", Ui + "Button", Ui + "Image", "UnityEngine.Animator"), Button("finishButton").Inactive() };
             scenes["VisualNovel"] = new[] { Background() };
-            scenes["TextMessageList"] = new[] { Panel(), Tray(), O("previewModule", "Mystic.TextMemo.Component.PreviewModule").Asset() };
-            scenes["TextMessage"] = new[] { Background() };
+            scenes["TextMessageList"] = new[] { Panel(), Tray(), O("previewModule", "Mystic.TextMemo.Component.PreviewModule").Asset(), Button("backButton", "BackToMainMenu") };
+            scenes["TextMessage"] = new[] { Background(), O("inputButton", Ui + "Button", Ui + "Image", "UnityEngine.Animator"), Button("finishButton").Inactive(), Button("backButton", "ReturnToTextMessageList") };
             scenes["ContactList"] = new[]
                 {
                     Panel(), Tray(),
                     O("contactListItem", "Mystic.ContactList.Component.ContactListItem").Inactive().Add(
                         Button("CallButton"), O("phoneNumber", Ui + "Text")),
                     O("scrollContentBumper").Inactive(),
-                    Button("callHistoryButton", "CallHistoryClick"),
+                    Button("callHistoryButton", "CallHistoryClick"), Button("backButton", "BackToMainMenu"),
                 };
-            scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick"), O("scrollContent", Ui + "VerticalLayoutGroup") };
-            scenes["PhoneCall"] = new[] { Background(), Button("playButton", "PlayClick"), Button("pauseButton", "PauseClick") };
+            scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick"), O("scrollContent", Ui + "VerticalLayoutGroup"), Button("backButton", "BackToMainMenu") };
+            scenes["PhoneCall"] = new[]
+                {
+                    Background(), Button("playButton", "PlayClick").Inactive(), Button("pauseButton", "PauseClick"),
+                    Button("answerButton", "AnswerClick"), Button("hangUpButton", "HangUpClick"), O("answeredPanel").Inactive(),
+                };
             scenes["RfaParty"] = new[]
                 {
-                    O("guestDisplay", "Mystic.RfaParty.Component.GuestDisplay").Length("digitSprites", 10).Add(O("guestImage", Ui + "Image").Asset()),
+                    O("guestDisplay", "Mystic.RfaParty.Component.GuestDisplay").Length("digitSprites", 10).Add(
+                        O("guestImage", Ui + "Image", "UnityEngine.Animator").Asset(),
+                        O("statusPopup", "Mystic.RfaParty.Component.GuestStatusPopup").Length("gradeSprites", 5).Inactive()),
                 };
-            scenes["SaveStateList"] = new[] { Panel(), Tray(), O("stateSlot", "Mystic.SaveStateList.Component.StateSlot").Asset() };
+            scenes["SaveStateList"] = new[] { Panel(), Tray(), O("stateSlot", "Mystic.SaveStateList.Component.StateSlot").Asset(), Button("backButton", "BackToSettings") };
             scenes["ScriptSelect"] = new[]
                 {
                     Button("koreanButton"), Button("englishButton"),

@@ -77,7 +77,7 @@ namespace Host
                 case "Dialogue":
                     return new[] { "Mystic.Chat.Engine" };
                 case "TextMessage":
-                    return new[] { "Mystic.TextMemo.BoardManager" };
+                    return new[] { "Mystic.TextMemo.BoardManager", "Mystic.Chat.Engine" };
                 case "PhoneCall":
                     return new[] { "Mystic.Phone.BoardManager", "Mystic.Phone.Engine" };
                 case "VisualNovel":

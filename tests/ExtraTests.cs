@@ -293,7 +293,7 @@ namespace Mystic.Tests
             // The first room's call, placed as the chatroom list places it after the room, and answered.
             Config.ClassConstants.CHATROOM_LIST.FIRST_DAY[0].ResolveIncomingCallByRoute(Cloud.Manager.Player.CurrentSaveState.Route)
                 .PlaceCall(null, () => Control.Level.LoadScene("MainMenu"), false);
-            Game.Do("wait 3", "click Canvas/answerButton", "wait 10");
+            Game.Do("wait 3", "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
             ReachEnding("s", "good");
             Game.Do("click Canvas/extraButton", "wait 3", "click Canvas/CallHistoryButton", "wait 2", "click Canvas/commonButton[1]", "wait 2",
                 "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3");
@@ -303,9 +303,14 @@ namespace Mystic.Tests
             Assert.Null(Find("Canvas/scrollContent/historyListItem(Clone)"));
             Game.Do("click Canvas/incomingButton", "click Canvas/scrollContent/historyListItem(Clone)/replayButton", "wait 3");
             Assert.Equal("PhoneCall", Game.Scene);
-            // The call was answered without a choice on record, so the replay has none to offer.
-            Game.Do("click " + Popup + "/okButton", "wait 3", "back", "wait 2");
-            Assert.Equal("ExtraCallHistory", Game.Scene);
+            // The replay offers at each choice only the answer given in the call, then ends back on the list.
+            for (int choice = 0; choice < 2; choice++)
+            {
+                Assert.Single(UnityEngine.Object.FindObjectsOfType<Chat.Component.Choice>());
+                Game.Do("click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
+            }
+            Game.Do("wait 60");
+            Assert.Equal("ExtraCallHistoryList", Game.Scene);
             Assert.Empty(Game.Exceptions);
         }
 

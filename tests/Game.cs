@@ -27,6 +27,11 @@ namespace Mystic.Tests
                 registered = true;
             }
             Engine.Reset();
+            // A new start of the app: the modes that the extra screens set start cleared.
+            DayList.ListResolver.SelectRoute = null;
+            Control.Extra.ExtraMode = false;
+            Control.Extra.AfterEndingMode = false;
+            Control.Extra.ExtraSelectScene = null;
             NewDataFolder();
             Messages.Clear();
             Engine.Start(scene);

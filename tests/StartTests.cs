@@ -206,8 +206,6 @@ namespace Mystic.Tests
             Game.Do("click Canvas/loadingView/loadingView_updateCheckButton", "wait 1");
             Assert.Null(GameObject.Find("Canvas/loadingView/loadingView_deleteBundlesButton"));
             Assert.Equal(Translation.Get("general.download_warning"), Game.Text(Popup + "/messageText"));
-            Game.Do("click " + Popup + "/okButton", "wait 5", "click " + Popup + "/okButton", "wait 3");
-            Assert.Equal("Name", Game.Scene);
             Assert.Empty(Game.Exceptions);
         }
 

@@ -21,9 +21,10 @@ namespace Mystic.ChatroomList
 		static readonly string[] BAD_ROUTE_SUFFIXES = { "b", "b_rp", "b2", "b3", "b2_rp" };
 
 		/// <summary>
-		/// The newest available room that the last tracking call saw.
+		/// The newest available room that the last tracking call saw, and the player it saw it for.
 		/// </summary>
 		static Chatroom trackedRoom;
+		static Cloud.Client.Player trackedPlayer;
 
 		// The room the player opened from the chatroom list
 		public static Chatroom SelectedRoom { get; set; }
@@ -305,7 +306,12 @@ namespace Mystic.ChatroomList
 
 			NewRoom = null;
 			OldRoom = null;
-			// The first call only records the newest room.
+			// The first call for a player only records the newest room.
+			if (trackedPlayer != Cloud.Manager.Player)
+			{
+				trackedPlayer = Cloud.Manager.Player;
+				trackedRoom = null;
+			}
 			if (newestRoom != null && trackedRoom != null && !newestRoom.Equals(trackedRoom))
 			{
 				NewRoom = newestRoom;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player loop: the live objects, the virtual clock, and each frame's order
 // (Start, Update, Invoke timers, coroutines, LateUpdate, destroys, scene load). The loop
-// runs as fast as the machine allows; waits cost no real time.
+// runs as fast as the machine allows; waits cost no real time but for a stand-in service's call on
+// a worker thread, which a wait lets come back (Engine.Wait).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -22,6 +22,7 @@ namespace Mystic.Chat.Command
 
 		private Chat.Engine chatEngine;
 		private bool wasAnswering;
+		private bool ownsPause;
 
 		void Start()
 		{
@@ -32,7 +33,13 @@ namespace Mystic.Chat.Command
 				chatEngine.slowButton.onClick.AddListener(() => SetDelayTime(Constants.CHAT.DELAY.DEFAULT_TIME, false));
 				chatEngine.fastButton.onClick.AddListener(() => SetDelayTime(FAST_DELAY_TIME, false));
 				chatEngine.maxSpeedButton.onClick.AddListener(() => SetDelayTime(0f, true));
-				chatEngine.inputButton.onClick.AddListener(TogglePause);
+
+				// A text message thread answers with the input button and has no pause.
+				ownsPause = CommandEngine.ParentController.GetType() == typeof(Controller.Messenger);
+				if (ownsPause)
+				{
+					chatEngine.inputButton.onClick.AddListener(TogglePause);
+				}
 
 				// The skip prompt speaks of the prologue, so only the prologue offers it.
 				ChatroomList.Chatroom chatroom = ChatroomList.Chatroom.ActiveChatroom;
@@ -51,7 +58,7 @@ namespace Mystic.Chat.Command
 					// there (the finish then runs once).
 					CommandEngine.ParentController.Config.IsSkipping = false;
 				}
-				else if (wasAnswering)
+				else if (wasAnswering && ownsPause)
 				{
 					// Answering removed every listener of the input button, the pause one too.
 					chatEngine.inputButton.onClick.AddListener(TogglePause);

@@ -9,7 +9,8 @@ namespace Mystic.Config.ClassConstants
     /// The room tables in their plainest working form. Each day of a route has a room at 09:00
     /// (section "1"); a day that branches by route adds, in each of its partial days, a room at
     /// 18:00 (section "2"). Route checkpoints sit on the room before each branch, the common ones
-    /// with a story mode, and the last day ends with the party. Titles reuse existing translation
+    /// with a story mode and a room at 18:00 after them (the next room that a finished checkpoint
+    /// room announces), and the last day ends with the party. Titles reuse existing translation
     /// keys. Rooms outside the day lists get their day here.
     /// </summary>
     public static partial class CHATROOM_LIST
@@ -54,11 +55,11 @@ namespace Mystic.Config.ClassConstants
             };
             COMMON1_1 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON1_1, "1", "09:00", y, title: "common1_1.title.1") };
             COMMON1_2 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON1_2, "1", "09:00", y, title: "common1_2.title.1") };
-            COMMON1_3 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON1_3, "1", "09:00", y, title: "common1_3.title.1", storyParticipants: y, routeCheckpoint: ROUTES.CHECKPOINT.COMMON1) };
+            COMMON1_3 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON1_3, "1", "09:00", y, title: "common1_3.title.1", storyParticipants: y, routeCheckpoint: ROUTES.CHECKPOINT.COMMON1), new Chatroom(DIALOGUE.COMMON1_3, "2", "18:00", y) };
             COMMON1_4_BAD = new Chatroom[] { new Chatroom(DIALOGUE.COMMON1_3_BAD, "1", "09:00", y, title: "common1_4.title.1") };
             COMMON2_1 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON2_1, "1", "09:00", h, title: "common2_1.title.1") };
             COMMON2_2 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON2_2, "1", "09:00", h, title: "common2_2.title.1") };
-            COMMON2_3 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON2_3, "1", "09:00", h, title: "common2_3.title.1", storyParticipants: h, routeCheckpoint: ROUTES.CHECKPOINT.COMMON2) };
+            COMMON2_3 = new Chatroom[] { new Chatroom(DIALOGUE.COMMON2_3, "1", "09:00", h, title: "common2_3.title.1", storyParticipants: h, routeCheckpoint: ROUTES.CHECKPOINT.COMMON2), new Chatroom(DIALOGUE.COMMON2_3, "2", "18:00", h) };
             COMMON2_4_BAD = new Chatroom[] { new Chatroom(DIALOGUE.COMMON2_3_BAD, "1", "09:00", h, title: "common2_4_b.title.1") };
 
             // Yoosung route: days 5 to 11, branches on days 7, 8 and 10

@@ -1,0 +1,501 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Mystic.Archive;
+using Mystic.ChatroomList;
+using Mystic.Chat.Command;
+using Mystic.Chat.Command.Foundation;
+using Mystic.Cloud;
+using Mystic.Cloud.SubManager;
+using Mystic.Config.ClassConstants;
+using Mystic.Config.Constants;
+using UnityEngine;
+using VoxelBusters.NativePlugins;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Mystic.Tests
+{
+    /// <summary>
+    /// The story jobs, driven as a player drives them: the start program's commands from a new
+    /// account on. The game clock is the real one; where a job needs another day or hour, the
+    /// player's save state is moved as the game itself moves it (its skipped minutes and its game
+    /// start day).
+    /// </summary>
+    public class StoryTests
+    {
+        /// <summary>Registers and logs in a new English-speaking player named Tester, up to ModeSelect.</summary>
+        static void NewPlayer()
+        {
+            Game.Start("Splash");
+            Localization.Locality.SetLanguage(LOCALE.ENGLISH);
+            Game.Do("wait 5", "click Canvas/StartButton", "click Canvas/RegisterButton",
+                "type Canvas/registerContainer/registerEmailField story@mail.example",
+                "type Canvas/registerContainer/registerPasswordField secret123",
+                "type Canvas/registerContainer/registerRetypePasswordField secret123",
+                "toggle Canvas/registerContainer/registerAgreeCheckbox",
+                "click Canvas/registerContainer/RegisterSubmitButton", "click Canvas/ModalPopup(Clone)/okButton",
+                "type Canvas/loginIdField story@mail.example", "type Canvas/loginPasswordField secret123",
+                "click Canvas/LoginButton", "wait 5", "click Canvas/ModalPopup(Clone)/okButton", "wait 5",
+                "click Canvas/ModalPopup(Clone)/okButton", "wait 3",
+                "type Canvas/nameInput Tester", "click Canvas/SaveButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2",
+                "click Canvas/SaveButton", "wait 2", "click Canvas/generalImageButton", "click Canvas/confirmButton", "wait 2");
+            Assert.Equal("ModeSelect", Game.Scene);
+        }
+
+        /// <summary>A new player who has played the prologue (skipping it) and is on the main menu.</summary>
+        static void NewPlayerAfterPrologue()
+        {
+            NewPlayer();
+            Game.Do("click Canvas/StoryButton", "click Canvas/casualStoryButton", "wait 2",
+                "click Canvas/selectPopup(Clone)/selectButtons[2]", "wait 2",
+                "click Canvas/skipButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 3",
+                "click Canvas/skipButton", "click Canvas/ModalPopup(Clone)/okButton", "click Canvas/inputButton");
+            Choose("Where am I?");
+            Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+            Assert.Equal("MainMenu", Game.Scene);
+        }
+
+        /// <summary>
+        /// Sets the game clock to the hour of the player's game day: the skipped minutes move the
+        /// time of day on, the game start day is realigned so that today is that day.
+        /// </summary>
+        static void Clock(int day, int hour)
+        {
+            var state = Manager.Player.CurrentSaveState;
+            var now = TimeZone.Tracker.GetLocalGameTime();
+            state.MinutesSkipped += ((hour * 60 - now.Hour * 60 - now.Minute) % 1440 + 1440) % 1440;
+            state.RealignGameStartTimeToDay(day - 1);
+            // The rooms that opened meanwhile count as opened while the player was away.
+            ListResolver.GetAvailableChatrooms(true, true);
+        }
+
+        /// <summary>Clicks the shown choice with this text.</summary>
+        static void Choose(string text)
+        {
+            Object.FindObjectsOfType<Chat.Component.Choice>().Single(c => c.choiceText.text == text).choiceButton.onClick.Invoke();
+            Game.Do("wait 1");
+        }
+
+        /// <summary>The text of a Text or TextMeshPro object, or null when there is none.</summary>
+        static string Say(string path)
+        {
+            var found = GameObject.Find(path);
+            if (found == null)
+            {
+                return null;
+            }
+            var text = found.GetComponent<UnityEngine.UI.Text>();
+            return text != null ? text.text : found.GetComponent<TMPro.TextMeshProUGUI>().text;
+        }
+
+        static bool Interactable(string path)
+        {
+            return GameObject.Find(path).GetComponent<UnityEngine.UI.Button>().interactable;
+        }
+
+        static string[] Bubbles()
+        {
+            return Object.FindObjectsOfType<Chat.Component.SpeechBubble>().Select(b => b.bubbleText.text).ToArray();
+        }
+
+        static string Room(int index, string button)
+        {
+            return "click Canvas/scrollContent/roomItem(Clone)" + (index == 0 ? "" : "#" + index) + "/" + button;
+        }
+
+        /// <summary>From the main menu into the chat room list of the day (1 for the first).</summary>
+        static void OpenDay(int day)
+        {
+            Game.Do("click Canvas/chatroomButton", "wait 2",
+                "click Canvas/dayListPanel/dayModule(Clone)" + (day == 1 ? "" : "#" + (day - 1)) + "/startButton", "wait 2");
+            Assert.Equal("ChatroomList", Game.Scene);
+        }
+
+        /// <summary>Reads a missed room (its absent script) to its end and back to the chat room list.</summary>
+        static void ReadMissedRoom(int index)
+        {
+            Game.Do(Room(index, "sBubbleButton"), "wait 20", "click Canvas/finishButton",
+                "click Canvas/FinishedMessage(Clone)/exitButton", "wait 3");
+            Assert.Equal("ChatroomList", Game.Scene);
+        }
+
+        static Chatroom[] Open(int day)
+        {
+            return ListResolver.GetChatrooms(DayList.ListResolver.GetDays(false).Single(d => d.Number == day)).ToArray();
+        }
+
+        static string LogglyLog()
+        {
+            return File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("MYSTIC_DATA"), "services", "loggly.log"));
+        }
+
+        [Fact]
+        public void PrologueRunsFromStorySelectThroughFakeSceneToTheMainMenu()
+        {
+            NewPlayer();
+            Game.Do("click Canvas/StoryButton", "click Canvas/casualStoryButton", "wait 2");
+            Assert.Equal("StorySelect", Game.Scene);
+            Game.Do("click Canvas/selectPopup(Clone)/selectButtons[2]", "wait 2");
+            Assert.Equal("Dialogue", Game.Scene);
+
+            // Paused, no line comes; played again, they do.
+            Game.Do("click Canvas/inputButton");
+            int shown = Bubbles().Length;
+            Game.Do("wait 15");
+            Assert.Equal(shown, Bubbles().Length);
+            Game.Do("click Canvas/inputButton", "wait 15");
+            Assert.True(Bubbles().Length > shown);
+
+            Game.Do("click Canvas/fastButton");
+            Assert.Equal(0.5f, PlayerPrefs.GetFloat(SETTING.PREFS.CHAT.DELAY_SPEED));
+
+            // Skipping runs the section to its end, which goes once through the FakeScene to the next.
+            Game.Do("click Canvas/skipButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 3");
+            Assert.Equal("Dialogue", Game.Scene);
+            Assert.Single(Game.Messages, m => m == "scene: FakeScene");
+
+            // Skipping stops at the choice; the answer with a heart shows on the results.
+            Game.Do("click Canvas/skipButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2", "click Canvas/inputButton");
+            Choose("Hi, I'm Tester.");
+            Assert.Contains("Hi, I'm Tester.", Bubbles());
+            Game.Do("wait 20", "click Canvas/finishButton");
+            Assert.Equal("1", Game.Text("Canvas/ChatResultsDisplay(Clone)/sumAmountText"));
+            Game.Do("click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+            Assert.Equal("MainMenu", Game.Scene);
+            Assert.Equal("1", Game.Text("Canvas/Tray/heartText"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void RoomsOpenByTheGameDayAndHour()
+        {
+            NewPlayerAfterPrologue();
+            Chatroom firstRoom = CHATROOM_LIST.FIRST_DAY[0], noonRoom = CHATROOM_LIST.FIRST_DAY[1];
+
+            Clock(1, 10);
+            Assert.Equal(new[] { firstRoom }, Open(1));
+            Assert.Empty(Open(2));
+            Clock(1, 13);
+            Assert.Equal(new[] { firstRoom, noonRoom }, Open(1));
+            Assert.Same(noonRoom, ListResolver.GetFinalAvailableChatroom());
+
+            // A later day opens its rooms at their hours; the days before are open all day.
+            Clock(3, 8);
+            Assert.Equal(CHATROOM_LIST.COMMON1_1, Open(2));
+            Assert.Empty(Open(3));
+            Assert.False(ListResolver.IsRoomAvailable(CHATROOM_LIST.COMMON1_2[0], null));
+
+            // The newest room stops at the route checkpoint that the player has not passed.
+            Clock(5, 19);
+            Assert.Equal(CHATROOM_LIST.COMMON1_3, Open(4));
+            Assert.Same(CHATROOM_LIST.COMMON1_3[0], ListResolver.GetMintChatroom());
+            Assert.Same(CHATROOM_LIST.COMMON1_3[1], ListResolver.GetFinalAvailableChatroom());
+            Assert.Same(CHATROOM_LIST.COMMON1_3[1], ListResolver.GetNextChatroomOfChatroom(CHATROOM_LIST.COMMON1_3[0]));
+        }
+
+        [Fact]
+        public void AMissedRoomIsReadOrJoinedForHourglassesAndUnlocksTheNext()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 13);
+            OpenDay(1);
+            // The 00:00 room was missed while the noon room is open: it is read, or joined for 5 hourglasses.
+            Assert.Null(GameObject.Find("Canvas/scrollContent/roomItem(Clone)/bubbleButton"));
+            Game.Do(Room(1, "bubbleButton"));
+            Assert.Equal("ChatroomList", Game.Scene);
+
+            Game.Do(Room(0, "participableButton"), "click Canvas/ModalPopup(Clone)/okButton", "wait 3");
+            Assert.Equal("25", Game.Text("Canvas/Tray/hourglassText"));
+            Game.Do(Room(0, "bubbleButton"), "wait 10");
+            Assert.Equal("Dialogue", Game.Scene);
+            Assert.Contains("Good morning!", Bubbles());
+            Game.Do("click Canvas/inputButton");
+            Choose("I'm sleepy.");
+            Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+
+            // Its call is not placed (the room is in the past), and the noon room opens.
+            Assert.Equal("ChatroomList", Game.Scene);
+            Game.Do(Room(1, "bubbleButton"), "wait 3");
+            Assert.Equal("Dialogue", Game.Scene);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void ARoomPlayedOnTimeRingsItsCallWhichCallHistoryReplays()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 10);
+            OpenDay(1);
+            Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
+            Choose("Good morning.");
+            Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+            Assert.Equal("PhoneCall", Game.Scene);
+            Assert.Equal("707", Game.Text("Canvas/characterName"));
+
+            // Answered, the first choice is taken for the player; the second waits.
+            Game.Do("click Canvas/answerButton", "wait 15");
+            Assert.Equal("How are you doing?", Say("Canvas/subtitleText"));
+            Choose("I'm fine.");
+            Game.Do("wait 15");
+            Assert.Equal("ChatroomList", Game.Scene);
+            var call = Manager.Player.CallHistory.Last();
+            Assert.Equal("fdr", call.Script);
+            Assert.False(call.Missed);
+            int calls = Manager.Player.CallHistory.Count;
+
+            Game.Do("click Canvas/backButton", "wait 2", "click Canvas/backButton", "wait 2", "click Canvas/phoneButton", "wait 2",
+                "click Canvas/scrollContent/HistoryListItem(Clone)/replayButton", "wait 3");
+            Assert.Equal("PhoneCall", Game.Scene);
+            Game.Do("wait 40");
+            Assert.Equal("CallHistory", Game.Scene);
+            Assert.Equal(calls, Manager.Player.CallHistory.Count);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void AnUnansweredCallIsMissed()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 10);
+            OpenDay(1);
+            Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
+            Choose("Good morning.");
+            Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 15");
+            Assert.Equal("ChatroomList", Game.Scene);
+            Assert.True(Manager.Player.CallHistory.Last().Missed);
+        }
+
+        [Fact]
+        public void ACallToAContactCostsHourglassesAndIsKeptInTheHistory()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 10);
+            Game.Do("click Canvas/phoneButton", "wait 2", "click Canvas/ContactListButton", "wait 2");
+            Assert.Equal("ContactList", Game.Scene);
+            Game.Do("click Canvas/scrollContent/contactListItem(Clone)#3/CallButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2");
+            Assert.Equal("PhoneCall", Game.Scene);
+            // The late call: it is picked up after a few seconds, then waits for the first answer.
+            Game.Do("wait 12");
+            Choose("I called you.");
+            Game.Do("wait 20");
+            Assert.Equal("CallHistory", Game.Scene);
+            Assert.Equal("25", Game.Text("Canvas/Tray/hourglassText"));
+            var call = Manager.Player.CallHistory.Last();
+            Assert.Equal(Cloud.Save.CallDirection.Outgoing, call.Direction);
+            Assert.Equal("y", call.Participant);
+            Assert.NotNull(GameObject.Find("Canvas/scrollContent/HistoryListItem(Clone)"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void ATextMessageArrivesAfterTheRoomAndTakesAReply()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 13);
+            OpenDay(1);
+            ReadMissedRoom(0);
+            Game.Do(Room(1, "bubbleButton"), "wait 30", "click Canvas/finishButton",
+                "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3", "click Canvas/backButton", "wait 2",
+                "click Canvas/backButton", "wait 2", "click Canvas/textMessageButton", "wait 2");
+            Assert.Null(GameObject.Find("Canvas/scrollContent/previewModule(Clone)"));
+
+            // The message comes 10 to 30 minutes later.
+            Manager.Player.CurrentSaveState.MinutesSkipped += 31;
+            Game.Do("click Canvas/backButton", "wait 2", "click Canvas/textMessageButton", "wait 2");
+            Assert.Equal("ZEN", Game.Text("Canvas/scrollContent/previewModule(Clone)/previewSpeakerText"));
+            Game.Do("click Canvas/scrollContent/previewModule(Clone)/mainButton", "wait 5");
+            Assert.Equal("TextMessage", Game.Scene);
+            Assert.Contains("You'll come tomorrow too, right?", Bubbles());
+
+            // The input button answers; it does not pause the thread.
+            Game.Do("click Canvas/inputButton");
+            Choose("Of course.");
+            Assert.Contains("Of course.", Bubbles());
+            Assert.False(Chat.Command.Controller.Arbiter.MessengerController.Config.IsPaused);
+            Game.Do("click Canvas/backButton", "wait 3");
+            Assert.Equal("TextMessageList", Game.Scene);
+            Assert.Contains("tmp_f3g_000003", Manager.Player.TextMessages.Single(t => t.Npc == "g").DatedUids.Keys);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void TheCheckpointRoomPlaysItsStoryBlockAndItsStoryItemOpensTheVisualNovel()
+        {
+            NewPlayerAfterPrologue();
+            Clock(5, 10);
+            for (int day = 2; day <= 3; day++)
+            {
+                OpenDay(day);
+                ReadMissedRoom(0);
+                Game.Do("click Canvas/backButton", "wait 2", "click Canvas/backButton", "wait 2");
+            }
+            OpenDay(4);
+            Assert.False(Interactable("Canvas/scrollContent/storyItem(Clone)/button"));
+
+            // The chat shows the story block over itself, then goes on.
+            Game.Do(Room(0, "bubbleButton"), "wait 8");
+            Assert.Equal("Wait, I have something to say. ", Say("Canvas/visualNovelEngine/speakerBox/contentText"));
+            Game.Do("click Canvas/visualNovelEngine/nextButton", "wait 3", "click Canvas/visualNovelEngine/nextButton", "wait 10");
+            Assert.Null(GameObject.Find("Canvas/visualNovelEngine"));
+            Assert.Contains("See you!", Bubbles());
+            Game.Do("click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+
+            // Seen, the room's story opens in the VisualNovel scene and saves its choice.
+            Game.Do("click Canvas/scrollContent/storyItem(Clone)/button", "wait 5");
+            Assert.Equal("VisualNovel", Game.Scene);
+            Assert.Equal("The weather is nice today. ", Say("Canvas/speakerBox/contentText"));
+            Game.Do("click Canvas/nextButton", "wait 2");
+            Choose("Shall we take a walk?");
+            Game.Do("click Canvas/nextButton", "wait 2", "click Canvas/nextButton", "wait 2", "click Canvas/nextButton", "wait 2",
+                "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+            Assert.Equal("ChatroomList", Game.Scene);
+            Assert.True(DialogueScriptSystem.VnScriptHasBeenSaved(Manager.Player.GetCloudScriptByChatroom(CHATROOM_LIST.COMMON1_3[0])));
+
+            // The caution at the checkpoint decides the route.
+            Game.Do("click Canvas/scrollContent/cautionItem(Clone)/Button", "click Canvas/ModalPopup(Clone)/okButton", "wait 5");
+            Assert.Equal("DayList", Game.Scene);
+            Assert.NotEqual(ROUTES.COMMON_1, Manager.Player.CurrentSaveState.Route);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void ThePartyRoomOpensTheRfaPartyAndItsEnding()
+        {
+            NewPlayerAfterPrologue();
+            // A player of Yoosung's route on the last evening, the day's room seen, who has invited guests.
+            Cloud.Manager.SaveMode(ROUTES.YOOSUNG, () => { });
+            Clock(11, 19);
+            Chatroom lastRoom = CHATROOM_LIST.YOOSUNG2_4[0];
+            DialogueScriptSystem.CreateDialogueScriptIfNeeded(lastRoom.ArchiveScript.Name, false, false, lastRoom, null, true);
+            Manager.Player.SaveAsync(Manager.Player.LTGuest);
+
+            OpenDay(11);
+            Game.Do("click Canvas/scrollContent/partyItem(Clone)/Button", "click Canvas/ModalPopup(Clone)/okButton", "wait 5");
+            Assert.Equal("RfaParty", Game.Scene);
+            Game.Do("click Canvas/guestDisplay/statusPopup/startPartyButton", "wait 5");
+            Assert.Equal("VisualNovel", Game.Scene);
+            Assert.Equal("Thank you for coming to the party.", Say("Canvas/speakerBox/contentText"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void ASaveSlotGoesToTheCloudAndLoadsBack()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 13);
+            Game.Do("click Canvas/settingButton", "wait 2", "click Canvas/profileTab/saveButton", "wait 3",
+                "click Canvas/scrollContent/stateSlot(Clone)/mainButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 3");
+            var archives = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("MYSTIC_DATA"), "services", "s3"), "*.zip", SearchOption.AllDirectories);
+            Assert.Contains(archives, a => a.Contains(Path.Combine("save-data", Manager.Player.User.ID)));
+            int scripts = Manager.Player.Scripts.Count;
+
+            // Play on, then load the slot: the rooms played since are gone again.
+            Game.Do("click Canvas/ModalPopup(Clone)/okButton", "click Canvas/backButton", "wait 2", "click Canvas/backButton", "wait 2");
+            OpenDay(1);
+            ReadMissedRoom(0);
+            Assert.Equal(scripts + 1, Manager.Player.Scripts.Count);
+            Game.Do("click Canvas/backButton", "wait 2", "click Canvas/backButton", "wait 2", "click Canvas/settingButton", "wait 2",
+                "click Canvas/profileTab/loadButton", "wait 3", "click Canvas/scrollContent/stateSlot(Clone)/mainButton",
+                "click Canvas/ModalPopup(Clone)/okButton", "wait 5");
+            Assert.Equal("MainMenu", Game.Scene);
+            Assert.Equal(scripts, Manager.Player.Scripts.Count);
+            Assert.Equal("25", Game.Text("Canvas/Tray/hourglassText"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void APaidPurchaseIsHandedToTheAccountAndTheLogAndAnUnpaidOneIsNot()
+        {
+            NewPlayerAfterPrologue();
+            Clock(3, 10);
+            OpenDay(2);
+            Game.Do(Room(0, "sBubbleButton"), "wait 1", "click Canvas/unlockMaxSpeedButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 1");
+            Assert.False(Manager.Player.User.MX);
+            Assert.Contains("\"status\":\"FAILED\"", LogglyLog());
+            Assert.False(Interactable("Canvas/maxSpeedButton"));
+
+            Billing.StandInPaid = true;
+            try
+            {
+                Game.Do("click Canvas/ModalPopup(Clone)/okButton", "click Canvas/unlockMaxSpeedButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2");
+            }
+            finally
+            {
+                Billing.StandInPaid = false;
+            }
+            Assert.True(Manager.Player.User.MX);
+            Assert.Contains("\"status\":\"PURCHASED\"", LogglyLog());
+            Assert.True(Interactable("Canvas/maxSpeedButton"));
+            Assert.Equal(1f, Time.timeScale);
+        }
+
+        [Fact]
+        public void AReplayedRoomAnswersItsRecordedSelectByItself()
+        {
+            NewPlayerAfterPrologue();
+            Clock(1, 10);
+            OpenDay(1);
+            Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
+            Choose("I'm sleepy.");
+            Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 30");
+            Assert.Equal("ChatroomList", Game.Scene);
+
+            Game.Do(Room(0, "bubbleButton"), "wait 30");
+            Assert.Null(GameObject.Find("Canvas/ChoicePanel(Clone)"));
+            Assert.Contains("I'm sleepy.", Bubbles());
+            Assert.Contains("How about a coffee?", Bubbles());
+
+            // No recorded option: nothing is answered.
+            var commands = new SortedDictionary<string, BaseCommand> { { "a", Resolver.Resolve("Select01; A", "u1") } };
+            int index = 0;
+            Assert.False(Discussion.BaseEngine.AutoRespondToSelect(commands, ref index, new List<string> { "u2" }, null));
+            Assert.Equal(0, index);
+        }
+
+        [Fact]
+        public void ScriptsOfEachKindParseIntoTheirSections()
+        {
+            NewPlayer();
+
+            // Chat: "//key" sections of uid lines, which keep the tabs of their branch depth.
+            var chat = new Dialogue.Manager();
+            chat.ParseScriptSections("cp13");
+            Assert.Equal(new[] { "1", "2" }, chat.Sections.Keys);
+            Assert.Equal("cp13_000103:[VN_START]", chat.ReadScriptAtSection("1")[2]);
+            Assert.Equal(new[] { string.Empty }, chat.ReadScriptAtSection("9"));
+
+            // Visual novel: the "//Vkey" sections, and the chat uids that open a story.
+            var story = new VisualNovel.Manager();
+            story.ParseScriptSections("cp13");
+            Assert.Equal(new[] { "1" }, story.Sections.Keys);
+            Assert.Equal("cp13_010103:\tYoosung★; Sure!", story.ReadScriptAtSection("1")[2]);
+            Assert.True(story.HasUidSection("cp13_000103"));
+            Assert.False(story.HasUidSection("cp13_000104"));
+
+            // Bridge: every uid of a section with its commands; no section, no bridge.
+            var bridge = story.ReadBridgeCommandsAtSection(null, "1", "cp13");
+            Assert.Equal(8, bridge.Count);
+            Assert.Equal("\\std\\y01\\0\\0\\m", bridge["cp13_010101"]);
+            Assert.Null(chat.ReadBridgeCommandsAtSection(null, "2", "cp13"));
+
+            // Phone: sections named after_before_caller.
+            Stem.PhoneManager.ParseScriptSections("fdr");
+            Assert.Equal(13, Stem.PhoneManager.ReadScriptAtSection("1_5_s").Length);
+
+            // Text messages: "[key]" to "[/key]", in the answered and the unanswered file.
+            Stem.SetTextMessageInstance();
+            Stem.TextMessageManager.ParseScriptSections(Config.Archives.TEXT_MESSAGE.ALL);
+            Assert.StartsWith("tmp_f3g_000001:", Stem.TextMessageManager.ReadScriptAtSection("f3_g", true)[0]);
+            Assert.Equal(8, Stem.TextMessageManager.ReadScriptAtSection("f3_g", false).Length);
+
+            // Party email: a guest's first mail, its rating and its good and bad answers.
+            PartyEmail.Manager.ParseEmailFile();
+            var mail = PartyEmail.Manager.GetFirstResponseByNpc("rui", null);
+            Assert.Equal(20, mail.Rating);
+            Assert.True(mail.GoodAnswer.Good);
+            Assert.False(mail.BadAnswer.Good);
+        }
+    }
+}
