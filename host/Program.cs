@@ -167,7 +167,8 @@ namespace Host
             return t.parent == null ? segment : PathOf(t.parent) + "/" + segment;
         }
 
-        static GameObject Find(string path)
+        /// <summary>The active object at a path as show writes it ("name#n": the n+1th of that name), or null.</summary>
+        public static GameObject Find(string path)
         {
             IEnumerable<Transform> level = Roots();
             Transform current = null;

@@ -1,7 +1,6 @@
 // The start program's stand-in for the story scene files: what each of these scenes holds beside its
 // board's own fields (see Setup.cs).
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.StandIn;
 
 namespace Host

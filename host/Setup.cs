@@ -16,7 +16,6 @@ namespace Host
     public static partial class Setup
     {
         const string Ui = "UnityEngine.UI.";
-        const string Tmp = "TMPro.TextMeshProUGUI";
 
         public static void RegisterAll()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Host;
 using Mystic.EmailBox;
 using Mystic.EmailBox.Component;
 using UnityEngine;
@@ -21,8 +22,7 @@ namespace Mystic.Tests
         static void ToModeSelect()
         {
             StartTests.RegisterAndLogIn("extra@mail.example");
-            Game.Do("type Canvas/nameInput Tester", "click Canvas/SaveButton", "click " + Popup + "/okButton", "wait 2",
-                "click Canvas/SaveButton", "wait 2", "click Canvas/generalImageButton", "click Canvas/confirmButton", "wait 2");
+            StartTests.SetUpPlayer();
         }
 
         /// <summary>The prologue played through: from then on the story button leads to the main menu.</summary>
@@ -44,7 +44,7 @@ namespace Mystic.Tests
         {
             Game.Do("click Canvas/chatroomButton", "wait 2", "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3");
             // Once the next room has opened (12:00 game time), the list offers to join this one late for hourglasses.
-            if (Find("Canvas/scrollContent/roomItem(Clone)/participableButton") != null)
+            if (Program.Find("Canvas/scrollContent/roomItem(Clone)/participableButton") != null)
             {
                 Game.Do("click Canvas/scrollContent/roomItem(Clone)/participableButton", "click " + Popup + "/okButton", "wait 5");
             }
@@ -70,30 +70,10 @@ namespace Mystic.Tests
             Game.Do("click Canvas/StoryButton", "wait 3", "back", "wait 3");
         }
 
-        /// <summary>The active object at a path as the console writes it ("name#n": the n+1th of that name).</summary>
-        static GameObject Find(string path)
-        {
-            Transform found = null;
-            foreach (string part in path.Split('/'))
-            {
-                string[] nameAndIndex = part.Split('#');
-                IEnumerable<Transform> level = found == null
-                    ? UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)
-                    : Enumerable.Range(0, found.childCount).Select(found.GetChild);
-                found = level.Where(t => t.gameObject.activeInHierarchy && t.name == nameAndIndex[0])
-                    .Skip(nameAndIndex.Length > 1 ? int.Parse(nameAndIndex[1]) : 0).FirstOrDefault();
-                if (found == null)
-                {
-                    return null;
-                }
-            }
-            return found.gameObject;
-        }
-
         /// <summary>The text shown at a path (a Text or a TextMeshPro text), null when nothing is there.</summary>
         static string Shown(string path)
         {
-            GameObject found = Find(path);
+            GameObject found = Program.Find(path);
             if (found == null)
             {
                 return null;
@@ -104,7 +84,7 @@ namespace Mystic.Tests
 
         static bool Interactable(string path)
         {
-            return Find(path).GetComponent<UnityEngine.UI.Button>().interactable;
+            return Program.Find(path).GetComponent<UnityEngine.UI.Button>().interactable;
         }
 
         static void Visit(string button, string scene, string backTo)
@@ -173,7 +153,7 @@ namespace Mystic.Tests
             Game.Do("wait 2");
             Assert.Contains("Good people gather there.", Shown("Canvas/conversationWindow/contentText"));
             // The next reply is due later, so the email is answered and nothing more can be sent.
-            Assert.Null(Find("Canvas/conversationWindow/replyButton"));
+            Assert.Null(Program.Find("Canvas/conversationWindow/replyButton"));
             Assert.False(Cloud.Manager.Player.Emails[0].IsUnread());
             Assert.Empty(Game.Exceptions);
         }
@@ -186,7 +166,7 @@ namespace Mystic.Tests
             // Twelve guests invited in chats, as the chat results hand them on.
             Cloud.Manager.Player.UnlockEmailsByGuestIds(Enumerable.Range(0, 12).ToList());
             Game.Do("click Canvas/emailButton", "wait 2");
-            var content = Find("Canvas/scrollContent").GetComponent<RectTransform>();
+            var content = Program.Find("Canvas/scrollContent").GetComponent<RectTransform>();
             Assert.Equal(10, content.childCount);
             Assert.Equal(10 * 150f, content.rect.height);
             Game.Do("click Canvas/pageNumberContainer/pageNumberButton(Clone)#1/button");
@@ -203,9 +183,9 @@ namespace Mystic.Tests
             Game.Do("click Canvas/photoAlbumButton", "wait 3");
             Assert.Equal("ZEN (1)", Shown("Canvas/zenType/npcNameModule/nameText"));
             Game.Do("click Canvas/zenType/viewButton", "wait 2", "click Canvas/scrollContent/UnlockableModule(Clone)#1/button");
-            Assert.Null(Find("Canvas/PinchSpace/ViewImageModal(Clone)"));
+            Assert.Null(Program.Find("Canvas/PinchSpace/ViewImageModal(Clone)"));
             Game.Do("click Canvas/scrollContent/UnlockableModule(Clone)/button", "wait 2");
-            Assert.NotNull(Find("Canvas/PinchSpace/ViewImageModal(Clone)"));
+            Assert.NotNull(Program.Find("Canvas/PinchSpace/ViewImageModal(Clone)"));
             Assert.Equal(Config.Constants.PHOTO_ALBUM.STATUS.SEEN, Cloud.Manager.Player.LTPhoto.Zen[0]);
             Game.Do("click Canvas/PinchSpace/ViewImageModal(Clone)/closeButton", "click Canvas/backButton", "wait 2");
             Assert.Equal("PhotoAlbum", Game.Scene);
@@ -256,7 +236,7 @@ namespace Mystic.Tests
             Game.Do("back", "wait 2", "click Canvas/commonButton[1]", "wait 2");
             days = Enumerable.Range(0, 4).Select(i => Shown("Canvas/dayListPanel/dayModule(Clone)" + (i == 0 ? "" : "#" + i) + "/startButton/Text"));
             Assert.Equal(new[] { "1st DAY", "2nd DAY", "3rd DAY", "4th DAY" }, days);
-            Assert.Null(Find("Canvas/dayListPanel/dayModule(Clone)#4"));
+            Assert.Null(Program.Find("Canvas/dayListPanel/dayModule(Clone)#4"));
             Game.Do("back", "wait 2");
             Assert.Equal("ChatHistory", Game.Scene);
             Assert.Empty(Game.Exceptions);
@@ -278,7 +258,7 @@ namespace Mystic.Tests
             Assert.False(Interactable("Canvas/scrollContent/roomItem(Clone)#1/bubbleButton"));
             Game.Do("click Canvas/scrollContent/roomItem(Clone)/bubbleButton", "wait 8", "click Canvas/inputButton");
             Assert.Equal(answer, Shown("Canvas/ChoicePanel(Clone)/ChoiceAnswerButton(Clone)/choiceText"));
-            Assert.Null(Find("Canvas/ChoicePanel(Clone)/ChoiceAnswerButton(Clone)#1"));
+            Assert.Null(Program.Find("Canvas/ChoicePanel(Clone)/ChoiceAnswerButton(Clone)#1"));
             Game.Do("click " + Choice, "wait 40", "click Canvas/finishButton", "wait 2", "click Canvas/FinishedMessage(Clone)/exitButton", "wait 3");
             Assert.Equal("ExtraChatroomList", Game.Scene);
             Game.Do("back", "wait 2", "back", "wait 2");
@@ -300,7 +280,7 @@ namespace Mystic.Tests
             Assert.Equal("ExtraCallHistoryList", Game.Scene);
             Assert.Equal("Call from 707", Shown("Canvas/scrollContent/historyListItem(Clone)/callTime"));
             Game.Do("click Canvas/outgoingButton");
-            Assert.Null(Find("Canvas/scrollContent/historyListItem(Clone)"));
+            Assert.Null(Program.Find("Canvas/scrollContent/historyListItem(Clone)"));
             Game.Do("click Canvas/incomingButton", "click Canvas/scrollContent/historyListItem(Clone)/replayButton", "wait 3");
             Assert.Equal("PhoneCall", Game.Scene);
             // The replay offers at each choice only the answer given in the call, then ends back on the list.

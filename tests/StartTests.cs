@@ -244,7 +244,7 @@ namespace Mystic.Tests
         }
 
         /// <summary>Gives the name, time zone and default picture that a new account asks for: ends on ModeSelect.</summary>
-        static void SetUpPlayer()
+        internal static void SetUpPlayer()
         {
             Game.Do("type Canvas/nameInput Tester", "click Canvas/SaveButton", "click " + Popup + "/okButton", "wait 2",
                 "click Canvas/SaveButton", "wait 2", "click Canvas/generalImageButton", "click Canvas/confirmButton", "wait 2");

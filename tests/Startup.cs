@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Runtime.CompilerServices;
 using Xunit;
 
@@ -14,9 +12,7 @@ namespace Mystic.Tests
         [ModuleInitializer]
         internal static void Init()
         {
-            var data = Path.Combine(Path.GetTempPath(), "mystic-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            Environment.SetEnvironmentVariable("MYSTIC_DATA", data);
+            Game.NewDataFolder();
         }
     }
 }

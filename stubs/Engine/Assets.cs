@@ -1,5 +1,5 @@
 // Stand-in for Unity's asset types: Sprite, Texture, Texture2D, TextureFormat, AudioClip,
-// TextAsset, Font, Material and RuntimeAnimatorController. Art and sound are blank placeholders
+// TextAsset and RuntimeAnimatorController. Art and sound are blank placeholders
 // named after their path; a Texture2D keeps its pixels, a TextAsset its file's text.
 using System.Text;
 
@@ -51,7 +51,7 @@ namespace UnityEngine
             set { Resize(w, value); }
         }
 
-        void Resize(int width, int height)
+        internal void Resize(int width, int height)
         {
             w = width;
             h = height;
@@ -103,11 +103,6 @@ namespace UnityEngine
         {
             get { return pixels; }
         }
-
-        internal void SetSize(int width, int height)
-        {
-            Resize(width, height);
-        }
     }
 
     public sealed class Sprite : Object
@@ -133,10 +128,6 @@ namespace UnityEngine
     {
         readonly byte[] data;
 
-        public TextAsset() : this(new byte[0])
-        {
-        }
-
         internal TextAsset(byte[] data)
         {
             this.data = data;
@@ -150,19 +141,6 @@ namespace UnityEngine
                 return bom ? Encoding.UTF8.GetString(data, 3, data.Length - 3) : Encoding.UTF8.GetString(data);
             }
         }
-
-        public byte[] bytes
-        {
-            get { return data; }
-        }
-    }
-
-    public class Font : Object
-    {
-    }
-
-    public class Material : Object
-    {
     }
 
     public class RuntimeAnimatorController : Object

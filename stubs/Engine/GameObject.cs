@@ -16,10 +16,6 @@ namespace UnityEngine
         internal string prefabPath;
         readonly RectTransform rectTransform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }

@@ -21,7 +21,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            texture.SetSize(image.Width, image.Height);
+            texture.Resize(image.Width, image.Height);
             var pixels = texture.Pixels;
             for (int y = 0; y < image.Height; y++)
             {

@@ -238,7 +238,7 @@ namespace UnityEngine
                 c.resumeAt = Time.now + seconds.seconds;
             }
             var nested = current as IEnumerator;
-            if (nested != null && !(current is CustomYieldInstruction))
+            if (nested != null)
             {
                 var child = new Coroutine { owner = c.owner, routine = nested };
                 c.nested = child;

@@ -42,11 +42,6 @@ namespace UnityEngine
             return hash;
         }
 
-        public void SetTrigger(string name)
-        {
-            triggers.Add(name);
-        }
-
         public void SetTrigger(int id)
         {
             triggers.Add(id.ToString());

@@ -17,7 +17,6 @@ namespace DG.Tweening
 
 	public enum RotateMode
 	{
-		Fast,
 		WorldAxisAdd
 	}
 
@@ -161,15 +160,14 @@ namespace DG.Tweening
 			return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
 		}
 
-		/// <summary>Fast turns the local Euler angles to endValue; the Add modes turn them by endValue.</summary>
-		public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		/// <summary>Turns the local Euler angles by endValue (the game only asks for the Add mode).</summary>
+		public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
 		{
 			Vector3 from = Vector3.zero, to = endValue;
 			return new Tweener(target, duration, () =>
 			{
 				from = target.localEulerAngles;
-				if (mode != RotateMode.Fast)
-					to = from + endValue;
+				to = from + endValue;
 			}, t => target.localEulerAngles = from + (to - from) * t);
 		}
 

@@ -27,9 +27,7 @@ namespace UnityEngine.UI
 		public enum Type
 		{
 			Simple,
-			Sliced,
-			Tiled,
-			Filled
+			Sliced
 		}
 
 		[SerializeField] private Sprite m_Sprite;

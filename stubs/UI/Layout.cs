@@ -1,14 +1,13 @@
 // Stand-in for Unity UI's layout components (UnityEngine.UI): ILayoutElement, LayoutElement,
 // LayoutGroup with HorizontalLayoutGroup, VerticalLayoutGroup and GridLayoutGroup, and
-// LayoutUtility. Preferred sizes are computed plainly from the active children; nothing is drawn.
+// LayoutUtility. Preferred heights are computed plainly from the active children (the game reads
+// no computed width); nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
 	public interface ILayoutElement
 	{
-		float minWidth { get; }
-		float preferredWidth { get; }
 		float minHeight { get; }
 		float preferredHeight { get; }
 		int layoutPriority { get; }
@@ -28,9 +27,7 @@ namespace UnityEngine.UI
 	{
 		public RectOffset padding = new RectOffset();
 
-		public virtual float minWidth { get { return 0f; } }
 		public virtual float minHeight { get { return 0f; } }
-		public abstract float preferredWidth { get; }
 		public abstract float preferredHeight { get; }
 		public int layoutPriority { get { return 0; } }
 
@@ -56,32 +53,30 @@ namespace UnityEngine.UI
 		public float spacing;
 		public bool childForceExpandHeight = true;
 
-		/// <summary>Children's preferred sizes summed with spacing along the axis, the largest across it.</summary>
-		protected float Preferred(bool horizontal, bool alongAxis)
+		/// <summary>Children's preferred heights summed with spacing along the axis, the largest across it.</summary>
+		protected float PreferredHeight(bool alongAxis)
 		{
 			float size = 0f;
 			List<RectTransform> children = rectChildren;
 			foreach (RectTransform child in children)
 			{
-				float childSize = horizontal ? LayoutUtility.GetPreferredWidth(child) : LayoutUtility.GetPreferredHeight(child);
+				float childSize = LayoutUtility.GetPreferredHeight(child);
 				size = alongAxis ? size + childSize : System.Math.Max(size, childSize);
 			}
 			if (alongAxis && children.Count > 1)
 				size += spacing * (children.Count - 1);
-			return size + (horizontal ? padding.horizontal : padding.vertical);
+			return size + padding.vertical;
 		}
 	}
 
 	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
 	{
-		public override float preferredWidth { get { return Preferred(true, true); } }
-		public override float preferredHeight { get { return Preferred(false, false); } }
+		public override float preferredHeight { get { return PreferredHeight(false); } }
 	}
 
 	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
 	{
-		public override float preferredWidth { get { return Preferred(true, false); } }
-		public override float preferredHeight { get { return Preferred(false, true); } }
+		public override float preferredHeight { get { return PreferredHeight(true); } }
 	}
 
 	/// <summary>Cells of cellSize; constraintCount gives the rows, the children fill the columns.</summary>
@@ -96,16 +91,6 @@ namespace UnityEngine.UI
 			get { return System.Math.Max(1, System.Math.Min(constraintCount, rectChildren.Count)); }
 		}
 
-		public override float preferredWidth
-		{
-			get
-			{
-				int count = rectChildren.Count;
-				int columns = (count + Rows - 1) / Rows;
-				return padding.horizontal + columns * cellSize.x + System.Math.Max(0, columns - 1) * spacing.x;
-			}
-		}
-
 		public override float preferredHeight
 		{
 			get { return padding.vertical + Rows * cellSize.y + (Rows - 1) * spacing.y; }
@@ -114,11 +99,6 @@ namespace UnityEngine.UI
 
 	public static class LayoutUtility
 	{
-		public static float GetPreferredWidth(RectTransform rect)
-		{
-			return System.Math.Max(GetLayoutProperty(rect, e => e.minWidth), GetLayoutProperty(rect, e => e.preferredWidth));
-		}
-
 		public static float GetPreferredHeight(RectTransform rect)
 		{
 			return System.Math.Max(GetLayoutProperty(rect, e => e.minHeight), GetLayoutProperty(rect, e => e.preferredHeight));

@@ -1,5 +1,5 @@
 // Stand-in for Unity UI's Text (UnityEngine.UI): the string, colour and style kept on the component,
-// and its preferred size estimated plainly from the text, the font size and the rect width.
+// and its preferred height estimated plainly from the text, the font size and the rect width.
 // Nothing is rendered.
 using System.Text.RegularExpressions;
 
@@ -18,43 +18,35 @@ namespace UnityEngine.UI
 			set { m_Text = value ?? string.Empty; }
 		}
 
-		public virtual float preferredWidth
-		{
-			get { return Measure(m_Text, fontSize, fontSize * 1.15f, 0f, true).x; }
-		}
-
 		public virtual float preferredHeight
 		{
-			get { return Measure(m_Text, fontSize, fontSize * 1.15f, rectTransform.rect.width, true).y; }
+			get { return Measure(m_Text, fontSize, fontSize * 1.15f, rectTransform.rect.width, true); }
 		}
 
-		public virtual float minWidth { get { return 0f; } }
 		public virtual float minHeight { get { return 0f; } }
 		public virtual int layoutPriority { get { return 0; } }
 
 		/// <summary>
-		/// A deterministic estimate of the laid-out size: a narrow glyph is 0.55 of the font size
+		/// A deterministic estimate of the laid-out height: a narrow glyph is 0.55 of the font size
 		/// wide and a wide (CJK) glyph a full font size; each line of the text wraps into as many
 		/// lines as the wrap width needs (no wrapping when it is 0 or less). Rich-text tags take
-		/// no room. Returns the widest unwrapped line and the total height.
+		/// no room. Returns the total height.
 		/// </summary>
-		internal static Vector2 Measure(string text, float fontSize, float lineHeight, float wrapWidth, bool richText)
+		internal static float Measure(string text, float fontSize, float lineHeight, float wrapWidth, bool richText)
 		{
 			if (string.IsNullOrEmpty(text))
-				return new Vector2(0f, 0f);
+				return 0f;
 			if (richText)
 				text = Regex.Replace(text, "<[^>]*>", string.Empty);
-			float widest = 0f;
 			int lines = 0;
 			foreach (string line in text.Split('\n'))
 			{
 				float width = 0f;
 				foreach (char ch in line)
 					width += ch < '\u1100' ? fontSize * 0.55f : fontSize;
-				widest = System.Math.Max(widest, width);
 				lines += (wrapWidth > 0f && width > wrapWidth) ? (int)System.Math.Ceiling(width / wrapWidth) : 1;
 			}
-			return new Vector2(widest, lines * lineHeight);
+			return lines * lineHeight;
 		}
 	}
 }

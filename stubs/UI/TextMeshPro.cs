@@ -1,5 +1,5 @@
 // Stand-in for TextMesh Pro (TMPro): TMP_Text and TextMeshProUGUI keep the text and its style on
-// the component and estimate their preferred size plainly (see UnityEngine.UI.Text.Measure);
+// the component and estimate their preferred height plainly (see UnityEngine.UI.Text.Measure);
 // TMP_FontAsset is a blank font asset. Nothing is rendered.
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,17 +51,11 @@ namespace TMPro
 			set { m_OutlineWidth = System.Math.Max(0f, System.Math.Min(1f, value)); }
 		}
 
-		public virtual float preferredWidth
-		{
-			get { return Text.Measure(text, fontSize, LineHeight, 0f, richText).x; }
-		}
-
 		public virtual float preferredHeight
 		{
-			get { return Text.Measure(text, fontSize, LineHeight, rectTransform.rect.width, richText).y; }
+			get { return Text.Measure(text, fontSize, LineHeight, rectTransform.rect.width, richText); }
 		}
 
-		public virtual float minWidth { get { return 0f; } }
 		public virtual float minHeight { get { return 0f; } }
 		public virtual int layoutPriority { get { return 0; } }
 

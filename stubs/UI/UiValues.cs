@@ -9,11 +9,6 @@ namespace UnityEngine
 		public int top;
 		public int bottom;
 
-		public int horizontal
-		{
-			get { return left + right; }
-		}
-
 		public int vertical
 		{
 			get { return top + bottom; }

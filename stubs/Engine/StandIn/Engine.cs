@@ -23,11 +23,6 @@ namespace UnityEngine.StandIn
             Loop.LoadScene(firstScene);
         }
 
-        public static void Frame()
-        {
-            Loop.Frame();
-        }
-
         /// <summary>
         /// Runs frames until the (unscaled) virtual clock has moved on by the seconds, and until the
         /// calls that stand-in services answer on worker threads are back, as from a quick network

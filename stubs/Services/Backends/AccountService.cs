@@ -224,16 +224,6 @@ namespace ServiceStandIns
 			}
 		}
 
-		/// <summary>The identity a token was issued for, or null.</summary>
-		internal static string IdentityOf(string token)
-		{
-			lock (sync)
-			{
-				string identityId;
-				return token != null && issuedTokens.TryGetValue(token, out identityId) ? identityId : null;
-			}
-		}
-
 		static string LoginReply(Account account)
 		{
 			return Serialize(new Dictionary<string, object>

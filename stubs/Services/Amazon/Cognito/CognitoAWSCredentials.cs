@@ -2,7 +2,6 @@
 // sign-in service that can't be had here: it gives the identity id for a token that the account
 // web service stand-in issued, and refuses any other token.
 using System;
-using System.Collections.Generic;
 using System.Threading;
 using Amazon.Runtime;
 using ServiceStandIns;
@@ -17,18 +16,17 @@ namespace Amazon.CognitoIdentity
 
 	public delegate void AmazonCognitoIdentityCallback<T>(AmazonCognitoIdentityResult<T> result);
 
-	public class CognitoAWSCredentials : AWSCredentials
+	public abstract class CognitoAWSCredentials : AWSCredentials
 	{
-		readonly Dictionary<string, string> logins = new Dictionary<string, string>();
 		IdentityState identity;
 
 		public CognitoAWSCredentials(string identityPoolId, RegionEndpoint region)
 		{
 		}
 
+		/// <summary>Not kept: the developer-authenticated RefreshIdentity fetches the identity and its own token.</summary>
 		public void AddLogin(string providerName, string token)
 		{
-			logins[providerName] = token;
 		}
 
 		/// <summary>
@@ -65,16 +63,10 @@ namespace Amazon.CognitoIdentity
 		public void Clear()
 		{
 			identity = null;
-			logins.Clear();
 		}
 
-		/// <summary>The identity of the login token that AddLogin gave.</summary>
-		protected virtual IdentityState RefreshIdentity()
-		{
-			foreach (KeyValuePair<string, string> login in logins)
-				return new IdentityState(AccountService.IdentityOf(login.Value), login.Key, login.Value, false);
-			return null;
-		}
+		/// <summary>The identity and the login token that the game's own provider hands out.</summary>
+		protected abstract IdentityState RefreshIdentity();
 
 		public class IdentityState
 		{

@@ -101,16 +101,7 @@ namespace Amazon.DynamoDBv2.DataModel
 
 		public void LoadAsync<T>(object hashKey, AmazonDynamoDBCallback<T> callback)
 		{
-			AmazonDynamoDBResult<T> result = new AmazonDynamoDBResult<T>();
-			try
-			{
-				result.Result = ItemMapper.Load<T>(hashKey);
-			}
-			catch (Exception e)
-			{
-				result.Exception = e;
-			}
-			callback(result);
+			callback(Run(() => ItemMapper.Load<T>(hashKey)));
 		}
 
 		public void DeleteAsync<T>(object hashKey, AmazonDynamoDBCallback callback)
@@ -134,6 +125,20 @@ namespace Amazon.DynamoDBv2.DataModel
 			try
 			{
 				operation();
+			}
+			catch (Exception e)
+			{
+				result.Exception = e;
+			}
+			return result;
+		}
+
+		internal static AmazonDynamoDBResult<T> Run<T>(Func<T> operation)
+		{
+			AmazonDynamoDBResult<T> result = new AmazonDynamoDBResult<T>();
+			try
+			{
+				result.Result = operation();
 			}
 			catch (Exception e)
 			{
@@ -182,19 +187,10 @@ namespace Amazon.DynamoDBv2.DataModel
 
 		public void GetRemainingAsync(AmazonDynamoDBCallback<List<T>> callback)
 		{
-			AmazonDynamoDBResult<List<T>> result = new AmazonDynamoDBResult<List<T>>();
-			try
-			{
-				result.Result = DynamoStore.Scan(ItemMapper.TableOf(typeof(T)))
-					.Select(item => ItemMapper.FromItem<T>(item))
-					.Where(value => conditions.All(condition => Matches(value, condition)))
-					.ToList();
-			}
-			catch (Exception e)
-			{
-				result.Exception = e;
-			}
-			callback(result);
+			callback(DynamoDBContext.Run(() => DynamoStore.Scan(ItemMapper.TableOf(typeof(T)))
+				.Select(item => ItemMapper.FromItem<T>(item))
+				.Where(value => conditions.All(condition => Matches(value, condition)))
+				.ToList()));
 		}
 
 		static bool Matches(T value, ScanCondition condition)
