@@ -46,6 +46,21 @@ namespace Mystic.Tests
             Assert.Empty(Game.Exceptions);
         }
 
+        /// <summary>Issue 2: the player's data kept on the device loads back as saved, and a saved copy replaces it only when asked.</summary>
+        [Fact]
+        public void PersistentStoreKeepsThePlayersDataAndSwapsInACopy()
+        {
+            RegisterAndLogIn();
+            Cloud.Manager.Player.Heart = new Heart { Zen = 3 };
+            Assert.Null(Storage.Persistent.Arbiter.SaveHeart());
+            Assert.Equal(3, Storage.Persistent.Arbiter.LoadHeart().Zen);
+            Cloud.Manager.Player.Heart.Zen = 5;
+            Assert.Null(Storage.Persistent.Arbiter.SaveAllDataToCopy());
+            Assert.Equal(3, Storage.Persistent.Arbiter.LoadHeart().Zen);
+            Assert.Null(Storage.Persistent.Arbiter.ReplaceAllDataWithCopy());
+            Assert.Equal(5, Storage.Persistent.Arbiter.LoadHeart().Zen);
+        }
+
         [Fact]
         public void WrongPasswordAndDuplicateRegisterAreRefused()
         {
