@@ -36,22 +36,18 @@ namespace Mystic.Tests
         }
 
         /// <summary>
-        /// From the main menu, the first day's first room played (a guest is invited in it) and the
-        /// call that follows it, when the room places one, answered; ends on the chatroom list.
-        /// Gives the player's answer.
+        /// From the main menu at 10:00 of the first day, the first day's first room played on time
+        /// (a guest is invited in it) and the call that it then rings answered, with its choice;
+        /// ends on the chatroom list. Gives the player's answer in the room.
         /// </summary>
         static string PlayFirstRoom()
         {
-            Game.Do("click Canvas/chatroomButton", "wait 2", "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3");
-            // Once the next room has opened (12:00 game time), the list offers to join this one late for hourglasses.
-            if (Program.Find("Canvas/scrollContent/roomItem(Clone)/participableButton") != null)
-            {
-                Game.Do("click Canvas/scrollContent/roomItem(Clone)/participableButton", "click " + Popup + "/okButton", "wait 5");
-            }
-            Game.Do("click Canvas/scrollContent/roomItem(Clone)/bubbleButton", "wait 8", "click Canvas/inputButton", "click " + Choice);
+            Game.Clock(1, 10);
+            Game.Do("click Canvas/chatroomButton", "wait 2", "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3",
+                "click Canvas/scrollContent/roomItem(Clone)/bubbleButton", "wait 8", "click Canvas/inputButton", "click " + Choice);
             string answer = Shown("Canvas/scrollContent/PlayerSpeech(Clone)/bubbleText");
             Game.Do("wait 60", "click Canvas/finishButton", "wait 3", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 5",
-                "click Canvas/answerButton", "wait 10");
+                "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 30");
             return answer;
         }
 

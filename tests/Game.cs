@@ -45,6 +45,20 @@ namespace Mystic.Tests
             Environment.SetEnvironmentVariable("MYSTIC_DATA", data);
         }
 
+        /// <summary>
+        /// Sets the game clock to the hour of the player's game day: the skipped minutes move the
+        /// time of day on, the game start day is realigned so that today is that day.
+        /// </summary>
+        public static void Clock(int day, int hour)
+        {
+            var state = Cloud.Manager.Player.CurrentSaveState;
+            var now = TimeZone.Tracker.GetLocalGameTime();
+            state.MinutesSkipped += ((hour * 60 - now.Hour * 60 - now.Minute) % 1440 + 1440) % 1440;
+            state.RealignGameStartTimeToDay(day - 1);
+            // The rooms that opened meanwhile count as opened while the player was away.
+            ChatroomList.ListResolver.GetAvailableChatrooms(true, true);
+        }
+
         /// <summary>Runs console commands as a person would type them.</summary>
         public static void Do(params string[] commands)
         {

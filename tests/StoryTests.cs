@@ -57,20 +57,6 @@ namespace Mystic.Tests
             Assert.Equal("MainMenu", Game.Scene);
         }
 
-        /// <summary>
-        /// Sets the game clock to the hour of the player's game day: the skipped minutes move the
-        /// time of day on, the game start day is realigned so that today is that day.
-        /// </summary>
-        static void Clock(int day, int hour)
-        {
-            var state = Manager.Player.CurrentSaveState;
-            var now = TimeZone.Tracker.GetLocalGameTime();
-            state.MinutesSkipped += ((hour * 60 - now.Hour * 60 - now.Minute) % 1440 + 1440) % 1440;
-            state.RealignGameStartTimeToDay(day - 1);
-            // The rooms that opened meanwhile count as opened while the player was away.
-            ListResolver.GetAvailableChatrooms(true, true);
-        }
-
         /// <summary>Clicks the shown choice with this text.</summary>
         static void Choose(string text)
         {
@@ -174,21 +160,21 @@ namespace Mystic.Tests
             NewPlayerAfterPrologue();
             Chatroom firstRoom = CHATROOM_LIST.FIRST_DAY[0], noonRoom = CHATROOM_LIST.FIRST_DAY[1];
 
-            Clock(1, 10);
+            Game.Clock(1, 10);
             Assert.Equal(new[] { firstRoom }, Open(1));
             Assert.Empty(Open(2));
-            Clock(1, 13);
+            Game.Clock(1, 13);
             Assert.Equal(new[] { firstRoom, noonRoom }, Open(1));
             Assert.Same(noonRoom, ListResolver.GetFinalAvailableChatroom());
 
             // A later day opens its rooms at their hours; the days before are open all day.
-            Clock(3, 8);
+            Game.Clock(3, 8);
             Assert.Equal(CHATROOM_LIST.COMMON1_1, Open(2));
             Assert.Empty(Open(3));
             Assert.False(ListResolver.IsRoomAvailable(CHATROOM_LIST.COMMON1_2[0], null));
 
             // The newest room stops at the route checkpoint that the player has not passed.
-            Clock(5, 19);
+            Game.Clock(5, 19);
             Assert.Equal(CHATROOM_LIST.COMMON1_3, Open(4));
             Assert.Same(CHATROOM_LIST.COMMON1_3[0], ListResolver.GetMintChatroom());
             Assert.Same(CHATROOM_LIST.COMMON1_3[1], ListResolver.GetFinalAvailableChatroom());
@@ -199,7 +185,7 @@ namespace Mystic.Tests
         public void AMissedRoomIsReadOrJoinedForHourglassesAndUnlocksTheNext()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 13);
+            Game.Clock(1, 13);
             OpenDay(1);
             // The 00:00 room was missed while the noon room is open: it is read, or joined for 5 hourglasses.
             Assert.Null(GameObject.Find("Canvas/scrollContent/roomItem(Clone)/bubbleButton"));
@@ -226,7 +212,7 @@ namespace Mystic.Tests
         public void ARoomPlayedOnTimeRingsItsCallWhichCallHistoryReplays()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 10);
+            Game.Clock(1, 10);
             OpenDay(1);
             Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
             Choose("Good morning.");
@@ -258,7 +244,7 @@ namespace Mystic.Tests
         public void AnUnansweredCallIsMissed()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 10);
+            Game.Clock(1, 10);
             OpenDay(1);
             Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
             Choose("Good morning.");
@@ -271,7 +257,7 @@ namespace Mystic.Tests
         public void ACallToAContactCostsHourglassesAndIsKeptInTheHistory()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 10);
+            Game.Clock(1, 10);
             Game.Do("click Canvas/phoneButton", "wait 2", "click Canvas/ContactListButton", "wait 2");
             Assert.Equal("ContactList", Game.Scene);
             Game.Do("click Canvas/scrollContent/contactListItem(Clone)#3/CallButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2");
@@ -293,7 +279,7 @@ namespace Mystic.Tests
         public void ATextMessageArrivesAfterTheRoomAndTakesAReply()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 13);
+            Game.Clock(1, 13);
             OpenDay(1);
             ReadMissedRoom(0);
             Game.Do(Room(1, "bubbleButton"), "wait 30", "click Canvas/finishButton",
@@ -324,7 +310,7 @@ namespace Mystic.Tests
         public void TheCheckpointRoomPlaysItsStoryBlockAndItsStoryItemOpensTheVisualNovel()
         {
             NewPlayerAfterPrologue();
-            Clock(5, 10);
+            Game.Clock(5, 10);
             for (int day = 2; day <= 3; day++)
             {
                 OpenDay(day);
@@ -366,7 +352,7 @@ namespace Mystic.Tests
             NewPlayerAfterPrologue();
             // A player of Yoosung's route on the last evening, the day's room seen, who has invited guests.
             Cloud.Manager.SaveMode(ROUTES.YOOSUNG, () => { });
-            Clock(11, 19);
+            Game.Clock(11, 19);
             Chatroom lastRoom = CHATROOM_LIST.YOOSUNG2_4[0];
             DialogueScriptSystem.CreateDialogueScriptIfNeeded(lastRoom.ArchiveScript.Name, false, false, lastRoom, null, true);
             Manager.Player.SaveAsync(Manager.Player.LTGuest);
@@ -384,7 +370,7 @@ namespace Mystic.Tests
         public void ASaveSlotGoesToTheCloudAndLoadsBack()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 13);
+            Game.Clock(1, 13);
             Game.Do("click Canvas/settingButton", "wait 2", "click Canvas/profileTab/saveButton", "wait 3",
                 "click Canvas/scrollContent/stateSlot(Clone)/mainButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 3");
             var archives = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("MYSTIC_DATA"), "services", "s3"), "*.zip", SearchOption.AllDirectories);
@@ -409,7 +395,7 @@ namespace Mystic.Tests
         public void APaidPurchaseIsHandedToTheAccountAndTheLogAndAnUnpaidOneIsNot()
         {
             NewPlayerAfterPrologue();
-            Clock(3, 10);
+            Game.Clock(3, 10);
             OpenDay(2);
             Game.Do(Room(0, "sBubbleButton"), "wait 1", "click Canvas/unlockMaxSpeedButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 1");
             Assert.False(Manager.Player.User.MX);
@@ -435,7 +421,7 @@ namespace Mystic.Tests
         public void AReplayedRoomAnswersItsRecordedSelectByItself()
         {
             NewPlayerAfterPrologue();
-            Clock(1, 10);
+            Game.Clock(1, 10);
             OpenDay(1);
             Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
             Choose("I'm sleepy.");
