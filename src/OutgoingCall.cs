@@ -60,7 +60,7 @@ namespace Mystic
 					}
 
 					UserInterface.ShowPopup(string.Format(Translation.Get("phone.make_call_cost") + visaNote, hgCost), ()=>{
-						UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_data"));
+						var loadingView = UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_data"));
 
 						Manager.ConsumeHourglasses(hgCost, Constants.LOGGLY.ACTION.HOURGLASS.MAKE_PHONECALL, ()=>{
 							Loggly.LogNotice(Constants.LOGGLY.ACTION.HOURGLASS.MAKE_PHONECALL, call.GetConciseInfo());
@@ -68,7 +68,7 @@ namespace Mystic
 							call.PlaceCall(null, ()=>{
 								Level.LoadScene(Constants.LEVELS.CALL_HISTORY, true);
 							});
-						}, null, true, false, true, false);
+						}, ()=>{ loadingView.CloseDown(); }, true, false, true, false);
 					}, null, hgCost);
 				}
 			}

@@ -355,7 +355,6 @@ namespace Mystic.Tests
             Game.Clock(11, 19);
             Chatroom lastRoom = CHATROOM_LIST.YOOSUNG2_4[0];
             DialogueScriptSystem.CreateDialogueScriptIfNeeded(lastRoom.ArchiveScript.Name, false, false, lastRoom, null, true);
-            Manager.Player.SaveAsync(Manager.Player.LTGuest);
 
             OpenDay(11);
             Game.Do("click Canvas/scrollContent/partyItem(Clone)/Button", "click Canvas/ModalPopup(Clone)/okButton", "wait 5");

@@ -247,7 +247,7 @@ namespace Mystic.Chat
 										Store.BillingManager.BuyItem(maxSpeedProduct, Constants.LOGGLY.ACTION.IN_APP.PURCHASED_MAX_SPEED);
 
 										// Time is frozen while the purchase runs and set back to 1
-										// in the success callback.
+										// in the success callback, or by the billing manager on a failure.
 										if(Time.timeScale >= 1f)
 										{
 											Time.timeScale = 0f;

@@ -942,7 +942,7 @@ namespace Mystic.Control
             // whole load is retried without a limit.
             Cloud.Manager.Player.LoadAsync<LifeTimeGuest>(Cloud.Manager.Player.User.ID, (cloudeGuest) => 
             {
-                Cloud.Manager.Player.LTGuest = cloudeGuest;
+                Cloud.Manager.Player.LTGuest = cloudeGuest ?? LifeTimeGuest.MakeFor(Cloud.Manager.Player.User);
                 MainThread.EnqueueCoroutine(AssetBundleManager.LoadBundle(Constants.ASSET_BUNDLE.GUEST, AssetBundleManager.BundleType.CG, () =>
                 {
                     var bundleTypes = new string[]

@@ -196,7 +196,7 @@ namespace Mystic.SaveStateList {
                 Level.LoadSaveStateList(Constants.SAVE_STATE.SAVE, false);
               }, delegate() {
                 softLoading.CloseDown();
-              });
+              }, incSSPurchased: true);
             }
           }, null, hgNeeded);
         });

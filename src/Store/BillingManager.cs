@@ -1,3 +1,4 @@
+using UnityEngine;
 using VoxelBusters.NativePlugins;
 
 using Mystic.Config;
@@ -62,6 +63,11 @@ namespace Mystic.Store
 			}
 			else
 			{
+				// Time frozen for the purchase (the chat's max speed) runs again.
+				if (Time.timeScale < 1f)
+				{
+					Time.timeScale = 1f;
+				}
 				UserInterface.ShowPopup(Translation.Get("general.faild"));
 			}
 		}

@@ -435,7 +435,7 @@ namespace Mystic.Cloud.SubManager
 				var startTime = Manager.GetGameLocalStartTime ();
 				var nextOpenDate = nextChatroom.ConvertStartTimeToDate (startTime, false);
 
-				Native.Push.Arbiter.ScheduleNormalNotice (Translation.Get ("general.chatroom_avail_title"), string.Format (Translation.Get ("general.chatroom_avail_preview"), nextChatroom.GetLocalizedTitle ()), nextOpenDate);
+				Native.Push.Arbiter.ScheduleNormalNotice (Translation.Get ("general.chatroom_avail_title"), string.Format (Translation.Get ("general.chatroom_avail_preview"), nextChatroom.GetLocalizedTitle ()), TimeZone.Tracker.ConvertLocalToUtcTime (nextOpenDate));
 			}
 		}
 	}

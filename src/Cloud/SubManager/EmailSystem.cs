@@ -78,9 +78,9 @@ namespace Mystic.Cloud.SubManager {
                         Mystic.Native.Push.Arbiter.ScheduleEmailNotice(npc, scheduledRespondDate);
                     }
                     // save player back
-                    string result = Mystic.Storage.Persistent.Arbiter.SaveEmails();
-                    // A null result means the save succeeded; only then is the in-memory list
-                    // replaced with the copy.
+                    string result = Mystic.Storage.Persistent.Arbiter.SaveEmails(true);
+                    // A null result means the copy was saved; only then does it replace the live
+                    // email file.
                     if(result == null) { // it's success
                         Mystic.Storage.Persistent.Arbiter.ReplaceEmailsWithCopy();
                     }

@@ -180,10 +180,12 @@ namespace Mystic.Cloud.SubManager {
             } else {
                 List<Heart> neededHearts = textMessage.AppendNeededHearts(heartData);
                 UpdateRelatedDataAfterSave(neededHearts);
-                // Hearts are stored only after text messages finish storing, and the callback runs
-                // last.
+                // Hearts are stored only after text messages finish storing, then the user record
+                // with its lifetime hearts is saved to the cloud, and the callback runs last.
                 Manager.Player.StoreTextMessages(() => {
-                    Manager.Player.StoreHeart(callback);
+                    Manager.Player.StoreHeart(() => {
+                        Manager.Player.MultiAttemptSaveAsync(Manager.Player.User, callback);
+                    });
                 });
             }
         }

@@ -130,7 +130,9 @@ namespace Mystic.Setting.Tabular {
           // is not saved.
           if (newName.Length > 0 && !Cloud.Manager.GetPlayerName().Equals(newName, StringComparison.OrdinalIgnoreCase)) {
             updateNameText.text = newName;
-            Cloud.Manager.SavePlayerName(newName);
+            Cloud.Manager.SavePlayerName(newName, () => {
+              UserInterface.GetShownSoftLoadingView().CloseDown();
+            });
           }
         };
         // Preview starts as the current profile photo, which confirm applies unchanged if nothing

@@ -1,8 +1,9 @@
 // Stand-in for the VoxelBusters native plug-in's billing service (VoxelBusters.NativePlugins): an
 // app store that can't be had here. Asked for products, it answers with those the settings list;
-// every purchase ends unpaid, with the failed transaction event. Only test code may set
+// every purchase ends unpaid, with the failed transaction event in a later frame. Only test code may set
 // Billing.StandInPaid, to have purchases end paid.
 using System;
+using System.Collections;
 
 namespace VoxelBusters.NativePlugins
 {
@@ -81,6 +82,14 @@ namespace VoxelBusters.NativePlugins
 				transaction.VerificationState = eBillingTransactionVerificationState.NOT_CHECKED;
 				transaction.Error = "The purchase was not paid: no app store serves this machine.";
 			}
+			// The store answers in a later frame, once its purchase dialog has closed; the plug-in's
+			// object carries the wait.
+			NPBinding.NotificationService.StartCoroutine(Answer(transaction));
+		}
+
+		static IEnumerator Answer(BillingTransaction transaction)
+		{
+			yield return null;
 			if (DidFinishProductPurchaseEvent != null)
 				DidFinishProductPurchaseEvent(transaction);
 		}
