@@ -22,7 +22,8 @@ namespace Host
         {
             Engine.Message += message => Console.WriteLine("* " + message);
             Setup.RegisterAll();
-            Engine.Start(Mystic.Config.Constants.LEVELS.SPLASH);
+            // The testers' build starts on the scene that its first argument names (ScriptSelect).
+            Engine.Start(args.Length > 0 ? args[0] : Mystic.Config.Constants.LEVELS.SPLASH);
             Engine.Wait(SettleSeconds);
             Console.WriteLine(Help);
             string line;

@@ -33,7 +33,12 @@ namespace Host
 
         static void StoryScenes(Dictionary<string, ObjectSpec[]> scenes)
         {
-            scenes["StorySelect"] = new[] { Panel(), Tray(), Button("backButton", "BackToModeSelect") };
+            scenes["StorySelect"] = new[]
+                {
+                    Panel(), Tray(), Button("backButton", "BackToModeSelect"),
+                    O("deepStoryContainerActive").Add(Button("deepStoryButton")),
+                    O("deepStoryContainerInactive").Add(Button("deepStoryLockButton")),
+                };
             scenes["DayList"] = DayListScene();
             scenes["ChatroomList"] = ChatroomListScene();
             scenes["Dialogue"] = new[] { Background(), O("hourglass").Asset(), O("inputButton", Ui + "Button", Ui + "Image", "UnityEngine.Animator"), Button("finishButton").Inactive() };
@@ -49,10 +54,18 @@ namespace Host
                     Button("callHistoryButton", "CallHistoryClick"), Button("backButton", "BackToMainMenu"),
                 };
             scenes["CallHistory"] = new[] { Panel(), Tray(), Button("ContactListButton", "ContactListClick"), O("scrollContent", Ui + "VerticalLayoutGroup"), Button("backButton", "BackToMainMenu") };
+            // The ringing part shows until the call is answered; the call's engine, which plays its
+            // lines, wakes with the answered part.
             scenes["PhoneCall"] = new[]
                 {
-                    Background(), Button("playButton", "PlayClick").Inactive(), Button("pauseButton", "PauseClick"),
-                    Button("answerButton", "AnswerClick"), Button("hangUpButton", "HangUpClick"), O("answeredPanel").Inactive(),
+                    Background(), Button("hangUpButton", "HangUpClick"),
+                    O("callingPanel").Add(
+                        Button("answerButton", "AnswerClick"), O("countText", Ui + "Text"), O("callingText", Ui + "Text"),
+                        O("callingHeadphoneRecomd", Ui + "Image"), O("callingAnim")),
+                    O("answeredPanel", "Mystic.Phone.Engine").Inactive().Add(
+                        O("subtitleText", "TMPro.TextMeshProUGUI"), Button("goNextCommandButton"),
+                        Button("playButton", "PlayClick").Inactive(), Button("pauseButton", "PauseClick"),
+                        O("answeredHeadphoneRecomd", Ui + "Image")),
                 };
             scenes["RfaParty"] = new[]
                 {
@@ -60,11 +73,11 @@ namespace Host
                         O("guestImage", Ui + "Image", "UnityEngine.Animator").Asset(),
                         O("statusPopup", "Mystic.RfaParty.Component.GuestStatusPopup").Length("gradeSprites", 5).Inactive()),
                 };
-            scenes["SaveStateList"] = new[] { Panel(), Tray(), O("stateSlot", "Mystic.SaveStateList.Component.StateSlot").Asset(), Button("backButton", "BackToSettings") };
+            scenes["SaveStateList"] = new[] { Panel(), Tray(), O("stateSlot", "Mystic.SaveStateList.Component.StateSlot").Asset().Add(Button("lockContainerButton").Inactive()), Button("backButton", "BackToSettings") };
             scenes["ScriptSelect"] = new[]
                 {
                     Button("koreanButton"), Button("englishButton"),
-                    O("actionElement", "Mystic.ScriptSelect.Component.ActionElement").Asset().Add(Button("actionButton1"), Button("actionButton2")),
+                    O("actionElement", "Mystic.ScriptSelect.Component.ActionElement").Asset().Add(Button("actionButton1"), Button("actionButton2").Inactive()),
                 };
         }
     }

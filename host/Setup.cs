@@ -66,6 +66,11 @@ namespace Host
         static void Scene(string name, string[] boards, ObjectSpec[] children)
         {
             var canvas = O("Canvas", new[] { "UnityEngine.Canvas" }.Concat(boards).ToArray()).Add(children);
+            if (name == LEVELS.TEXT_MESSAGE)
+            {
+                // The text-message screen has no speed, max-speed or skip controls.
+                canvas.Empty("fastButton", "slowButton", "maxSpeedButton", "unlockMaxSpeedButton", "skipButton");
+            }
             Registry.Scene(name, O("Main Camera", "UnityEngine.Camera"), canvas);
         }
 
@@ -78,7 +83,7 @@ namespace Host
                 case "TextMessage":
                     return new[] { "Mystic.TextMemo.BoardManager", "Mystic.Chat.Engine" };
                 case "PhoneCall":
-                    return new[] { "Mystic.Phone.BoardManager", "Mystic.Phone.Engine" };
+                    return new[] { "Mystic.Phone.BoardManager" };
                 case "VisualNovel":
                     return new[] { "Mystic.VisualNovel.Engine" };
                 case "ExtraDayList":

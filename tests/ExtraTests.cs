@@ -47,7 +47,7 @@ namespace Mystic.Tests
                 "click Canvas/scrollContent/roomItem(Clone)/bubbleButton", "wait 8", "click Canvas/inputButton", "click " + Choice);
             string answer = Shown("Canvas/scrollContent/PlayerSpeech(Clone)/bubbleText");
             Game.Do("wait 60", "click Canvas/finishButton", "wait 3", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 5",
-                "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 30");
+                "click Canvas/callingPanel/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 30");
             return answer;
         }
 
@@ -269,7 +269,7 @@ namespace Mystic.Tests
             // The first room's call, placed as the chatroom list places it after the room, and answered.
             Config.ClassConstants.CHATROOM_LIST.FIRST_DAY[0].ResolveIncomingCallByRoute(Cloud.Manager.Player.CurrentSaveState.Route)
                 .PlaceCall(null, () => Control.Level.LoadScene("MainMenu"), false);
-            Game.Do("wait 3", "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
+            Game.Do("wait 3", "click Canvas/callingPanel/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
             ReachEnding("s", "good");
             Game.Do("click Canvas/extraButton", "wait 3", "click Canvas/CallHistoryButton", "wait 2", "click Canvas/commonButton[1]", "wait 2",
                 "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3");

@@ -155,6 +155,23 @@ namespace Mystic.Tests
         }
 
         [Fact]
+        public void DeepStoryShowsItsLockUntilTheModeIsUnlocked()
+        {
+            NewPlayer();
+            Game.Do("click Canvas/StoryButton", "wait 2");
+            Assert.Null(GameObject.Find("Canvas/deepStoryContainerActive/deepStoryButton"));
+            Game.Do("click Canvas/deepStoryContainerInactive/deepStoryLockButton");
+            Assert.Equal("80", Game.Text("Canvas/ModalPopup(Clone)/hourglassAmountText"));
+
+            // Unlocked in the cloud, as the unlock saves it.
+            Manager.Player.User.DS = true;
+            Manager.Player.SaveAsync(Manager.Player.User, () => { });
+            Game.Do("click Canvas/ModalPopup(Clone)/cancelButton", "click Canvas/backButton", "wait 2", "click Canvas/StoryButton", "wait 2");
+            Assert.Null(GameObject.Find("Canvas/deepStoryContainerInactive/deepStoryLockButton"));
+            Assert.NotNull(GameObject.Find("Canvas/deepStoryContainerActive/deepStoryButton"));
+        }
+
+        [Fact]
         public void RoomsOpenByTheGameDayAndHour()
         {
             NewPlayerAfterPrologue();
@@ -220,9 +237,13 @@ namespace Mystic.Tests
             Assert.Equal("PhoneCall", Game.Scene);
             Assert.Equal("707", Game.Text("Canvas/characterName"));
 
-            // Answered, the first choice is taken for the player; the second waits.
-            Game.Do("click Canvas/answerButton", "wait 15");
-            Assert.Equal("How are you doing?", Say("Canvas/subtitleText"));
+            // The call's lines wait while it rings. Answered, the first choice is taken for the
+            // player; the second waits.
+            Game.Do("wait 5");
+            Assert.Null(Say("Canvas/answeredPanel/subtitleText"));
+            Assert.Empty(Object.FindObjectsOfType<Chat.Component.Choice>());
+            Game.Do("click Canvas/callingPanel/answerButton", "wait 15");
+            Assert.Equal("How are you doing?", Say("Canvas/answeredPanel/subtitleText"));
             Choose("I'm fine.");
             Game.Do("wait 15");
             Assert.Equal("ChatroomList", Game.Scene);
@@ -287,8 +308,9 @@ namespace Mystic.Tests
                 "click Canvas/backButton", "wait 2", "click Canvas/textMessageButton", "wait 2");
             Assert.Null(GameObject.Find("Canvas/scrollContent/previewModule(Clone)"));
 
-            // The message comes 10 to 30 minutes later.
+            // The message comes 10 to 30 minutes later; it is read after a new start, when no room is current.
             Manager.Player.CurrentSaveState.MinutesSkipped += 31;
+            Manager.Player.CurrentScript = null;
             Game.Do("click Canvas/backButton", "wait 2", "click Canvas/textMessageButton", "wait 2");
             Assert.Equal("ZEN", Game.Text("Canvas/scrollContent/previewModule(Clone)/previewSpeakerText"));
             Game.Do("click Canvas/scrollContent/previewModule(Clone)/mainButton", "wait 5");
@@ -375,6 +397,9 @@ namespace Mystic.Tests
                 "click Canvas/scrollContent/stateSlot(Clone)/mainButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 3");
             var archives = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("MYSTIC_DATA"), "services", "s3"), "*.zip", SearchOption.AllDirectories);
             Assert.Contains(archives, a => a.Contains(Path.Combine("save-data", Manager.Player.User.ID)));
+            // Only a locked slot shows its lock.
+            Assert.Null(Host.Program.Find("Canvas/scrollContent/stateSlot(Clone)/lockContainerButton"));
+            Assert.NotNull(Host.Program.Find("Canvas/scrollContent/stateSlot(Clone)#4/lockContainerButton"));
             int scripts = Manager.Player.Scripts.Count;
 
             // Play on, then load the slot: the rooms played since are gone again.

@@ -1,7 +1,7 @@
 // Stand-in for Unity's scene and prefab loading: builds the registered objects (ObjectSpec) with
-// their components, then fills each null serialized field as a scene file would (a child named after
-// the field carrying that component, or a blank placeholder asset), wires the buttons' clicks that
-// the spec names, then runs Awake/OnEnable.
+// their components, then fills each null serialized field that the spec does not leave empty as a
+// scene file would (a child named after the field carrying that component, or a blank placeholder
+// asset), wires the buttons' clicks that the spec names, then runs Awake/OnEnable.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -288,6 +288,10 @@ namespace UnityEngine
                 {
                     var type = field.FieldType;
                     var value = field.GetValue(component);
+                    if (spec != null && spec.empty.Contains(field.Name))
+                    {
+                        continue;
+                    }
                     if (type == typeof(string))
                     {
                         if (value == null)

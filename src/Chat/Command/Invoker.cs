@@ -30,9 +30,13 @@ namespace Mystic.Chat.Command
 			chatEngine = transform.parent != null ? transform.parent.GetComponent<Chat.Engine>() : null;
 			if (chatEngine != null)
 			{
-				chatEngine.slowButton.onClick.AddListener(() => SetDelayTime(Constants.CHAT.DELAY.DEFAULT_TIME, false));
-				chatEngine.fastButton.onClick.AddListener(() => SetDelayTime(FAST_DELAY_TIME, false));
-				chatEngine.maxSpeedButton.onClick.AddListener(() => SetDelayTime(0f, true));
+				// The text-message screen has no speed or skip controls.
+				if (chatEngine.maxSpeedButton != null)
+				{
+					chatEngine.slowButton.onClick.AddListener(() => SetDelayTime(Constants.CHAT.DELAY.DEFAULT_TIME, false));
+					chatEngine.fastButton.onClick.AddListener(() => SetDelayTime(FAST_DELAY_TIME, false));
+					chatEngine.maxSpeedButton.onClick.AddListener(() => SetDelayTime(0f, true));
+				}
 
 				// A text message thread answers with the input button and has no pause.
 				ownsPause = CommandEngine.ParentController.GetType() == typeof(Controller.Messenger);
@@ -43,8 +47,11 @@ namespace Mystic.Chat.Command
 
 				// The skip prompt speaks of the prologue, so only the prologue offers it.
 				ChatroomList.Chatroom chatroom = ChatroomList.Chatroom.ActiveChatroom;
-				chatEngine.skipButton.gameObject.SetActive(chatroom != null && chatroom.ArchiveScript == Archives.DIALOGUE.PROLOGUE);
-				chatEngine.skipButton.onClick.AddListener(ConfirmSkip);
+				if (chatEngine.skipButton != null)
+				{
+					chatEngine.skipButton.gameObject.SetActive(chatroom != null && chatroom.ArchiveScript == Archives.DIALOGUE.PROLOGUE);
+					chatEngine.skipButton.onClick.AddListener(ConfirmSkip);
+				}
 			}
 		}
 

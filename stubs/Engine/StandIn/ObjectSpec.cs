@@ -1,6 +1,7 @@
 // Not part of Unity: the stand-in's form of an object as a scene or prefab file holds it (name,
 // component types by full name, children, editor-filled array lengths, inactive flag, the methods
-// its button calls and the values that the editor set, and prefabs that a field refers to).
+// its button calls, the values that the editor set and the fields it left empty, and prefabs that a
+// field refers to).
 using System.Collections.Generic;
 
 namespace UnityEngine.StandIn
@@ -16,6 +17,7 @@ namespace UnityEngine.StandIn
         internal readonly List<string[]> clicks = new List<string[]>();
         internal readonly List<KeyValuePair<string, object>> values = new List<KeyValuePair<string, object>>();
         internal readonly List<string> aliases = new List<string>();
+        internal readonly List<string> empty = new List<string>();
 
         public ObjectSpec(string name, params string[] componentTypeNames)
         {
@@ -40,6 +42,13 @@ namespace UnityEngine.StandIn
         public ObjectSpec Alias(params string[] fieldNames)
         {
             aliases.AddRange(fieldNames);
+            return this;
+        }
+
+        /// <summary>Fields of this object's components that the editor left empty (None): they stay null.</summary>
+        public ObjectSpec Empty(params string[] fieldNames)
+        {
+            empty.AddRange(fieldNames);
             return this;
         }
 
