@@ -66,7 +66,7 @@ namespace Host
                         O("episodeItem", "Mystic.AfterEnding.Component.SecretEndingEpItem").Asset().Add(Button("epButton", "EpisodeButtonClick")),
                         O("freeTalk", "Mystic.AfterEnding.Component.SecretFreetalkItem").Asset().Add(Button("FreeTalkButton", "FreeTalkButtonClick").Set("interactable", false))),
                 };
-            scenes["FreeTalk"] = new[] { Background() };
+            scenes["FreeTalk"] = new[] { Background(), Button("backButton", "BackToAfterEnding") };
             scenes["ExtraDayList"] = DayListScene();
             scenes["ExtraChatroomList"] = ChatroomListScene();
         }

@@ -26,6 +26,8 @@ namespace Host
             { ASSET_BUNDLE.TEXT_MESSAGES + ASSET_BUNDLE.LANGUAGE_EN, "TextMessage/en_US" },
             { ASSET_BUNDLE.TEXT_PROFILE + ASSET_BUNDLE.LANGUAGE_KO, ASSET_BUNDLE.TEXT_PROFILE + ASSET_BUNDLE.LANGUAGE_KO },
             { ASSET_BUNDLE.TEXT_PROFILE + ASSET_BUNDLE.LANGUAGE_EN, ASSET_BUNDLE.TEXT_PROFILE + ASSET_BUNDLE.LANGUAGE_EN },
+            { ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_KO, ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_KO },
+            { ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_EN, ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_EN },
         };
 
         static void Services()
@@ -46,8 +48,9 @@ namespace Host
         }
 
         /// <summary>
-        /// Writes the seed folder: the text bundles from their Resources folders, and the sound effect
-        /// bundle with a blank clip for each effect the code names. Returns the folder.
+        /// Writes the seed folder: the text bundles from their Resources folders, the sound effect
+        /// bundle with a blank clip for each effect the code names, and a free-talk voice bundle with
+        /// a blank clip for each free talk of the text bundle. Returns the folder.
         /// </summary>
         static string PackBundles()
         {
@@ -66,6 +69,12 @@ namespace Host
             foreach (FieldInfo field in typeof(AUDIO.SFX).GetFields(BindingFlags.Public | BindingFlags.Static))
             {
                 File.WriteAllBytes(Path.Combine(sfx, field.GetValue(null) + ".wav"), new byte[0]);
+            }
+            foreach (string file in Directory.GetFiles(Path.Combine(Application.dataPath, ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_KO)))
+            {
+                string name = Path.GetFileNameWithoutExtension(file);
+                string voice = Directory.CreateDirectory(Path.Combine(bundles, ASSET_BUNDLE.DIRECTORY.FREE_TALK + name + ".m")).FullName;
+                File.WriteAllBytes(Path.Combine(voice, name + ".wav"), new byte[0]);
             }
             return seed;
         }

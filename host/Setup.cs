@@ -83,8 +83,6 @@ namespace Host
                     return new[] { "Mystic.VisualNovel.Engine" };
                 case "ExtraDayList":
                     return new[] { "Mystic.DayList.BoardManager" };
-                case "FreeTalk":
-                    return new string[0];
                 case "Setting":
                     return new[] { "Mystic.Setting.BoardManager", "Mystic.Setting.TabControlModule" };
                 default:

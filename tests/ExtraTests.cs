@@ -340,6 +340,25 @@ namespace Mystic.Tests
             Assert.Empty(Game.Exceptions);
         }
 
+        /// <summary>A character's free talk, opened past its ending, shows its text; the back key and the back button return to the after-ending screen.</summary>
+        [Fact]
+        public void FreeTalkShowsItsTextAndBackReturnsToTheAfterEndingScreen()
+        {
+            ToModeSelect();
+            ReachEnding("s", "good");
+            string[] open = { "click Canvas/afterEndingListPanel/sevenAfter/viewButton", "wait 3", "click Canvas/characterEndingPanel/FreeTalkButton", "wait 3" };
+            Game.Do("click Canvas/afterEndingButton", "wait 3");
+            Game.Do(open);
+            Assert.Equal("FreeTalk", Game.Scene);
+            Assert.Equal("Agent 707 reporting in! Thanks for everything.", Shown("Canvas/freeTalkText"));
+            Game.Do("back", "wait 3");
+            Assert.Equal("AfterEnding", Game.Scene);
+            Game.Do(open);
+            Game.Do("click Canvas/backButton", "wait 3");
+            Assert.Equal("AfterEnding", Game.Scene);
+            Assert.Empty(Game.Exceptions);
+        }
+
         /// <summary>
         /// Issue 3, probability bounds as the email scheduler draws them: three replies in order,
         /// more than half an hour apart, inside the game's window; a late reply is rescheduled 5
