@@ -117,7 +117,7 @@ namespace Mystic.Tests
             ToMainMenu();
             Game.Do("click Canvas/memberButtons[3]", "wait 3");
             Assert.Equal("MemberProfile", Game.Scene);
-            Assert.Equal("Just one more game", Shown("Canvas/profileText"));
+            Assert.Equal("Just one more game!", Shown("Canvas/profileText"));
             Game.Do("click Canvas/backButton", "wait 3");
             Assert.Equal("MainMenu", Game.Scene);
             Assert.Empty(Game.Exceptions);
@@ -287,6 +287,18 @@ namespace Mystic.Tests
             }
             Game.Do("wait 60");
             Assert.Equal("ExtraCallHistoryList", Game.Scene);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>The first room's image line unlocks its photo: the album counts it under its member.</summary>
+        [Fact]
+        public void AnImageLineOfAPlayedRoomUnlocksItsPhotoInTheAlbum()
+        {
+            ToMainMenu();
+            PlayFirstRoom();
+            Game.Do("back", "wait 2", "back", "wait 2", "click Canvas/photoAlbumButton", "wait 3");
+            Assert.Equal("707 (1)", Shown("Canvas/sevenType/npcNameModule/nameText"));
+            Assert.Equal(Config.Constants.PHOTO_ALBUM.STATUS.UNLOCKED, Cloud.Manager.Player.LTPhoto.Seven[3]);
             Assert.Empty(Game.Exceptions);
         }
 

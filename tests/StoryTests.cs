@@ -346,23 +346,87 @@ namespace Mystic.Tests
             Assert.Empty(Game.Exceptions);
         }
 
-        [Fact]
-        public void ThePartyRoomOpensTheRfaPartyAndItsEnding()
+        /// <summary>
+        /// A player of Yoosung's route on the last evening, the day's room seen, who has invited the
+        /// first guests (as many as given) and answered their emails so well that all of them come:
+        /// from the party item through the guests' arrival into the party's ending.
+        /// </summary>
+        static void StartTheParty(int guests)
         {
             NewPlayerAfterPrologue();
-            // A player of Yoosung's route on the last evening, the day's room seen, who has invited guests.
             Cloud.Manager.SaveMode(ROUTES.YOOSUNG, () => { });
             Game.Clock(11, 19);
             Chatroom lastRoom = CHATROOM_LIST.YOOSUNG2_4[0];
             DialogueScriptSystem.CreateDialogueScriptIfNeeded(lastRoom.ArchiveScript.Name, false, false, lastRoom, null, true);
+            Manager.Player.UnlockEmailsByGuestIds(Enumerable.Range(0, guests).ToList());
+            Manager.Player.Emails.ForEach(email => email.SaveRating(100));
             Manager.Player.SaveAsync(Manager.Player.LTGuest);
 
             OpenDay(11);
             Game.Do("click Canvas/scrollContent/partyItem(Clone)/Button", "click Canvas/ModalPopup(Clone)/okButton", "wait 5");
             Assert.Equal("RfaParty", Game.Scene);
+            for (int guest = 0; guest < guests; guest++)
+            {
+                Game.Do("click Canvas/guestDisplay/continueButton", "wait 5");
+            }
             Game.Do("click Canvas/guestDisplay/statusPopup/startPartyButton", "wait 5");
             Assert.Equal("VisualNovel", Game.Scene);
+        }
+
+        [Fact]
+        public void ThePartyRoomOpensTheRfaPartyAndItsEnding()
+        {
+            StartTheParty(0);
             Assert.Equal("Thank you for coming to the party.", Say("Canvas/speakerBox/contentText"));
+
+            // The normal ending ends the game: back on ModeSelect, the extras open, the after-endings do not.
+            Game.Do("click Canvas/nextButton", "wait 5", "click Canvas/nextButton", "wait 10");
+            Assert.Equal("ModeSelect", Game.Scene);
+            Assert.Equal("00010", Manager.Player.User.NRC);
+            Assert.True(Interactable("Canvas/extraButton"));
+            Assert.False(Interactable("Canvas/afterEndingButton"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void TenGuestsAtThePartyGiveTheGoodEndingWhichOpensTheAfterEndings()
+        {
+            StartTheParty(10);
+            Assert.Equal("Everyone came to the party. Thank you!", Say("Canvas/speakerBox/contentText"));
+            Game.Do("click Canvas/nextButton", "wait 5", "click Canvas/nextButton", "wait 10");
+            Assert.Equal("ModeSelect", Game.Scene);
+            Assert.Equal("00010", Manager.Player.User.RC);
+            Assert.True(Interactable("Canvas/extraButton"));
+            Game.Do("click Canvas/afterEndingButton", "wait 3");
+            Assert.Equal("AfterEnding", Game.Scene);
+            Assert.True(Interactable("Canvas/afterEndingListPanel/yoosungAfter/viewButton"));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>
+        /// The first room's tagged lines each win an hourglass three times in ten when the room is
+        /// played for the first time: played by new players until one wins, the results count them
+        /// and the player gets them.
+        /// </summary>
+        [Fact]
+        public void ATaggedLineOfARoomPlayedForTheFirstTimeCanWinAnHourglass()
+        {
+            string won = "0";
+            int before = 0;
+            for (int player = 0; player < 20 && won == "0"; player++)
+            {
+                NewPlayerAfterPrologue();
+                before = Manager.Player.User.Hourglass;
+                Game.Clock(1, 10);
+                OpenDay(1);
+                Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
+                Choose("I'm sleepy.");
+                Game.Do("wait 20", "click Canvas/finishButton");
+                won = Game.Text("Canvas/ChatResultsDisplay(Clone)/hourGlassAmountText");
+            }
+            Assert.NotEqual("0", won);
+            Game.Do("click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");
+            Assert.Equal(before + int.Parse(won), Manager.Player.User.Hourglass);
             Assert.Empty(Game.Exceptions);
         }
 
