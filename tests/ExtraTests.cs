@@ -47,7 +47,7 @@ namespace Mystic.Tests
                 "click Canvas/scrollContent/roomItem(Clone)/bubbleButton", "wait 8", "click Canvas/inputButton", "click " + Choice);
             string answer = Shown("Canvas/scrollContent/PlayerSpeech(Clone)/bubbleText");
             Game.Do("wait 60", "click Canvas/finishButton", "wait 3", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 5",
-                "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 30");
+                "click Canvas/callingPanel/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 30");
             return answer;
         }
 
@@ -117,7 +117,7 @@ namespace Mystic.Tests
             ToMainMenu();
             Game.Do("click Canvas/memberButtons[3]", "wait 3");
             Assert.Equal("MemberProfile", Game.Scene);
-            Assert.Equal("Just one more game", Shown("Canvas/profileText"));
+            Assert.Equal("Just one more game!", Shown("Canvas/profileText"));
             Game.Do("click Canvas/backButton", "wait 3");
             Assert.Equal("MainMenu", Game.Scene);
             Assert.Empty(Game.Exceptions);
@@ -269,7 +269,7 @@ namespace Mystic.Tests
             // The first room's call, placed as the chatroom list places it after the room, and answered.
             Config.ClassConstants.CHATROOM_LIST.FIRST_DAY[0].ResolveIncomingCallByRoute(Cloud.Manager.Player.CurrentSaveState.Route)
                 .PlaceCall(null, () => Control.Level.LoadScene("MainMenu"), false);
-            Game.Do("wait 3", "click Canvas/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
+            Game.Do("wait 3", "click Canvas/callingPanel/answerButton", "wait 10", "click Canvas/ChoicePanel(Clone)/ChoiceButton(Clone)/choiceButton", "wait 15");
             ReachEnding("s", "good");
             Game.Do("click Canvas/extraButton", "wait 3", "click Canvas/CallHistoryButton", "wait 2", "click Canvas/commonButton[1]", "wait 2",
                 "click Canvas/dayListPanel/dayModule(Clone)/startButton", "wait 3");
@@ -287,6 +287,18 @@ namespace Mystic.Tests
             }
             Game.Do("wait 60");
             Assert.Equal("ExtraCallHistoryList", Game.Scene);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>The first room's image line unlocks its photo: the album counts it under its member.</summary>
+        [Fact]
+        public void AnImageLineOfAPlayedRoomUnlocksItsPhotoInTheAlbum()
+        {
+            ToMainMenu();
+            PlayFirstRoom();
+            Game.Do("back", "wait 2", "back", "wait 2", "click Canvas/photoAlbumButton", "wait 3");
+            Assert.Equal("707 (1)", Shown("Canvas/sevenType/npcNameModule/nameText"));
+            Assert.Equal(Config.Constants.PHOTO_ALBUM.STATUS.UNLOCKED, Cloud.Manager.Player.LTPhoto.Seven[3]);
             Assert.Empty(Game.Exceptions);
         }
 
@@ -337,6 +349,25 @@ namespace Mystic.Tests
             Assert.Equal("0", Shown("Canvas/Tray/hourglassText"));
             Game.Do("click Canvas/backButton", "wait 2", "click Canvas/backButton", "wait 2");
             Assert.Equal("ModeSelect", Game.Scene);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>A character's free talk, opened past its ending, shows its text; the back key and the back button return to the after-ending screen.</summary>
+        [Fact]
+        public void FreeTalkShowsItsTextAndBackReturnsToTheAfterEndingScreen()
+        {
+            ToModeSelect();
+            ReachEnding("s", "good");
+            string[] open = { "click Canvas/afterEndingListPanel/sevenAfter/viewButton", "wait 3", "click Canvas/characterEndingPanel/FreeTalkButton", "wait 3" };
+            Game.Do("click Canvas/afterEndingButton", "wait 3");
+            Game.Do(open);
+            Assert.Equal("FreeTalk", Game.Scene);
+            Assert.Equal("Agent 707 reporting in! Thanks for everything.", Shown("Canvas/freeTalkText"));
+            Game.Do("back", "wait 3");
+            Assert.Equal("AfterEnding", Game.Scene);
+            Game.Do(open);
+            Game.Do("click Canvas/backButton", "wait 3");
+            Assert.Equal("AfterEnding", Game.Scene);
             Assert.Empty(Game.Exceptions);
         }
 
