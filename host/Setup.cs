@@ -71,6 +71,12 @@ namespace Host
                 // The text-message screen has no speed, max-speed or skip controls.
                 canvas.Empty("fastButton", "slowButton", "maxSpeedButton", "unlockMaxSpeedButton", "skipButton");
             }
+            if (name == LEVELS.SPLASH)
+            {
+                // The first scene also holds the native plug-in's object, which lives on across scenes.
+                Registry.Scene(name, O("Main Camera", "UnityEngine.Camera"), canvas, O("NPBinding", "VoxelBusters.NativePlugins.NotificationService"));
+                return;
+            }
             Registry.Scene(name, O("Main Camera", "UnityEngine.Camera"), canvas);
         }
 

@@ -151,6 +151,8 @@ namespace Mystic.Tests
             // The next reply is due later, so the email is answered and nothing more can be sent.
             Assert.Null(Program.Find("Canvas/conversationWindow/replyButton"));
             Assert.False(Cloud.Manager.Player.Emails[0].IsUnread());
+            // The answer is in the email file that the next start loads.
+            Assert.Equal(1, Mystic.Storage.Persistent.Arbiter.LoadEmails()[0].GetAnswerCount());
             Assert.Empty(Game.Exceptions);
         }
 

@@ -266,6 +266,7 @@ namespace Mystic.Tests
             Game.Do("click Canvas/profileTab/updateNameButton", "type Canvas/profileTab/nameInputPopup/inputField Renamed",
                 "click Canvas/profileTab/nameInputPopup/okButton", "wait 1");
             Assert.Equal("Renamed", Game.Text("Canvas/profileTab/updateNameText"));
+            Assert.Null(UnityEngine.Object.FindObjectOfType<Mystic.Component.SoftLoadingView>());
             Mystic.Cloud.Save.User saved = null;
             Cloud.Manager.Player.ReloadRemoteUserAsync(user => saved = user);
             Game.Do("wait 1");
@@ -280,6 +281,23 @@ namespace Mystic.Tests
 
             Game.Do("click Canvas/profileTab/highBubbleCountButton");
             Assert.Equal(CHAT.BUBBLE.QUANTITY.HIGH, PlayerPrefs.GetInt(SETTING.PREFS.CHAT.MAX_BUBBLES));
+            Assert.Empty(Game.Exceptions);
+        }
+
+        [Fact]
+        public void ALockedSaveSlotBoughtWithHourglassesOpens()
+        {
+            OpenSettings("slot@mail.example");
+            Cloud.Manager.Player.UpdateHourGlasses(20);
+            Game.Do("wait 1", "click Canvas/profileTab/saveButton", "wait 2");
+            const string fifth = "Canvas/scrollContent/stateSlot(Clone)#4";
+            Assert.False(Host.Program.Find(fifth + "/mainButton").GetComponent<UnityEngine.UI.Button>().interactable);
+            Game.Do("click " + fifth + "/lockContainerButton", "click " + Popup + "/okButton", "wait 3");
+            Assert.Equal("SaveStateList", Game.Scene);
+            Assert.True(Host.Program.Find(fifth + "/mainButton").GetComponent<UnityEngine.UI.Button>().interactable);
+            Assert.Null(Host.Program.Find(fifth + "/lockContainerButton"));
+            Assert.Equal(1, Cloud.Manager.Player.User.SSPurchased);
+            Assert.Equal(0, Cloud.Manager.Player.User.Hourglass);
             Assert.Empty(Game.Exceptions);
         }
 

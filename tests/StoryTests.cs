@@ -10,6 +10,7 @@ using Mystic.Cloud;
 using Mystic.Cloud.SubManager;
 using Mystic.Config.ClassConstants;
 using Mystic.Config.Constants;
+using Mystic.Localization;
 using UnityEngine;
 using VoxelBusters.NativePlugins;
 using Xunit;
@@ -110,6 +111,14 @@ namespace Mystic.Tests
         static Chatroom[] Open(int day)
         {
             return ListResolver.GetChatrooms(DayList.ListResolver.GetDays(false).Single(d => d.Number == day)).ToArray();
+        }
+
+        /// <summary>The fire date of the room-open notice (the one without user info) that the phone keeps.</summary>
+        static DateTime RoomOpenNoticeTime()
+        {
+            string kept = File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("MYSTIC_DATA"), "services", "notifications.json"));
+            return System.Text.Json.JsonDocument.Parse(kept).RootElement.EnumerateArray()
+                .Single(n => !n.GetProperty("UserInfo").EnumerateObject().Any()).GetProperty("FireDate").GetDateTime();
         }
 
         static string LogglyLog()
@@ -293,6 +302,14 @@ namespace Mystic.Tests
             Assert.Equal(Cloud.Save.CallDirection.Outgoing, call.Direction);
             Assert.Equal("y", call.Participant);
             Assert.NotNull(GameObject.Find("Canvas/scrollContent/HistoryListItem(Clone)"));
+
+            // Without enough hourglasses the call is refused and the contact list stays usable.
+            Manager.Player.UpdateHourGlasses(-25);
+            Game.Do("wait 1", "click Canvas/ContactListButton", "wait 2",
+                "click Canvas/scrollContent/contactListItem(Clone)#3/CallButton", "click Canvas/ModalPopup(Clone)/okButton", "wait 2");
+            Assert.Equal(Translation.Get("general.insufficient_hourglasses"), Game.Text("Canvas/ModalPopup(Clone)/messageText"));
+            Assert.Null(Object.FindObjectOfType<Component.SoftLoadingView>());
+            Assert.Equal("ContactList", Game.Scene);
             Assert.Empty(Game.Exceptions);
         }
 
@@ -307,6 +324,11 @@ namespace Mystic.Tests
                 "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3", "click Canvas/backButton", "wait 2",
                 "click Canvas/backButton", "wait 2", "click Canvas/textMessageButton", "wait 2");
             Assert.Null(GameObject.Find("Canvas/scrollContent/previewModule(Clone)"));
+
+            // The noon room was the last open one: the notice of the next (day 2, 09:00) fires then, in UTC.
+            var local = Mystic.TimeZone.Tracker.GetLocalGameTime();
+            var opens = local.Date.AddDays(1).AddHours(9) - (local - Mystic.TimeZone.Tracker.GetUtcGameTime());
+            Assert.InRange((RoomOpenNoticeTime() - opens).TotalMinutes, -1, 1);
 
             // The message comes 10 to 30 minutes later; it is read after a new start, when no room is current.
             Manager.Player.CurrentSaveState.MinutesSkipped += 31;
@@ -325,6 +347,18 @@ namespace Mystic.Tests
             Game.Do("click Canvas/backButton", "wait 3");
             Assert.Equal("TextMessageList", Game.Scene);
             Assert.Contains("tmp_f3g_000003", Manager.Player.TextMessages.Single(t => t.Npc == "g").DatedUids.Keys);
+
+            // ZEN's answer comes later with a heart, which goes into the lifetime hearts of the
+            // cloud's user record that a login reloads.
+            Manager.Player.CurrentSaveState.MinutesSkipped += 31;
+            int hearts = Manager.Player.User.LTH;
+            Game.Do("click Canvas/scrollContent/previewModule(Clone)/mainButton", "wait 5");
+            Assert.Contains("I'll be waiting!", Bubbles());
+            Game.Do("click Canvas/backButton", "wait 3");
+            Cloud.Save.User saved = null;
+            Manager.Player.ReloadRemoteUserAsync(user => saved = user);
+            Game.Do("wait 1");
+            Assert.Equal(hearts + 1, saved.LTH);
             Assert.Empty(Game.Exceptions);
         }
 
@@ -489,6 +523,8 @@ namespace Mystic.Tests
             Assert.False(Manager.Player.User.MX);
             Assert.Contains("\"status\":\"FAILED\"", LogglyLog());
             Assert.False(Interactable("Canvas/maxSpeedButton"));
+            // Time frozen for the purchase runs again, so the chat goes on.
+            Assert.Equal(1f, Time.timeScale);
 
             Billing.StandInPaid = true;
             try
@@ -526,6 +562,28 @@ namespace Mystic.Tests
             int index = 0;
             Assert.False(Discussion.BaseEngine.AutoRespondToSelect(commands, ref index, new List<string> { "u2" }, null));
             Assert.Equal(0, index);
+        }
+
+        /// <summary>The testers' tool, with no player: a chat and a story section played to their ends go back to its list.</summary>
+        [Fact]
+        public void TheScriptToolPlaysAChatAndAStorySectionToTheirEnds()
+        {
+            Manager.Player = null;
+            Game.Start("ScriptSelect");
+            Object.FindObjectsOfType<ScriptSelect.Component.ActionElement>()
+                .Single(e => e.actionButton1.GetComponentInChildren<UnityEngine.UI.Text>().text == "cp13").actionButton1.onClick.Invoke();
+            Game.Do("wait 1", "click Canvas/scrollContent/actionElement(Clone)/actionButton1", "wait 5",
+                "click Canvas/visualNovelEngine/nextButton", "wait 3", "click Canvas/visualNovelEngine/nextButton", "wait 30");
+            Assert.Contains("See you!", Bubbles());
+            Game.Do("click Canvas/finishButton", "click Canvas/FinishedMessage(Clone)/exitButton", "wait 2");
+            Assert.Equal("ScriptSelect", Game.Scene);
+
+            Game.Do("click Canvas/scrollContent/actionElement(Clone)/actionButton2", "wait 5", "click Canvas/nextButton", "wait 2");
+            Choose("Shall we take a walk?");
+            Game.Do("click Canvas/nextButton", "wait 2", "click Canvas/nextButton", "wait 2", "click Canvas/nextButton", "wait 2",
+                "click Canvas/FinishedMessage(Clone)/exitButton", "wait 2");
+            Assert.Equal("ScriptSelect", Game.Scene);
+            Assert.Empty(Game.Exceptions);
         }
 
         [Fact]

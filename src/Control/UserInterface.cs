@@ -556,6 +556,11 @@ namespace Mystic.Control
                     } 
 #endregion
                 }
+                else
+                {
+                    // The testers' tool (no player): nothing is saved, the back action returns to it.
+                    MainThread.EnqueueAction(Arbiter.Current.Config.GoBackAction);
+                }
             }).SetParent(GetHighestOrderCanvas(false));
         }
 

@@ -356,7 +356,7 @@ namespace Mystic.Chat.Command.Controller
 
             // A divide scenario loads a separate scene instead of showing the finish button. Text
             // messages are unlocked first either way.
-            if (IsDivideScenario(Cloud.Manager.Player.CurrentScript.Name))
+            if (Cloud.Manager.Player != null && IsDivideScenario(Cloud.Manager.Player.CurrentScript.Name))
                 Level.LoadScene(Constant.LEVELS.FAKE_SCENE);
             else
                 Chat.Engine.ActivateFinishButton();

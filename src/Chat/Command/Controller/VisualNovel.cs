@@ -162,7 +162,7 @@ namespace Mystic.Chat.Command.Controller {
 
         public override void ContentFinished() {
             Config.IsSkipping = false;
-            if (Manager.Player.CurrentScript != null) {
+            if (Manager.Player != null && Manager.Player.CurrentScript != null) {
                 // A divided scenario at section 0 goes to the fake scene in place of the normal
                 // finished action.
                 if (IsDivideScenario(Manager.Player.CurrentScript.Name)) {
