@@ -70,6 +70,8 @@ namespace Host
             {
                 File.WriteAllBytes(Path.Combine(sfx, field.GetValue(null) + ".wav"), new byte[0]);
             }
+            // The outgoing call's waiting tone, which the phone board names outside AUDIO.SFX.
+            File.WriteAllBytes(Path.Combine(sfx, "phone_waiting.wav"), new byte[0]);
             foreach (string file in Directory.GetFiles(Path.Combine(Application.dataPath, ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_KO)))
             {
                 string name = Path.GetFileNameWithoutExtension(file);
