@@ -49,8 +49,9 @@ namespace Host
 
         /// <summary>
         /// Writes the seed folder: the text bundles from their Resources folders, the sound effect
-        /// bundle with a blank clip for each effect the code names, and a free-talk voice bundle with
-        /// a blank clip for each free talk of the text bundle. Returns the folder.
+        /// bundle with a blank clip for each effect the code names, the ending images, and a
+        /// free-talk voice bundle with a blank clip for each free talk of the text bundle. Returns
+        /// the folder.
         /// </summary>
         static string PackBundles()
         {
@@ -72,6 +73,12 @@ namespace Host
             }
             // The outgoing call's waiting tone, which the phone board names outside AUDIO.SFX.
             File.WriteAllBytes(Path.Combine(sfx, "phone_waiting.wav"), new byte[0]);
+            // A blank image for each ending's game-over screen that the GameOver command names.
+            foreach (string ending in new[] { "bad_end", "normal_end", "good_end" })
+            {
+                string background = Directory.CreateDirectory(Path.Combine(bundles, ASSET_BUNDLE.DIRECTORY.BG_TEXTURE, ending + ".m")).FullName;
+                File.WriteAllBytes(Path.Combine(background, ending + ".png"), new byte[0]);
+            }
             foreach (string file in Directory.GetFiles(Path.Combine(Application.dataPath, ASSET_BUNDLE.TEXT_FREETALK + ASSET_BUNDLE.LANGUAGE_KO)))
             {
                 string name = Path.GetFileNameWithoutExtension(file);

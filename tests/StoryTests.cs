@@ -398,7 +398,34 @@ namespace Mystic.Tests
             // The caution at the checkpoint decides the route.
             Game.Do("click Canvas/scrollContent/cautionItem(Clone)/Button", "click Canvas/ModalPopup(Clone)/okButton", "wait 5");
             Assert.Equal("DayList", Game.Scene);
-            Assert.NotEqual(ROUTES.COMMON_1, Manager.Player.CurrentSaveState.Route);
+            Assert.Equal(ROUTES.COMMON1_BAD, Manager.Player.CurrentSaveState.Route);
+            Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>
+        /// A player who has seen day 4 with its story and passed its checkpoint with the prologue's
+        /// one heart (the common bad route): day 5's room ends the game with the bad ending.
+        /// </summary>
+        [Fact]
+        public void TheCommonBadRoutesDayFiveRoomEndsTheGameWithTheBadEnding()
+        {
+            NewPlayerAfterPrologue();
+            Game.Clock(5, 10);
+            Chatroom checkpointRoom = CHATROOM_LIST.COMMON1_3[0], lastRoom = CHATROOM_LIST.COMMON1_3[1];
+            DialogueScriptSystem.CreateDialogueScriptIfNeeded(checkpointRoom.ArchiveScript.Name, false, false, checkpointRoom,
+                script =>
+                {
+                    script.VNHeartsApplied = true;
+                    Control.Route.SetRouteFromCheckpoint(Manager.Player, checkpointRoom, script);
+                }, true);
+            DialogueScriptSystem.CreateDialogueScriptIfNeeded(lastRoom.ArchiveScript.Name, false, false, lastRoom, null, true);
+            Assert.Equal(ROUTES.COMMON1_BAD, Manager.Player.CurrentSaveState.Route);
+
+            OpenDay(5);
+            Game.Do(Room(0, "bubbleButton"), "wait 10");
+            Assert.Contains("prefab: Prefabs/UI/GameOverImage", Game.Messages);
+            Assert.Equal("ModeSelect", Game.Scene);
+            Assert.StartsWith("10/", Manager.Player.User.BRC);
             Assert.Empty(Game.Exceptions);
         }
 
@@ -584,6 +611,52 @@ namespace Mystic.Tests
                 "click Canvas/FinishedMessage(Clone)/exitButton", "wait 2");
             Assert.Equal("ScriptSelect", Game.Scene);
             Assert.Empty(Game.Exceptions);
+        }
+
+        /// <summary>
+        /// Every room that a route's day list offers finds its chat section (a story room also
+        /// its story section, a party room its endings' story section) in its present and absent
+        /// files in both languages, and its bridge file, through the game's script loader.
+        /// </summary>
+        [Fact]
+        public void EveryRoomOfTheDayListsFindsItsSectionInBothLanguagesAndTheBridge()
+        {
+            Manager.Player = null;
+            Game.Start("ScriptSelect");
+            var rooms = typeof(DAY_LIST).GetFields().SelectMany(f => (DayList.Day[])f.GetValue(null))
+                .SelectMany(d => d.Chatrooms.Concat((d.PartialDays ?? new DayList.PartialDay[0]).SelectMany(p => p.Chatrooms)));
+            var missing = new SortedSet<string>();
+            foreach (string language in new[] { LOCALE.KOREAN, LOCALE.ENGLISH })
+            {
+                Localization.Locality.SetLanguage(language);
+                foreach (Chatroom room in rooms)
+                {
+                    var party = room as Partyroom;
+                    var scripts = party != null ? new[] { party.NormalEnding, party.GoodEnding } : new[] { room.ArchiveScript };
+                    foreach (string file in scripts.SelectMany(s => new[] { s.AbsentFile, s.PresentFile }))
+                    {
+                        var chat = new Dialogue.Manager();
+                        var story = new VisualNovel.Manager();
+                        try
+                        {
+                            chat.ParseScriptSections(file);
+                            story.ParseScriptSections(file);
+                            chat.ReadBridgeCommandsAtSection(null, room.Section, file);
+                        }
+                        catch (IOException)
+                        {
+                            missing.Add(language + "/" + file);
+                            continue;
+                        }
+                        if ((party == null && !chat.Sections.ContainsKey(room.Section))
+                            || ((party != null || room.HasStoryMode()) && !story.Sections.ContainsKey(room.Section)))
+                        {
+                            missing.Add(language + "/" + file + "/" + room.Section);
+                        }
+                    }
+                }
+            }
+            Assert.Empty(missing);
         }
 
         [Fact]
