@@ -624,7 +624,7 @@ namespace Mystic.Tests
             Manager.Player = null;
             Game.Start("ScriptSelect");
             var rooms = typeof(DAY_LIST).GetFields().SelectMany(f => (DayList.Day[])f.GetValue(null))
-                .SelectMany(d => d.Chatrooms.Concat((d.PartialDays ?? new DayList.PartialDay[0]).SelectMany(p => p.Chatrooms)));
+                .SelectMany(d => d.Chatrooms.Concat(d.PartialDays.SelectMany(p => p.Chatrooms)));
             var missing = new SortedSet<string>();
             foreach (string language in new[] { LOCALE.KOREAN, LOCALE.ENGLISH })
             {
