@@ -141,6 +141,7 @@ namespace Mystic.Tests
             // Login with an empty field asks for both before anything is sent.
             Game.Do("click Canvas/registerContainer/registerCloseButton", "click Canvas/LoginButton");
             Assert.Equal(Translation.Get("login.input_credentials"), TakePopup());
+            Assert.Null(UnityEngine.Object.FindObjectOfType<Mystic.Component.SoftLoadingView>());
             Assert.Equal("Login", Game.Scene);
         }
 

@@ -147,6 +147,8 @@ namespace Mystic.AfterEnding
 
 				// seven
 				sevenAfter.SetData(AFTER_ENDING.TYPE.SEVEN, () => {
+					Audio.StartSfx(Constants.AUDIO.SFX.MUSIC_GLASS_SELECT);
+
 					selectEnding = "s";
 					MainThread.EnqueueCoroutine(AssetBundleManager.LoadBundle(
 						"Texture/Background/s_room",

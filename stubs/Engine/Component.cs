@@ -89,6 +89,11 @@ namespace UnityEngine
             return Loop.StartCoroutine(this, routine);
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            Loop.StopCoroutine(routine);
+        }
+
         public void Invoke(string methodName, float time)
         {
             Loop.Invoke(this, methodName, time, -1f);

@@ -258,6 +258,14 @@ namespace UnityEngine
             }
         }
 
+        internal static void StopCoroutine(Coroutine c)
+        {
+            if (c != null && !c.done)
+            {
+                Finish(c);
+            }
+        }
+
         internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (var c in coroutines.Where(c => ReferenceEquals(c.owner, owner)).ToArray())
