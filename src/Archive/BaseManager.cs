@@ -155,6 +155,10 @@ namespace Mystic.Archive
                     if(this.Name.Contains("_new"))
                     {
                         textAsset = AssetBundleManager.LoadText(path, this.Name.Split('_')[0]);
+                        if (textAsset == null)
+                        {
+                            throw new IOException("Text bundle not found : " + path);
+                        }
                         reader = new StringReader(textAsset.text);
                     }
                     else
