@@ -144,15 +144,16 @@ namespace Mystic.Chat.Command.Controller
             }
             else
             {
-                // Removing ", name" first avoids leaving a stray separator. The bare replace then
-                // catches a name at the start of the title.
-                var slashName = ", " + name;
-                Chat.Engine.instance.chatroomTitle.text = Chat.Engine.instance.chatroomTitle.text.Replace(slashName, string.Empty);
-                Chat.Engine.instance.chatroomTitle.text = Chat.Engine.instance.chatroomTitle.text.Replace(name, string.Empty);
+                // The title is split on ", " and only entries equal to the name are dropped, so no
+                // stray separator is left and other names stay whole.
+                var separator = ", ";
+                var titleParts = new List<string>(Chat.Engine.instance.chatroomTitle.text.Split(new[] { separator }, System.StringSplitOptions.None));
+                titleParts.RemoveAll(part => part == name);
+                Chat.Engine.instance.chatroomTitle.text = string.Join(separator, titleParts.ToArray());
             }
 
-            // When the first name was removed, the title starts with ", ". Those two characters
-            // are cut off, so "A, B" minus "A" ends up as "B".
+            // A title that starts with ", " has those two characters cut off, so ", B" ends up
+            // as "B".
             if (Chat.Engine.instance.chatroomTitle.text.Length > 0 &&
                 Chat.Engine.instance.chatroomTitle.text[0] == ',')
             {
