@@ -100,7 +100,7 @@ namespace Mystic.Chat.Command.Controller {
             bool isSelect = false, float delayTime = 0) {
             var tm = Manager.GetCurrentTextMessage();
 
-            if (isSelect) {
+            if (isSelect && tm != null) {
                 // A select is dated before the visibility check so that its uid is recorded even
                 // though the line may not be shown.
                 SaveNewSelects(tm, uniqueId);
