@@ -42,11 +42,11 @@ namespace Mystic.Chat.Command.Controller {
                 DelayTime = 0.01f,
                 CanContinue = true,
             };
-            // When testing mode is off, the else branch below replaces this chat-history action,
-            // so it never stays set.
+            // In extra mode with the chat history scene selected, back returns to the extra
+            // chatroom list.
             if (Extra.ExtraMode && Extra.ExtraSelectScene == Constants.EXTRA.CHAT_HISTORY)
                 this.Config.GoBackAction = () => { SceneManager.LoadScene(Constants.LEVELS.EXTRA_CHATROOM_LIST); };
-            if (!Extra.ExtraMode && GamePlay.InTestingMode)
+            else if (!Extra.ExtraMode && GamePlay.InTestingMode)
                 this.Config.GoBackAction = () => { SceneManager.LoadScene(Constants.LEVELS.SCRIPT_SELECT); };
             else this.Config.GoBackAction = () => Level.LoadChatroomListScene(true, true);
 
