@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 using Mystic.Config;
@@ -78,6 +79,11 @@ namespace Mystic.Chat.Command.Fiddler
                 temp.AddRange(splittedText);
                 splittedText = temp;
             }
+            // Likewise a trailing tag would be lost; the empty item restores it at the end.
+            if (text.Length > shortTag.Length && (text.EndsWith(shortTag.ToLower(), StringComparison.Ordinal) || text.EndsWith(shortTag.ToUpper(), StringComparison.Ordinal)))
+            {
+                splittedText.Add(string.Empty);
+            }
 
             int itemsCount = splittedText.Count;
             for (int i = 0; i < itemsCount; i++)
@@ -116,7 +122,7 @@ namespace Mystic.Chat.Command.Fiddler
 
             if (text.Contains(Constants.RICH_TEXT_TAG.SIZE_TEMP_OPEN))
             {
-                string formattedSizeTag = string.Format(Constants.RICH_TEXT_TAG.SIZE_OPEN, largeSize);
+                string formattedSizeTag = string.Format(CultureInfo.InvariantCulture, Constants.RICH_TEXT_TAG.SIZE_OPEN, largeSize);
                 result = result.Replace(Constants.RICH_TEXT_TAG.SIZE_TEMP_OPEN, formattedSizeTag);
             }
 
