@@ -9,7 +9,7 @@ namespace Mystic.Chat.Command.Foundation
         string type;
 
         /// <summary>
-        /// Type is set only when the bracket holds a delimiter.
+        /// Type is taken after the delimiter, or from the whole bracket when there is none.
         /// </summary>
         public Ani(string content) : base(content)
         {
@@ -21,6 +21,10 @@ namespace Mystic.Chat.Command.Foundation
             if (contentInfo.Length > 1)
             {
                 type = contentInfo[1].Trim();
+            }
+            else
+            {
+                type = contentInfo[0].Trim();
             }
         }
 
