@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using Mystic.Chat.Command.Controller;
 using Mystic.Config;
@@ -15,9 +16,9 @@ namespace Mystic.Chat.Command.Foundation
             // \dl[##]
             // \dl[Num]
             string[] contentInfo = content.Split(new char[] { Constants.CHAT.COMMAND_SYNTAX.DELIMITER });
-            // Only the first character is read, so "\dl[12]" gives 1 second. A missing delimiter
+            // The leading digits are read, so "\dl[12]" gives 12 seconds. A missing delimiter
             // throws.
-            string secondsData = contentInfo[1].Trim().Substring(0, 1);
+            string secondsData = new string(contentInfo[1].Trim().TakeWhile(char.IsDigit).ToArray());
             timeToDelay = Convert.ToInt32(secondsData);
         }
 
