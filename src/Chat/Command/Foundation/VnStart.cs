@@ -24,9 +24,12 @@ namespace Mystic.Chat.Command.Foundation
 		public override void Perform()
 		{
 			Messenger messengerController = Arbiter.MessengerController;
-			// The messenger is paused before any check, so if the uid has no visual novel section,
+			// The messenger is paused before the section check, so if the uid has no visual novel section,
 			// nothing resumes it here.
-			messengerController.Config.CanContinue = false;
+			if (messengerController != null)
+			{
+				messengerController.Config.CanContinue = false;
+			}
 
 			if (Stem.VisualNovelManager.HasUidSection(this.uniqueId))
 			{
