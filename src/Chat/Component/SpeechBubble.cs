@@ -99,6 +99,8 @@ namespace Mystic.Chat.Component
 			// If our speaker name text is not null, update it
 			if (speakerNameText != null) {
 				speakerNameText.text = speakerName;
+			} else {
+				return this;
 			}
 			// Overwrites the assignment above. Translation uses the "name." key prefix, and an
 			// empty result is read as the player speaking.
@@ -292,7 +294,8 @@ namespace Mystic.Chat.Component
 				this.imgButton.gameObject.SetActive (false);
 
 				Animator buttonAnimator = this.imgButton.GetComponent<Animator> ();
-				buttonAnimator.runtimeAnimatorController = null;
+				if (buttonAnimator != null)
+					buttonAnimator.runtimeAnimatorController = null;
 			}
 			if (this.newImage != null) {
 				this.newImage.gameObject.SetActive (true);
@@ -342,9 +345,9 @@ namespace Mystic.Chat.Component
 
 		public void DelayedNewHide(){
 
-			// A repeat rate of 0 makes the call run just once after 1.5s. DelayedDisable also
+			// The call runs just once after 1.5s. DelayedDisable also
 			// cancels itself.
-			InvokeRepeating ("DelayedDisable", 1.5f, 0f);
+			Invoke ("DelayedDisable", 1.5f);
 
 		}
 
@@ -478,6 +481,7 @@ namespace Mystic.Chat.Component
 			bubbleText.fontSize = fontSettings.GetSafeFontSize ();
 			bubbleText.characterSpacing = fontSettings.GetSafeCharacterSpacing ();
 			bubbleText.lineSpacing = fontSettings.GetSafeLineSpacing ();
+			bubbleText.outlineWidth = 0f;
 			// Extra full line tag support
 			if (fullLineTags != null) {
 				
