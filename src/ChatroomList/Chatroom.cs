@@ -327,14 +327,14 @@ namespace Mystic.ChatroomList
         public override bool Equals(object obj)
         {
             // This throws InvalidCastException for other types and NullReferenceException for
-            // null. GetHashCode is not based on Section and Day.
+            // null. GetHashCode is based on Section and Day.
             Chatroom chatroom = (Chatroom) obj;
             return (this.Section == chatroom.Section && this.Day == chatroom.Day);
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(((Section != null) ? Section.GetHashCode() : 0) * 397 ^ Day);
         }
 
 
