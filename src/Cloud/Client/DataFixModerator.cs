@@ -23,7 +23,7 @@ namespace Mystic.Cloud.Client {
         if (count > 1) {
           Script script = GetLastScript();
           // A null route from FindGameRoute for a name missing from the archive still differs from
-          // any stored route and reaches the day and Contains checks.
+          // any stored route and reaches the day check.
           if (script.Name != "fd" && Manager.Player.CurrentSaveState != null) {
             string correctRoute = FindGameRoute(script.Name);
             if (correctRoute != Manager.Player.CurrentSaveState.Route) {
@@ -34,7 +34,7 @@ namespace Mystic.Cloud.Client {
               if (FindGameDay(script.Name) > storedGameDay) {
                 fixNeeded = true;
               }
-              else if (!Manager.Player.CurrentSaveState.Route.Contains(correctRoute)) {
+              else if (correctRoute != null && !Manager.Player.CurrentSaveState.Route.Contains(correctRoute)) {
                 fixNeeded = true;
               }
             }
@@ -102,7 +102,7 @@ namespace Mystic.Cloud.Client {
 
         // A stored route that already contains the script's route is kept, so a more specific
         // route name is not overwritten by a shorter one.
-        if (!Manager.Player.CurrentSaveState.Route.Contains(gameRoute)) {
+        if (gameRoute != null && !Manager.Player.CurrentSaveState.Route.Contains(gameRoute)) {
           Manager.Player.CurrentSaveState.Route = gameRoute;
         }
         Manager.Player.CurrentSaveState.Day = gameDay;
