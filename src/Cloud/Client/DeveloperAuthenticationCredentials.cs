@@ -36,6 +36,7 @@ namespace Mystic.Cloud.Client {
         waitLock.Set ();
       }));
       waitLock.WaitOne ();
+      waitLock.Close ();
       return state;
     }
 
@@ -46,8 +47,8 @@ namespace Mystic.Cloud.Client {
       WWW w = new WWW (Constants.WEB_SERVICE.SESSION_REFRESH, form);
       yield return w;
 
-      // The callback runs only on success; on a request error the event is never set and
-      // RefreshIdentity keeps waiting.
+      // The callback runs with the parsed state on success; on a request error it runs with
+      // null so RefreshIdentity stops waiting.
       if (string.IsNullOrEmpty (w.error)) {
         // Parse the credentials and set them as our own
         JSONNode data = JSON.Parse (w.text);
@@ -55,7 +56,10 @@ namespace Mystic.Cloud.Client {
         string token = data ["token"].Value;
         CognitoAWSCredentials.IdentityState state = new CognitoAWSCredentials.IdentityState (identityId, Constants.AWS.COGNITO.DEVELOPER_PROVIDER_NAME, token, false);
         callback (state);
+      } else {
+        callback (null);
       }
+      w.Dispose ();
     }
   }
 }
