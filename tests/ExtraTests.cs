@@ -138,6 +138,11 @@ namespace Mystic.Tests
         {
             ToMainMenu();
             PlayFirstRoom();
+            // The room's guest is kept in the player's lifetime guest record.
+            Cloud.Save.LifeTimeGuest saved = null;
+            Cloud.Manager.Player.LoadAsync<Cloud.Save.LifeTimeGuest>(Cloud.Manager.Player.User.ID, guests => saved = guests);
+            Game.Do("wait 1");
+            Assert.Equal(1, saved.Guests[Config.Arbiter.GetGuestIndexByName("rui")]);
             Game.Do("back", "wait 2", "back", "wait 2", "click Canvas/emailButton", "wait 2",
                 "click Canvas/scrollContent/emailModule(Clone)/emailButton", "wait 1");
             Assert.Equal("@rui", Shown("Canvas/scrollContent/emailModule(Clone)/nameText"));

@@ -374,7 +374,7 @@ namespace Mystic.Cloud.Client
 		{
 			foreach (int index in indices)
 			{
-				SaveLifeTimeGuest(index);
+				SaveLifeTimeGuest(index, false, false, () => SaveIfGuestDirty());
 			}
 
 			SaveIfGuestDirty();
@@ -408,6 +408,13 @@ namespace Mystic.Cloud.Client
 			if (this.LTGuest == null)
 			{
 				this.LTGuest = LifeTimeGuest.MakeFor(User);
+				this.LTGuest.Guests[index] = participation ? 2 : 1;
+				if (reward)
+					this.LTGuest.RewardReceived[index] = true;
+				guestIsDirty = true;
+
+				if (successAction != null)
+					successAction();
 			}
 			else
 			{
@@ -965,7 +972,12 @@ namespace Mystic.Cloud.Client
 						successAction();
 
 				}, () => {
-					SaveIfDirty(successAction, failAction);
+					if (failAction != null)
+						failAction();
+					else
+						UserInterface.ShowRetryPopup(Translation.Get("general.error_network"), () => {
+							SaveIfDirty(successAction, failAction);
+						});
 				});
 			}
 			else
@@ -978,7 +990,7 @@ namespace Mystic.Cloud.Client
 		{
 			if (guestIsDirty)
 			{
-				SaveAsync<LifeTimeGuest>(LTGuest, callback);
+				SaveAsync<LifeTimeGuest>(LTGuest, callback, () => { guestIsDirty = true; });
 				guestIsDirty = false;
 			}
 		}
@@ -1741,6 +1753,7 @@ namespace Mystic.Cloud.Client
 
 				if (remoteDocument != null)
 				{
+					LTChat = new LifeTimeChat();
 					LTChat.SyncWithRemoteDocument(remoteDocument);
 					LTChats.Add(LTChat);
 				}
@@ -1865,6 +1878,7 @@ namespace Mystic.Cloud.Client
 			{
 				SoftLoadingView softLoadingView = UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_guest_list"));
 
+				loadError = false;
 				LoadAsync<LifeTimeGuest>(userId, cloudLtGuest => {
 
 					LTGuest = cloudLtGuest;
@@ -1896,6 +1910,7 @@ namespace Mystic.Cloud.Client
 			{
 				SoftLoadingView softLoadingView = UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_photo_data"));
 
+				loadError = false;
 				LoadAsync<LifeTimePhoto>(userId, cloudLtPhoto => {
 
 					LTPhoto = cloudLtPhoto;
@@ -2517,7 +2532,7 @@ namespace Mystic.Cloud.Client
 							}
 							else
 							{
-								EnsureS3SizeIntegrity(cloudData, s3key, () => {
+								EnsureS3SizeIntegrity(cloudData2, previousS3Key, () => {
 									WriteLocalSaveFromRemote(cloudData2, callback);
 								}, () => {
 									SafelyGetRelevantS3SaveData(userId, callback);
