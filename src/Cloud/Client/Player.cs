@@ -1730,8 +1730,7 @@ namespace Mystic.Cloud.Client
 				}
 				else
 				{
-					LTPhoto = new LifeTimePhoto();
-					LTPhoto.InitFromRemoteDocument(remoteDocument);
+					LTPhoto = new LifeTimePhoto().InitFromRemoteDocument(remoteDocument);
 				}
 				
 				if (successAction != null)

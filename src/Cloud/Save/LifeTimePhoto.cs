@@ -91,9 +91,8 @@ namespace Mystic.Cloud.Save
             return lp;
         }
         /// <summary>
-        /// Reads the raw DynamoDB attribute map into this instance. Album values are appended after
-        /// whatever the lists already hold, so the lists must be non-null, and any existing entries
-        /// stay in front of the loaded ones.
+        /// Reads the raw DynamoDB attribute map into this instance. Each album present in the map
+        /// replaces the list this instance held for it.
         /// </summary>
         public void SyncWithRemoteDocument(Dictionary<string, Amazon.DynamoDBv2.Model.AttributeValue> attributeList)
         {
@@ -110,9 +109,10 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "Jumin")
                 {
                     // A DynamoDB number set arrives as strings. A missing set is treated as empty,
-                    // leaving the album unchanged. Convert.ToInt32 throws on text that is not an
+                    // leaving the album empty. Convert.ToInt32 throws on text that is not an
                     // integer or is out of int range.
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Jumin = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Jumin.Add(Convert.ToInt32(ns[i]));
@@ -122,6 +122,7 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "Zen")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Zen = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Zen.Add(Convert.ToInt32(ns[i]));
@@ -131,6 +132,7 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "Seven")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Seven = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Seven.Add(Convert.ToInt32(ns[i]));
@@ -140,6 +142,7 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "Yoosung")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Yoosung = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Yoosung.Add(Convert.ToInt32(ns[i]));
@@ -149,6 +152,7 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "Jaehee")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Jaehee = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Jaehee.Add(Convert.ToInt32(ns[i]));
@@ -158,6 +162,7 @@ namespace Mystic.Cloud.Save
                 if (attributeName == "V")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    V = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         V.Add(Convert.ToInt32(ns[i]));
@@ -167,6 +172,7 @@ namespace Mystic.Cloud.Save
                 if(attributeName == "Common")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    Common = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
                         Common.Add(Convert.ToInt32(ns[i]));
@@ -175,8 +181,7 @@ namespace Mystic.Cloud.Save
             }
         }
         /// <summary>
-        /// Fills this instance's fields from the attribute map, appending album values the same way
-        /// as SyncWithRemoteDocument. The new object created here is returned untouched.
+        /// Builds a new record from the attribute map and returns it; this instance is not changed.
         /// </summary>
         public LifeTimePhoto InitFromRemoteDocument(Dictionary<string, Amazon.DynamoDBv2.Model.AttributeValue> attributeList)
         {
@@ -187,69 +192,76 @@ namespace Mystic.Cloud.Save
                 Amazon.DynamoDBv2.Model.AttributeValue value = kvp.Value;
                 if (attributeName == "ID")
                 {
-                    ID = value.S != null ? value.S : string.Empty;
+                    lp.ID = value.S != null ? value.S : string.Empty;
                 }
 
                 if (attributeName == "Jumin")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Jumin = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Jumin.Add(Convert.ToInt32(ns[i]));
+                        lp.Jumin.Add(Convert.ToInt32(ns[i]));
                     }
                 }
 
                 if (attributeName == "Zen")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Zen = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Zen.Add(Convert.ToInt32(ns[i]));
+                        lp.Zen.Add(Convert.ToInt32(ns[i]));
                     }
                 }
 
                 if (attributeName == "Seven")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Seven = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Seven.Add(Convert.ToInt32(ns[i]));
+                        lp.Seven.Add(Convert.ToInt32(ns[i]));
                     }
                 }
 
                 if (attributeName == "Yoosung")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Yoosung = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Yoosung.Add(Convert.ToInt32(ns[i]));
+                        lp.Yoosung.Add(Convert.ToInt32(ns[i]));
                     }
                 }
 
                 if (attributeName == "Jaehee")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Jaehee = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Jaehee.Add(Convert.ToInt32(ns[i]));
+                        lp.Jaehee.Add(Convert.ToInt32(ns[i]));
                     }
                 }
                 
                 if (attributeName == "V")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.V = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        V.Add(Convert.ToInt32(ns[i]));
+                        lp.V.Add(Convert.ToInt32(ns[i]));
                     }
                 }
 
                 if (attributeName == "Common")
                 {
                     List<string> ns = value.NS != null ? value.NS : new List<string>();
+                    lp.Common = new List<int>();
                     for (int i = 0; i < ns.Count; i++)
                     {
-                        Common.Add(Convert.ToInt32(ns[i]));
+                        lp.Common.Add(Convert.ToInt32(ns[i]));
                     }
                 }
             }
