@@ -69,9 +69,11 @@ namespace Mystic.Cloud.Save
 
         public PhoneCall DeepCopy()
         {
-            // MemberwiseClone copies fields shallowly, so the copy and the original share the same
-            // Selects list. Adding an option to one shows up in the other.
-            return (PhoneCall)this.MemberwiseClone();
+            // MemberwiseClone copies fields shallowly, so the Selects list is copied separately to
+            // keep the copy's options independent of the original's.
+            var copy = (PhoneCall)this.MemberwiseClone();
+            copy._selects = _selects == null ? null : new List<string>(_selects);
+            return copy;
         }
 
         public string GetLifeTimeId()
