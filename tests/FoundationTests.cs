@@ -57,5 +57,14 @@ namespace Mystic.Tests
             Assert.IsType<Empty>(Resolver.Resolve("// a comment", "u3"));
             Assert.Equal(new[] { "s", "Hello; there" }, Basic.ParseSpeakerAndText("s ; Hello; there"));
         }
+
+        [Fact]
+        public void EmailReplyTimeShowsNoonAsPmAndMidnightAsTwelveAm()
+        {
+            var email = new Cloud.Save.Email { LastRepliedAt = TimeZone.RealTime.ParseDateToString(new DateTime(2026, 3, 7, 12, 5, 0)) };
+            Assert.Equal("[Date] 03/07   [Time] 12:05 pm", email.GetNiceLastReplyTime());
+            email.LastRepliedAt = TimeZone.RealTime.ParseDateToString(new DateTime(2026, 3, 7, 0, 5, 0));
+            Assert.Equal("[Date] 03/07   [Time] 12:05 am", email.GetNiceLastReplyTime());
+        }
     }
 }

@@ -1707,8 +1707,7 @@ namespace Mystic.Cloud.Client
 				}
 				else
 				{
-					LTGuest = new LifeTimeGuest();
-					LTGuest.InitFromRemoteDocument(remoteDocument);
+					LTGuest = new LifeTimeGuest().InitFromRemoteDocument(remoteDocument);
 				}
 				
 				if (successAction != null)

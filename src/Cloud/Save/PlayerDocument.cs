@@ -32,7 +32,7 @@ namespace Mystic.Cloud.Save
 
         /// <summary>
         /// The "y" format yields the year, and only the month, day, hour and minute pieces are
-        /// used. Hours 13 to 23 become 1 to 11 pm, but 12 stays "12 am" and 0 stays "00 am". For
+        /// used. Hours 12 to 23 become 12 to 11 pm, and 0 becomes "12 am". For
         /// example 14:05 on 03.07 gives "[Date] 03/07   [Time] 02:05 pm".
         /// </summary>
         public string GetNiceLastReplyTime()
@@ -43,10 +43,12 @@ namespace Mystic.Cloud.Save
             string[] time = dateSplit[1].Split(':');
             int timeHour = int.Parse(time[0]);
             string ampm = "am";
-            if (timeHour > 12)
+            if (timeHour >= 12)
             {
-                ampm = "pm"; timeHour -= 12;
+                ampm = "pm"; if (timeHour > 12) timeHour -= 12;
             }
+            else if (timeHour == 0)
+                timeHour = 12;
 
             System.Text.StringBuilder builder = new System.Text.StringBuilder("[Date] ");
             builder.Append(date [1]);
@@ -201,9 +203,9 @@ namespace Mystic.Cloud.Save
             this.IsDelayed = true;
 
             int nextAnswerCount = answerCount + 1;
-            // The next slot is adjusted only when answerCount is 0 or 1, so the third slot is
-            // never pushed through this branch.
-            if (nextAnswerCount < 3)
+            // The next slot is adjusted when answerCount is 0, 1 or 2, so the third slot can
+            // also be pushed through this branch.
+            if (nextAnswerCount <= 3)
             {
                 // Then update next
                 DateTime nextDate = GetResponseDate(nextAnswerCount).Value;
@@ -213,9 +215,8 @@ namespace Mystic.Cloud.Save
                     this.UpdateResponseByCount(delayDateNext, nextAnswerCount);
                     
                     int nextAnswerCountAgain = nextAnswerCount+1;
-                    // With no argument this reads the slot for the current answer count, not for
-                    // nextAnswerCountAgain, and the value is never null.
-                    var nextDateAgain = this.GetResponseDate();
+                    // This reads the slot for nextAnswerCountAgain, and the value is never null.
+                    var nextDateAgain = this.GetResponseDate(nextAnswerCountAgain);
                     if (nextDateAgain != null && (delayDateNext > nextDateAgain))
                     {
                         var delayDateNextAgain = delayDateNext.AddMinutes(Constants.EMAIL_BOX.TIMEOUT_DELAY * Probability.Next(2, 12));
@@ -283,12 +284,25 @@ namespace Mystic.Cloud.Save
             return (this.Jumin == heart.Jumin) && (this.JuminBad == heart.JuminBad) && (this.Zen == heart.Zen) && (this.ZenBad == heart.ZenBad) && (this.Seven == heart.Seven) && (this.SevenBad == heart.SevenBad) && (this.Yoosung == heart.Yoosung) && (this.YoosungBad == heart.YoosungBad) && (this.Jaehee == heart.Jaehee) && (this.JaeheeBad == heart.JaeheeBad);
         }
         /// <summary>
-        /// This is reference-based and so not consistent with the value-based Equals; two equal
-        /// Hearts can land in different hash buckets.
+        /// Combines the same fields that Equals compares, so two equal Hearts hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Jumin;
+                hash = hash * 31 + JuminBad;
+                hash = hash * 31 + Zen;
+                hash = hash * 31 + ZenBad;
+                hash = hash * 31 + Seven;
+                hash = hash * 31 + SevenBad;
+                hash = hash * 31 + Yoosung;
+                hash = hash * 31 + YoosungBad;
+                hash = hash * 31 + Jaehee;
+                hash = hash * 31 + JaeheeBad;
+                return hash;
+            }
         }
 
 
@@ -382,9 +396,7 @@ namespace Mystic.Cloud.Save
 
 
         /// <summary>
-        /// Appends to the current lists instead of replacing them, so syncing into a document built
-        /// by MakeFor puts the remote values after the zero-filled slots. The lists must be
-        /// non-null before this is called.
+        /// Each list present in the map replaces the list this document held for it.
         /// </summary>
         public void SyncWithRemoteDocument(Dictionary<string, AttributeValue> attributeList)
         {
@@ -402,6 +414,7 @@ namespace Mystic.Cloud.Save
                 if (key == "Guests")
                 {
                     List<string> arr = val.NS ?? new List<string>();
+                    this.Guests = new List<int>();
                     for (int i=0; i<arr.Count; i++)
                         this.Guests.Add( Convert.ToInt32(arr[i]) );
                 }
@@ -410,6 +423,7 @@ namespace Mystic.Cloud.Save
                 if (key == "RewardReceived")
                 {
                     List<string> arr = val.NS ?? new List<string>();
+                    this.RewardReceived = new List<bool>();
                     for (int i=0; i<arr.Count; i++)
                         this.RewardReceived.Add( Convert.ToInt32(arr[i]) != 0 );
                 }
@@ -436,7 +450,7 @@ namespace Mystic.Cloud.Save
                 {
                     List<AttributeValue> arr = val.L;
                     if (arr != null)
-                        document.Guests = arr.ConvertAll<int>( (x) => Convert.ToInt32(x) );
+                        document.Guests = arr.ConvertAll<int>( (x) => Convert.ToInt32(x.N) );
                     else
                         document.Guests = new List<int>();
                 }
@@ -445,7 +459,7 @@ namespace Mystic.Cloud.Save
                 {
                     List<AttributeValue> arr = val.L;
                     if (arr != null)
-                        document.RewardReceived = arr.ConvertAll<bool>( (x) => Convert.ToBoolean( (object) x) );
+                        document.RewardReceived = arr.ConvertAll<bool>( (x) => Convert.ToInt32(x.N) != 0 );
                     else
                         document.RewardReceived = new List<bool>();
                 }
