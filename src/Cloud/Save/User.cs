@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Amazon.DynamoDBv2.DataModel;
 using Amazon.DynamoDBv2.Model;
 
@@ -255,9 +256,9 @@ namespace Mystic.Cloud.Save
 					SST = value.S != null ? value.S : string.Empty;
 				}
 				if (attributeName == "SAS") {
-					// float.Parse uses the current culture, so a device with a comma decimal
-					// separator may misread "1.5".
-					SAS = value.N != null ? float.Parse(value.N) : 0.0f;
+					// float.Parse uses the invariant culture, so "1.5" reads the same on every
+					// device.
+					SAS = value.N != null ? float.Parse(value.N, CultureInfo.InvariantCulture) : 0.0f;
 				}
 				if (attributeName == "ASS") {
 					ASS = value.BOOL;
@@ -369,7 +370,7 @@ namespace Mystic.Cloud.Save
 					SST = value.S != null ? value.S : string.Empty;
 				}
 				if (attributeName == "SAS") {
-					SAS = value.N != null ? float.Parse(value.N) : 0.0f;
+					SAS = value.N != null ? float.Parse(value.N, CultureInfo.InvariantCulture) : 0.0f;
 				}
 				if (attributeName == "ASS") {
 					ASS = value.BOOL;
