@@ -408,8 +408,8 @@ namespace Mystic.Cloud.SubManager
 
 				player.UnlockPhotosAsync(Storage.Temporary.Arbiter.PopPhotos());
 				TextMessageScriptSystem.UnlockTextMessages(Storage.Temporary.Arbiter.PopTextMessages());
-				// When a route is selected nothing further runs. Chats, hourglasses and the save
-				// are skipped, and successCallback is never called.
+				// When a route is selected the lifetime chats are not unlocked, but hourglasses
+				// and the save still run and successCallback is called.
 				if(DayList.ListResolver.SelectRoute == null) {
 					player.UnlockLifeTimeChatsAsync (scriptName, selectData, true, () => {
 						player.IncrementHourglasses (hourGlassCount);
@@ -418,6 +418,10 @@ namespace Mystic.Cloud.SubManager
 						Storage.Temporary.Arbiter.Clear ();
 						player.MultiAttemptSaveAsync(player.User, successCallback);
 					});
+				} else {
+					player.IncrementHourglasses (hourGlassCount);
+					Storage.Temporary.Arbiter.Clear ();
+					player.MultiAttemptSaveAsync(player.User, successCallback);
 				}
 			});
 		}
