@@ -169,7 +169,7 @@ namespace Mystic.Cloud.SubManager
             // "." is returned when nothing matches or the asset or player is missing.
             string result = ".";
             if(player != null && txt != null) {
-                string[] profile = txt.text.Split('\n');
+                string[] profile = txt.text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
                 string route = player.CurrentSaveState.Route;
                 int day = Manager.Player.GetThisDay();
@@ -180,7 +180,7 @@ namespace Mystic.Cloud.SubManager
 
                 for(int i=0; i<profile.Length;i++) {
                     // Every line needs at least three underscore-separated parts before the
-                    // semicolon, or the indexing below throws, including on a trailing empty line.
+                    // semicolon, or the indexing below throws; empty lines are skipped by the split.
                     string id = profile[i].Split(';')[0];
                     string[]data = id.Split('_');
                     string type = data[0];
