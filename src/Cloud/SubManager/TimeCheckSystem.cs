@@ -178,7 +178,16 @@ namespace Mystic.Cloud.SubManager
                         // records when the change was applied, not when it was confirmed.
                         MainThread.EnqueueCoroutine(Mystic.WebService.Manager.GetServerTime(serverUtc =>
                         {
-                            Manager.Player.User.TZ_Edited = RealTime.ParseTimestampToDate((long)serverUtc).ToString();
+                            if (serverUtc == null || serverUtc.Value <= 0)
+                            {
+                                SoftLoadingView shownView = UserInterface.GetShownSoftLoadingView();
+                                if (shownView != null)
+                                {
+                                    shownView.CloseDown();
+                                }
+                                return;
+                            }
+                            Manager.Player.User.TZ_Edited = RealTime.ParseTimestampToDate((long)serverUtc.Value).ToString();
                             // The new zone is taken from the device's current offset, not from
                             // anything stored on the server.
                             Manager.Player.User.TZ = Tracker.GetShortTimeZoneOffset();
