@@ -51,6 +51,7 @@ namespace Mystic.Component
                 Destroy(gameObject);
             };
             cancleAction = () => {
+                Screen.sleepTimeout = SleepTimeout.SystemSetting;
                 SoftLoadingView softLoad = UserInterface.GetShownSoftLoadingView();
                 softLoad.CloseDown();
                 Destroy(gameObject);
@@ -167,8 +168,7 @@ namespace Mystic.Component
                 {
                     Caching.CleanCache();
                 }
-                // The cache is cleared on every check, whether or not the list changed.
-                Caching.CleanCache();
+                // The cache is cleared only when the list changed.
                 if (_objectCount > 0)
                 {
                     updateView.SetActive(true);
@@ -346,7 +346,7 @@ namespace Mystic.Component
                         if (currentVer != serverVer && key.Split('/').Length > 2 && bundleNames.Contains(key.Split('/')[2]))
                         {
                             //버전이 다른 이미지 파일의 다운로드 시도 횟수 체크
-                            if (checkCountOfDownload && assetDLCountSnap.ContainsKey(key) && assetDLCountSnap[key] <= 3)
+                            if (!checkCountOfDownload || !assetDLCountSnap.ContainsKey(key) || assetDLCountSnap[key] <= 3)
                             {
                                 isDownloadListChanged = true;
                                 needDLList.Add(s3object);
