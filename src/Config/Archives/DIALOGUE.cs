@@ -676,8 +676,8 @@ namespace Mystic.Config.Archives
             ROUTES.JUMIN
         );
         /// <summary>
-        /// The after ending is declared here, but ROUTE_SCRIPTS ends the Jumin block at
-        /// JUMIN_GOOD_END. Iterating that array never yields this entry.
+        /// The after ending is declared here, and ROUTE_SCRIPTS ends the Jumin block with it,
+        /// after JUMIN_GOOD_END. Iterating that array yields this entry last in the Jumin block.
         /// </summary>
         public static readonly Script JUMIN_AFTER_END = new Script(
             "hae",
@@ -955,7 +955,7 @@ namespace Mystic.Config.Archives
             COMMON2_1, COMMON2_2, COMMON2_3, COMMON2_3_BAD, //common2-1~common2-3
             JUMIN1_1, JUMIN1_2, JUMIN1_3, JUMIN_BAD1, JUMIN_BAD1_RP, JUMIN2_1,
             JUMIN_BAD2, JUMIN2_2, JUMIN2_3, JUMIN_BAD3, JUMIN_BAD2_RP, JUMIN2_4,
-            JUMIN_NORMAL_END, JUMIN_GOOD_END,
+            JUMIN_NORMAL_END, JUMIN_GOOD_END, JUMIN_AFTER_END,
             SEVEN1_1, SEVEN1_2, SEVEN1_3, SEVEN_BAD1, SEVEN_BAD1_RP, SEVEN2_1,
             SEVEN2_2, SEVEN_BAD2, SEVEN2_3, SEVEN_BAD3, SEVEN_BAD2_RP, SEVEN2_4,
             SEVEN_NORMAL_END, SEVEN_GOOD_END, SEVEN_AFTER_END,
