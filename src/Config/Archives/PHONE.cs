@@ -167,7 +167,7 @@ namespace Mystic.Config.Archives
 				  new Dictionary<string, string>()
 				  {
 					{ "1_2", "zen_exercise" },
-					{ "2_4", "zen_sleep" },
+					{ "3_4", "zen_sleep" },
 					{ "5_14", "zen_work" },
 					{ "15_17", "zen_exercise" }
 				  }
