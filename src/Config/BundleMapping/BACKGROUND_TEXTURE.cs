@@ -129,7 +129,7 @@ namespace Mystic.Config.BundleMapping
             { "j2b_8_v", new string[] { "j_hallway" } },
             { "j2b_9_v", new string[] { "h_room", "black" } },
             { "j2b_10_v", new string[] { "black", "hospital_night", "bad_end" } },
-            { "j2rb_8_v", new string[] { "lika", "dooropen", "bad_end" } },
+            { "j2rb_8_v", new string[] { "lika", "door_open", "bad_end" } },
             { "j3b_8_v", new string[] { "black", "h_company", "h_room", "bad_end" } },
             { "p_0_v", new string[] { "door", "stair", "door_open", "lika" } },
             { "sae_0", new string[] { "black", "white" } },
