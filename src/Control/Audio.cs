@@ -54,6 +54,13 @@ namespace Mystic.Control
             // "blip.wav" becomes "blip"; only the part before the first dot is kept.
             StripExtension(ref identifier);
 
+            // An entry whose object was destroyed by a scene load is dropped so the effect can
+            // play again.
+            if (identifier != null && sfxChildren.ContainsKey(identifier) && sfxChildren[identifier] == null)
+            {
+                sfxChildren.Remove(identifier);
+            }
+
             // A looping effect already tracked is not restarted; EndSfx must remove it before it
             // can play again.
             if (identifier != null && !sfxChildren.ContainsKey(identifier))
@@ -114,7 +121,8 @@ namespace Mystic.Control
                 }
                 else
                 {
-                    // On a missing clip the created SoundClip object is left in the scene.
+                    // On a missing clip the created SoundClip object is destroyed.
+                    GameObject.Destroy(gameObject);
                     Debug.Log("WARNING: Unable to locate : " + identifier + ", in : " + path);
                 }
             }
@@ -165,14 +173,11 @@ namespace Mystic.Control
                     yield return new WaitForSeconds(0.1f);
                     volume -= fadeSpeed;
                 }
-                // If a different track started during the fade, it is left playing and only the id
-                // is cleared.
+                // If a different track started during the fade, it is left playing and its id is
+                // kept.
                 if (identifier.Equals(currentBgmId, StringComparison.OrdinalIgnoreCase))
                 {
                     audioSource.Stop();
-                }
-                else
-                {
                     currentBgmId = string.Empty;
                 }
             }
@@ -422,7 +427,7 @@ namespace Mystic.Control
                     }
                     index++;
                 }
-                if (index > 0)
+                if (index > 0 && index < identifier.Length)
                 {
                     // int.Parse throws if the text after the first zero has non-digits.
                     identity = int.Parse(identifier.Substring(index)) + string.Empty;
