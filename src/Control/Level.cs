@@ -296,9 +296,9 @@ namespace Mystic.Control
             // several, a batch query adds each found document to LTChats.
             if (extraScriptKeys.Count == 1)
             {
-                // The single-key path reads extraChatrooms[0], which may differ from the chatroom
-                // that produced the key when earlier rooms had no script or were endings.
-                Cloud.Manager.Player.LoadRemoteLifeTimeChatAsync(Cloud.Manager.Player.User.ID, extraChatrooms[0].ArchiveScript.Name, (cloudLtChat) =>
+                // The single-key path reads the first chatroom that has a script and is not an
+                // ending, which is the chatroom that produced the key.
+                Cloud.Manager.Player.LoadRemoteLifeTimeChatAsync(Cloud.Manager.Player.User.ID, extraChatrooms.First(x => x.ArchiveScript != null && !x.ArchiveScript.Name.Contains("ending.")).ArchiveScript.Name, (cloudLtChat) =>
                 {
                     Cloud.Manager.Player.LTChat = cloudLtChat;
 
@@ -405,9 +405,10 @@ namespace Mystic.Control
 
             // 각 루트별로 필요한 보회를 리스트에 추가
             string route = DayList.ListResolver.SelectRoute[0].ToString();
+            day = DayList.ListResolver.SelectedDay;
             // Adds the extra call records that some routes need on specific days, keyed
-            // "<userId>_<id>". For route "j" on day 6 that is "<userId>_jb1r". day must be
-            // non-null here even though it is checked earlier.
+            // "<userId>_<id>". For route "j" on day 6 that is "<userId>_jb1r". day is the
+            // selected day here, so a null argument reuses the day already selected.
             if (route == "g")
             {
                 if (day.Number == 9)
@@ -970,8 +971,8 @@ namespace Mystic.Control
             Cloud.SubManager.MemberProfileSystem.CurrentName = npc;
 
             // The first pass loads backgrounds. If the route has changed, a second pass loads the
-            // pictures, and that pass clears changeRoute. SetProfileFace is called only on the
-            // unchanged path.
+            // pictures, and that pass clears changeRoute. SetProfileFace is called on both
+            // paths before the scene loads.
             MainThread.EnqueueCoroutine(LoadProfileAssetbundles(Cloud.Manager.Player.CurrentSaveState.Route, background, () =>
             {
                 if (NpcFace.changeRoute)
@@ -979,6 +980,7 @@ namespace Mystic.Control
                     background = false;
                     MainThread.EnqueueCoroutine(LoadProfileAssetbundles(Cloud.Manager.Player.CurrentSaveState.Route, background, () =>
                     {
+                        NpcFace.SetProfileFace();
                         LoadScene(Constants.LEVELS.MEMBER_PROFILE, false);
                     }));
                 }
