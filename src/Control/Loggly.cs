@@ -139,8 +139,9 @@ namespace Mystic.Control {
         /// </summary>
         static IEnumerator PostLog(string userId, WWWForm form) {
             // POST Log
-            WWW w = new WWW(Constants.LOGGLY.BASE_URL + userId, form);
-            yield return w;
+            using (WWW w = new WWW(Constants.LOGGLY.BASE_URL + userId, form)) {
+                yield return w;
+            }
         }
 
         static Loggly GetInstance() {
