@@ -178,10 +178,10 @@ namespace Mystic.EmailBox.Component
 			for (int i = 0; i < lines.Length; i++)
 			{
 				// Looks two lines ahead for a divider so the size tag opens before the heading
-				// above it. This divider string is shorter than the one checked further down.
+				// above it. This divider string is the same as the one checked further down.
 				if (i + 2 < lines.Length)
 				{
-					if (lines[i + 2] == "______________________________________")
+					if (lines[i + 2] == "________________________________________")
 					{
 						fixedLines.Append("<size=110%>");
 						addCloseTags = true;
