@@ -106,7 +106,7 @@ namespace Mystic.ExtraCallHistory
 
             for (int i = 0; i < _totalRouteClearStatus.Length; i++)
             {
-                _tempClearStatus = _totalRouteClearStatus[i];
+                _tempClearStatus = _totalRouteClearStatus[i] ?? string.Empty;
                 for (int j = 0; j < _tempClearStatus.Length; j++)
                 {
                     if (_tempClearStatus[j] == '1')
@@ -133,7 +133,7 @@ namespace Mystic.ExtraCallHistory
 
             for (int i = 0; i < _routeClearStatus.Length; i++)
             {
-                _tempClearStatus = _routeClearStatus[i];
+                _tempClearStatus = _routeClearStatus[i] ?? string.Empty;
                 for (int j = 0; j < _tempClearStatus.Length; j++)
                 {
                     if (_tempClearStatus[j] == '1')
@@ -216,9 +216,13 @@ namespace Mystic.ExtraCallHistory
                 // Enum.Parse throws on any name not in NPC, so a button may only pass the listed
                 // names.
                 int _npc = (int)Enum.Parse(typeof(NPC), route.ToUpper());
-                string[] _clearRoutes = _player.User.BRC.Split('/');
+                string[] _clearRoutes = _player != null ? _player.User.BRC.Split('/') : null;
 
-                if (route == "y")
+                if (_player == null)
+                {
+                    // No player data to read; the testing override below may still apply.
+                }
+                else if (route == "y")
                 {
                     // The string is the route's RC flag, its NRC flag, then its BRC segment, e.g.
                     // "1" + "0" + "00100". The BRC index for y and s is not i + 1, so these
