@@ -181,6 +181,7 @@ namespace Mystic.ExtraCallHistoryList
 
                 // Made calls are gathered here as well; the filter below keeps only those whose
                 // script and section match a chatroom's call.
+                incomingCalls = new LifeTimePhone();
                 foreach (LifeTimePhone incomingcall in Manager.Player.LTCallHistories)
                 {
                     string _identifier = incomingcall.SID.Split('_')[1];
@@ -262,8 +263,7 @@ namespace Mystic.ExtraCallHistoryList
             List<PhoneCall> calls = new List<PhoneCall>();
             if (GamePlay.InTestingMode)
             {
-                // Testing mode lists every late section for the day's script as a made call, with
-                // no Participant set.
+                // Testing mode lists every late section for the day's script as a made call.
                 Dictionary<string, List<string>> _lateSections = Config.Archives.PHONE.LATE_SECTIONS;
                 foreach (var item in _lateSections)
                 {
@@ -278,6 +278,7 @@ namespace Mystic.ExtraCallHistoryList
                                 phoneCall.Script = chatrooms[0].ArchiveScript.Name + "c";
                             }
                             phoneCall.Section = item.Value[i];
+                            phoneCall.Participant = GetParticipationName(phoneCall.Section);
                             phoneCall.Direction = CallDirection.Outgoing;
                             calls.Add(phoneCall);
                         }
