@@ -329,7 +329,7 @@ namespace Mystic.LoadAsset
 					if(cleanCache)
 						Caching.CleanCache();
 
-                    SetPercentage(++_downloadCount, this._objectCount);
+                    SetPercentage(_downloadCount, this._objectCount);
 					
 					if(_objectCount > 0)
 					{
