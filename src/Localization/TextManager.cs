@@ -122,8 +122,8 @@ namespace Mystic.Localization
 						else
 						{
 							// A blank line ends the value, which lets the check below store the
-							// pair on this same line. An entry is stored only when a blank line
-							// follows its msgstr.
+							// pair on this same line. An entry is stored when a blank line or the
+							// end of the file follows its msgstr.
 							bValueLine = false;
 						}
 					}
@@ -146,6 +146,17 @@ namespace Mystic.Localization
 						val = null;
 						key = null;
 					}
+				}
+			}
+
+			if (bValueLine && key != null && val != null && key.Length > 0 && val.Length > 0)
+			{
+				key = key.Replace("\"", string.Empty);
+				val = val.Replace("\"", string.Empty);
+
+				if (!textTable.ContainsKey(key))
+				{
+					textTable.Add(key, val);
 				}
 			}
 
