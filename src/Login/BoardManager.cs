@@ -50,6 +50,8 @@ namespace Mystic.Login
 
         private bool termsOpen;
         private float updateTime;
+        private Vector2 scrollContentSize;
+        private Coroutine textHeightRoutine;
 
         public void ShowRegisterForm()
         {
@@ -74,16 +76,16 @@ namespace Mystic.Login
 
         public void LoginSubmit()
         {
-            UserInterface.ShowAndGetSoftLoadingView("Loading");
             string email = loginIdField.text;
             string pwd = loginPasswordField.text;
-            // The flag is set before validation, so it is also set when the fields are empty and
-            // no request is sent.
-            Mystic.Cloud.Manager.runLoginProcess = true;
+            // The loading view and flag are set only after validation passes, when a request is
+            // sent.
 			// The login email is not trimmed here, unlike the register email.
 			if (email.Length > 0 && pwd.Length > 0)
             {
 
+                UserInterface.ShowAndGetSoftLoadingView("Loading");
+                Mystic.Cloud.Manager.runLoginProcess = true;
                 Audio.StartSfx(Constants.AUDIO.SFX.DIGI_WELCOME);
                 this.StartCoroutine(WebService.Manager.PostLogin(email, pwd, Locality.GetLanguage()));
 
@@ -328,7 +330,7 @@ namespace Mystic.Login
 
         /// <summary>
         /// The link label and the terms panel switch together, and termsOpen tracks which state is
-        /// shown. Each toggle re-measures the scroll height.
+        /// shown. Opening re-measures the scroll height and closing restores it.
         /// </summary>
         void ToggleTerms()
         {
@@ -338,6 +340,8 @@ namespace Mystic.Login
                 registerViewTermsText.text = "<" + Translation.Get("register.view_terms") + ">";
                 registerTermsContainer.SetActive(false);
                 termsOpen = false;
+                if (textHeightRoutine != null) StopCoroutine(textHeightRoutine);
+                scrollContent.GetComponent<RectTransform>().sizeDelta = scrollContentSize;
             }
             else
             {
@@ -346,9 +350,9 @@ namespace Mystic.Login
 
                 registerTermsContainer.SetActive(true);
                 termsOpen = true;
+                scrollContentSize = scrollContent.GetComponent<RectTransform>().sizeDelta;
+                textHeightRoutine = StartCoroutine(SetTextHeight());
             }
-
-            StartCoroutine(SetTextHeight());
         }
         IEnumerator SetTextHeight()
         {
