@@ -71,7 +71,7 @@ namespace Mystic.ModeSelect
             Cloud.Client.Player player = Manager.Player;
 			// User is swapped only when the async reload returns, so the checks below read the
 			// user held before the reload.
-			player.ReloadRemoteUserAsync(newUser =>
+			player?.ReloadRemoteUserAsync(newUser =>
 			{
 				player.User = newUser;
 			});
