@@ -154,13 +154,13 @@ public class Arbiter {
         }
 
     /// <summary>
-    /// Returns true only when the fire date is more than 60 seconds after the current UTC time. For
-    /// example, a date 90 seconds ahead gives true and the popup is skipped, while a date 30
-    /// seconds ahead or any past date gives false.
+    /// Returns true only when the fire date is more than 60 seconds before the current UTC time. For
+    /// example, a date 90 seconds ago gives true and the popup is skipped, while a date 30
+    /// seconds ago or any future date gives false.
     /// </summary>
     private static bool IsMessageExpired(DateTime deployTime) {
             DateTime currentTime  = TimeZone.RealTime.GetUtcNow(true);
-            double diffSeconds = (deployTime - currentTime).TotalSeconds;
+            double diffSeconds = (currentTime - deployTime).TotalSeconds;
 
             return (diffSeconds > 60.0);
         }
