@@ -58,7 +58,8 @@ public class Control {
         }
 
     public static void Save() {
-            Storage.Control.Save<Dictionary<string, string>>(_notifications, _path);
+            lock(_notifications)
+                Storage.Control.Save<Dictionary<string, string>>(_notifications, _path);
         }
 
     public static void Remove() {
