@@ -151,8 +151,8 @@ namespace Mystic
 
 				if(!string.IsNullOrEmpty(callableSection)) {
 					bool alreadyPlayed = HasPlayedPhoneCall(lateCallIdentifier, callableSection, npc, false);
-					// Both lookups pass false, so only answered late calls are found here.
-					bool alreadyMissed = HasPlayedPhoneCall(lateCallIdentifier, callableSection, npc, false);
+					// The second lookup finds late calls that were missed.
+					bool alreadyMissed = HasPlayedPhoneCall(lateCallIdentifier, callableSection, npc, true);
 
 					if(alreadyPlayed || alreadyMissed) {
 						return GetAnsweringMachineArchiveInfo(npc, archiveName, archiveSection);
