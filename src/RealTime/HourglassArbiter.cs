@@ -48,7 +48,7 @@ namespace Mystic.RealTime {
 					} else if (hours >= 10 && hours < 24) {
 						occured = Probability.Next (1, 111); // 110
 					}
-				} else if (span.Seconds < 60 && Probability.ChanceIsMet (Constants.CHAT.PROBABILITY.ONE_IN_10000)) {
+				} else if (span.TotalSeconds < 60 && Probability.ChanceIsMet (Constants.CHAT.PROBABILITY.ONE_IN_10000)) {
 					occured = 1;
 				}
 
