@@ -52,7 +52,7 @@ namespace Mystic.RfaParty.Component {
 			CanContinue2 = CanContinue1 = true;
 			if (continueButton != null) {
 				continueButton.onClick.AddListener (() => {
-					if (CanContinue1) {
+					if (CanContinue1 && PresentGuest != null) {
 						var anim = PresentGuest.GetComponent<Animator> ();
 						anim.SetTrigger (Constants.ANIM.STATE_HASH.FINISHED);
 
@@ -151,7 +151,7 @@ namespace Mystic.RfaParty.Component {
 			yield return new WaitForSeconds (2f);
 
 			// Finishing waits a further two seconds after the last guest's flag is released.
-			if (Emails.Count == 0) {
+			if (Emails.Count == 0 && enabled) {
 				FinishAndStartParty ();
 			}
 		}
