@@ -124,9 +124,9 @@ namespace Mystic
 				{
 					List<int> timestamps = GetChatroomTimestamps ();
 
-					// GetChatroomTimestamps never returns null, so this CTS fallback never runs.
-					// An empty legacy list returns 0 even when CTS has entries.
-					if (timestamps == null)
+					// GetChatroomTimestamps never returns null, so an empty legacy list falls
+					// back to the CTS timestamps.
+					if (timestamps.Count == 0)
 						timestamps = GetCtsTimestamps (); //try to get as CTS
 
 
