@@ -573,6 +573,7 @@ namespace Mystic.Setting.Tabular
                                 Manager.Player.User = reply;
                                 registerContainer.SetActive(false);
                                 registerButton.gameObject.SetActive(false);
+                                copyButton.gameObject.SetActive(false);
 
                                 changeEmailButton.gameObject.SetActive(true);
                                 changePasswordButton.gameObject.SetActive(true);
