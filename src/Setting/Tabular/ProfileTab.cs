@@ -55,13 +55,12 @@ namespace Mystic.Setting.Tabular {
       bubble_info_title.text = Translation.Get("general.bubble_info_title");
       bubble_info_comment.text = Translation.Get("general.bubble_info_comment");
       nameInputPopup.gameObject.SetActive(false);
-      // Player is dereferenced here before the null check further down, so these badge checks
-      // expect a loaded player.
-      if (Cloud.Manager.Player.User.IsVIP) {
+      // The badge checks are skipped while no player is loaded.
+      if (Cloud.Manager.Player != null && Cloud.Manager.Player.User.IsVIP) {
         isVip.gameObject.SetActive(true);
       }
 
-      if (Cloud.Manager.Player.User.MX) {
+      if (Cloud.Manager.Player != null && Cloud.Manager.Player.User.MX) {
         SetSuperSonicString();
         isSuperSonic.gameObject.SetActive(true);
       }
