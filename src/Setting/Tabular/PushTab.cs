@@ -32,8 +32,7 @@ namespace Mystic.Setting.Tabular {
     public Dropdown phoneSoundDropdown;
     public Dropdown emailSoundDropdown;
     /// <summary>
-    /// Index 0 is message, 1 is email and 2 is phone in the first sizing pass; later passes write
-    /// them in a different order.
+    /// Index 0 is message, 1 is email and 2 is phone in every sizing pass.
     /// </summary>
     public RectTransform[] ScrollContent = new RectTransform[3];
     public RectTransform[] ScrollRect = new RectTransform[3];
@@ -97,10 +96,10 @@ namespace Mystic.Setting.Tabular {
           phoneSoundDropdown.SetDropdownItems(Constants.SETTING.PUSH.PHONE_SOUNDS_VIP, audioSource);
 
           messageHeight += (Constants.SETTING.PUSH.MESSAGE_SOUNDS_VIP.Length) * 39f;
-          emailHeight += (Constants.SETTING.PUSH.PHONE_SOUNDS_VIP.Length) * 39f;
+          phoneHeight += (Constants.SETTING.PUSH.PHONE_SOUNDS_VIP.Length) * 39f;
 
           ScrollContent[0].sizeDelta = new Vector3(ScrollContent[0].sizeDelta.x, messageHeight);
-          ScrollContent[2].sizeDelta = new Vector3(ScrollContent[2].sizeDelta.x, emailHeight);
+          ScrollContent[2].sizeDelta = new Vector3(ScrollContent[2].sizeDelta.x, phoneHeight);
         }
 
         // Copied to an array so it can be indexed the same way as the email and message maps.
@@ -119,8 +118,8 @@ namespace Mystic.Setting.Tabular {
             emailHeight += 39f;
 
             ScrollContent[0].sizeDelta = new Vector3(ScrollContent[0].sizeDelta.x, messageHeight);
-            ScrollContent[1].sizeDelta = new Vector3(ScrollContent[1].sizeDelta.x, phoneHeight);
-            ScrollContent[2].sizeDelta = new Vector3(ScrollContent[2].sizeDelta.x, emailHeight);
+            ScrollContent[1].sizeDelta = new Vector3(ScrollContent[1].sizeDelta.x, emailHeight);
+            ScrollContent[2].sizeDelta = new Vector3(ScrollContent[2].sizeDelta.x, phoneHeight);
           }
         }
       }
