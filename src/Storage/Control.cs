@@ -19,7 +19,7 @@ namespace Mystic.Storage {
             }
 
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream stream;
+			FileStream stream = null;
 			try {
                 stream = File.Create (path);
 				bf.Serialize (stream, data);
@@ -60,6 +60,13 @@ namespace Mystic.Storage {
             {
                 Console.Write(e.Message);
                 return ErrorCode.NotSupported;
+            }
+            finally
+            {
+                if (stream != null)
+                {
+                    stream.Close();
+                }
             }
         }
 
