@@ -85,6 +85,7 @@ namespace Mystic.TextMemo.Archive
                             // A copy is stored, so the working list can be replaced when the next
                             // section opens.
                             sections.Add(currentSectionKey, new List<string>(currentSectionList));
+                            currentSectionList = null;
                         }
                         else
                         {
@@ -110,7 +111,7 @@ namespace Mystic.TextMemo.Archive
 
                 var content = this.FindContentFromUid(uid);
 
-                if (content != null)
+                if (!string.IsNullOrEmpty(content))
                     allContent.Add(content);
             }
 
