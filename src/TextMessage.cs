@@ -229,7 +229,7 @@ namespace Mystic
 
 				/// <summary>
 				/// The bound and later parameters are not read. The method returns the unlocked
-				/// pair met last in dictionary order, which is not necessarily the latest by date.
+				/// pair with the latest date.
 				/// </summary>
 				public KeyValuePair<string, string> ResolveDatedUidFromBound (DateTime bound, bool later)
 				{
@@ -254,7 +254,7 @@ namespace Mystic
 
 								// A result of 1 means now is strictly after the unlock time; equal
 								// times do not count.
-								if (computation == 1) {
+								if (computation == 1 && (returnValue.Key == null || DateTime.Compare (uidCreationDate, RealTime.ParseStringToDate (returnValue.Value)) >= 0)) {
 									returnValue = kvp;
 								} else {
 									fails++;
