@@ -72,25 +72,29 @@ namespace Mystic.Threading
 		
 		
             // At most one coroutine and one action run per frame; the rest wait for later frames.
-            if (coroutines.Count > 0) 
+            IEnumerator coroutine = null;
+            Action agendaTask = null;
+            lock (holder) 
 			{
-                IEnumerator coroutine = coroutines.Dequeue();
-				
-				if (coroutine != null)
+                if (coroutines.Count > 0) 
 				{
-					StartCoroutine(coroutine);
+                    coroutine = coroutines.Dequeue();
+				}
+                if (actions.Count > 0) 
+				{
+                    agendaTask = actions.Dequeue();
 				}
             }
+				
+			if (coroutine != null)
+			{
+				StartCoroutine(coroutine);
+			}
 			
-            if (actions.Count > 0) 
-			{                
-                Action agendaTask = actions.Dequeue();
-				
-				if (agendaTask != null) 
-				{
-					agendaTask();
-				}
-            }
+			if (agendaTask != null) 
+			{
+				agendaTask();
+			}
 			
 			if (Manager.Player != null && Manager.Player.CurrentSaveState != null)
 			{
