@@ -125,9 +125,9 @@ namespace Mystic.TimeZone
 				else
 				{
 					// Without a player the device offset is used; the player's saved zone replaces
-					// it only if this parse failed.
+					// it once a player is available.
 					string intervalString = GetShortTimeZoneOffset();
-					isTimeZoneSet = TimeSpan.TryParse(intervalString + ":00", out timeZoneOffset);
+					TimeSpan.TryParse(intervalString + ":00", out timeZoneOffset);
 				}
 			}
 		}
