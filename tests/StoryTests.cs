@@ -238,8 +238,13 @@ namespace Mystic.Tests
         public void ARoomPlayedOnTimeRingsItsCallWhichCallHistoryReplays()
         {
             NewPlayerAfterPrologue();
+            // The next start logs in by the saved session; the music keeps its default volume,
+            // which the player never set, on the day's lists.
+            Control.Level.LoadScene(Config.Constants.LEVELS.TITLE);
+            Game.Do("wait 2", "click Canvas/StartButton", "wait 5", "click Canvas/StoryButton", "wait 3");
             Game.Clock(1, 10);
             OpenDay(1);
+            Assert.Equal(Config.Constants.SETTING.DEFAULT.SOUND.BGM, PlayerPrefs.GetFloat(Config.Constants.SETTING.PREFS.SOUND.BGM));
             Game.Do(Room(0, "bubbleButton"), "wait 10", "click Canvas/inputButton");
             Choose("Good morning.");
             Game.Do("wait 20", "click Canvas/finishButton", "click Canvas/ChatResultsDisplay(Clone)/exitButton", "wait 3");

@@ -33,7 +33,7 @@ namespace Mystic.Title
 		{
 			Audio.StartSfx(Constants.AUDIO.SFX.MUSIC_GLASS_OK_DOWN);
 			Component.TwitterNotic twitterNotice = UserInterface.ShowAndGetSoftTwitterNotice();
-			twitterNotice.transform.GetComponent<RectTransform>().localScale = new Vector2(1.20f, 1.20f);
+			twitterNotice.transform.GetComponent<RectTransform>().localScale = new Vector3(1.20f, 1.20f, 1f);
 		}
 		
 		#region PRIVATE
@@ -64,7 +64,7 @@ namespace Mystic.Title
 
 			Audio.PlayBgm(Constants.AUDIO.BGM.OP, true);
 			// The BGM volume is read from prefs after playback has already started.
-			Audio.defaultVolume = PlayerPrefs.GetFloat(Constants.SETTING.PREFS.SOUND.BGM);
+			Audio.defaultVolume = PlayerPrefs.GetFloat(Constants.SETTING.PREFS.SOUND.BGM, Constants.SETTING.DEFAULT.SOUND.BGM);
 			
 			if (Locality.GetLanguage() == Constants.LOCALE.ENGLISH)
 			{
