@@ -161,7 +161,7 @@ namespace Mystic.Tests
             Assert.Empty(Game.Exceptions);
         }
 
-        /// <summary>Issue 3: BaseScroll sizes the list to its rows, page by page.</summary>
+        /// <summary>BaseScroll sizes the list to its rows, page by page.</summary>
         [Fact]
         public void EmailPagesHoldTenRowsAndTheListIsSizedToThem()
         {
@@ -226,7 +226,7 @@ namespace Mystic.Tests
             Assert.Equal(new[] { "commonButton[0]", "routeButton[1]" }, open);
         }
 
-        /// <summary>The extra day list shows the chosen route's days, named by ordinals (issue 3).</summary>
+        /// <summary>The extra day list shows the chosen route's days, named by ordinals.</summary>
         [Fact]
         public void ExtraDayListShowsTheRoutesDaysByOrdinal()
         {
@@ -379,7 +379,7 @@ namespace Mystic.Tests
         }
 
         /// <summary>
-        /// Issue 3, probability bounds as the email scheduler draws them: three replies in order,
+        /// Probability bounds as the email scheduler draws them: three replies in order,
         /// more than half an hour apart, inside the game's window; a late reply is rescheduled 5
         /// to 30 minutes on.
         /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Mystic.Tests
 {
-    /// <summary>Issue 3: the popups' buttons, the session store behind auto-login and the bundle version checks.</summary>
+    /// <summary>The popups' buttons, the session store behind auto-login and the bundle version checks.</summary>
     public class InterfaceTests
     {
         const string Popup = "Canvas/ModalPopup(Clone)";

@@ -9,7 +9,7 @@ using LOCALE = Mystic.Config.Constants.LOCALE;
 
 namespace Mystic.Tests
 {
-    /// <summary>Issue 5: the account service, the player record and the save archives, through the game's own clients.</summary>
+    /// <summary>The account service, the player record and the save archives, through the game's own clients.</summary>
     public class ServiceTests
     {
         const string Email = "service@mail.example";
@@ -46,7 +46,7 @@ namespace Mystic.Tests
             Assert.Empty(Game.Exceptions);
         }
 
-        /// <summary>Issue 2: the player's data kept on the device loads back as saved, and a saved copy replaces it only when asked.</summary>
+        /// <summary>The player's data kept on the device loads back as saved, and a saved copy replaces it only when asked.</summary>
         [Fact]
         public void PersistentStoreKeepsThePlayersDataAndSwapsInACopy()
         {

@@ -18,7 +18,7 @@ namespace Mystic.Tests
         const string Password = "secret123";
         const string Popup = "Canvas/ModalPopup(Clone)";
 
-        /// <summary>Issue 6: the start runs from Splash through registering and logging in to ModeSelect.</summary>
+        /// <summary>The start runs from Splash through registering and logging in to ModeSelect.</summary>
         [Fact]
         public void FromSplashThroughLoginToModeSelect()
         {
