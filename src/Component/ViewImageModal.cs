@@ -56,12 +56,12 @@ namespace Mystic.Component
             return this;
         }
 
-        public ViewImageModal SetDownloadButtonActions(Sprite op, Action callback)
+        public ViewImageModal SetDownloadButtonActions(Sprite sprite, Action callback)
         {
             downloadButton.onClick.RemoveAllListeners();
             downloadButton.onClick.AddListener(() =>
             {
-                Native.Manager.SaveImageToAlbum(op);
+                Native.Manager.SaveImageToAlbum(sprite);
                 callback();
             });
             return this;

@@ -23,7 +23,7 @@ namespace Mystic.Control
         static GameObject bgmInstance;
         static GameObject voiceInstance;
         static bool pauseVoice = false;
-        static float oldTime;
+        static float remainingVoiceTime;
         static float voiceDuration;
         public static float defaultVolume = 0f;
 
@@ -197,13 +197,13 @@ namespace Mystic.Control
                 audio.Pause();
                 // Keeps the remaining play time; on resume the phone command timer is pushed that
                 // far ahead.
-                oldTime = voiceDuration - audio.time;
+                remainingVoiceTime = voiceDuration - audio.time;
             }
             else
             {
                 if(Arbiter.PhoneController != null)
                 {
-                    Arbiter.PhoneController.Config.CommandTime = Time.time + oldTime;
+                    Arbiter.PhoneController.Config.CommandTime = Time.time + remainingVoiceTime;
                 }
                 audio.Play();
             }
@@ -328,12 +328,12 @@ namespace Mystic.Control
 
         private static bool ExecuteAudioPlay(string identifier, out float duration, bool usePhone)
         {
-            var voice = PlayerPrefs.GetFloat(Constants.SETTING.PREFS.SOUND.VOICE,
+            var volume = PlayerPrefs.GetFloat(Constants.SETTING.PREFS.SOUND.VOICE,
                 Constants.SETTING.DEFAULT.SOUND.VOICE);
             var played = false;
             duration = 0f;
 
-            if (voice > 0f)
+            if (volume > 0f)
             {
                 var voiceId = ExtractVoiceFileId(identifier);
                 if (!string.IsNullOrEmpty(voiceId))
@@ -347,7 +347,7 @@ namespace Mystic.Control
                         played = true;
                         audio.clip = audioClip;
                         audio.loop = false;
-                        audio.volume = voice;
+                        audio.volume = volume;
                         audio.Play();
                         currentVoiceId = identifier;
                     }

@@ -182,7 +182,7 @@ namespace Mystic.Control
         public static void LoadChatroomListScene(Day previousDay, Day day, Day nextDay)
         {
             DayList.ListResolver.PreviousDay = previousDay;
-            bool placePhoneCall = false;
+            bool background = false;
             string route = string.Empty;
             if (Cloud.Manager.Player.CurrentSaveState != null)
                 route = Cloud.Manager.Player.CurrentSaveState.Route;
@@ -199,7 +199,7 @@ namespace Mystic.Control
             if (NpcFace.changeRoute)
             {
                 UserInterface.ShowAndGetSoftLoadingView("Loading...");
-                MainThread.EnqueueCoroutine(LoadProfileAssetbundles(route, placePhoneCall, () =>
+                MainThread.EnqueueCoroutine(LoadProfileAssetbundles(route, background, () =>
                 {
                     NpcFace.SetProfileFace();
                     LoadScene(Constants.LEVELS.CHATROOM_LIST, false);
@@ -231,14 +231,14 @@ namespace Mystic.Control
 
         public static void LoadMainOrStorySelectSceneInModeSelect(string scene)
         {
-            bool placePhoneCall = false;
+            bool background = false;
             string route = string.Empty;
 
             UserInterface.ShowAndGetSoftLoadingView("Loading...");
             if (Cloud.Manager.Player.CurrentSaveState != null)
                 route = Cloud.Manager.Player.CurrentSaveState.Route;
 
-            MainThread.EnqueueCoroutine(LoadProfileAssetbundles(route, placePhoneCall, () =>
+            MainThread.EnqueueCoroutine(LoadProfileAssetbundles(route, background, () =>
             {
                 LoadScene(scene, false);
             }));

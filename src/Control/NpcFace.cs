@@ -25,7 +25,7 @@ namespace Mystic.Control
         /// Per-character count of changed face, background or text IDs since the last
         /// ProfileUpdateSetOff.
         /// </summary>
-        public static int[] incorrectNumber = new int[5];
+        public static int[] changeCount = new int[5];
         public static bool changeRoute = false;
 
         /**
@@ -123,28 +123,28 @@ namespace Mystic.Control
                 // its own type is never counted.
                 if (oldNpcFaceId[npcIndex] != id && idType == Constants.MEMBER_PROFILE.TYPE_FACE)
                 {
-                    incorrectNumber[npcIndex] += 1;
+                    changeCount[npcIndex] += 1;
                     oldNpcFaceId[npcIndex] = id;
                     PlayerPrefs.SetString(Constants.MEMBER_PROFILE.FACE_OLD_ID[npcIndex], id);
                 }
 
                 if (oldNpcBgId[npcIndex] != id && idType == Constants.MEMBER_PROFILE.TYPE_BG)
                 {
-                    incorrectNumber[npcIndex] += 1;
+                    changeCount[npcIndex] += 1;
                     oldNpcBgId[npcIndex] = id;
                     PlayerPrefs.SetString(Constants.MEMBER_PROFILE.BG_OLD_ID[npcIndex], id);
                 }
 
                 if (oldNpcTextId[npcIndex] != id && idType == Constants.MEMBER_PROFILE.TYPE_TEXT)
                 {
-                    incorrectNumber[npcIndex] += 1;
+                    changeCount[npcIndex] += 1;
                     oldNpcTextId[npcIndex] = id;
                     PlayerPrefs.SetString(Constants.MEMBER_PROFILE.TEXT_OLD_ID[npcIndex], id);
                 }
             }
             // Runs even outside the main menu, so a count left over from earlier still raises the
             // flag.
-            if (npcIndex >= 0 && incorrectNumber[npcIndex] > 0)
+            if (npcIndex >= 0 && changeCount[npcIndex] > 0)
             {
                 updateNpc[npcIndex] = true;
             }
@@ -161,7 +161,7 @@ namespace Mystic.Control
             {
                 return;
             }
-            incorrectNumber[npcIndex] = 0;
+            changeCount[npcIndex] = 0;
             updateNpc[npcIndex] = false;
         }
 

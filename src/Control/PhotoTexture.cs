@@ -54,7 +54,7 @@ namespace Mystic.Control
 
         public static void ScaleTextureProportionally(ref Texture2D texture, int max)
         {
-            float ratio;
+            float shorterSide;
             int newWidth, newHeight;
 
             // Scales only when both sides exceed 1.5 times max; e.g. max 200 leaves a 1000x250
@@ -68,14 +68,14 @@ namespace Mystic.Control
             // gives 266x200, the cast dropping the fraction.
             if (texture.width > texture.height)
             {
-                ratio = texture.height;
-                newWidth = (int)(texture.width * (max * 1.0f / ratio));
+                shorterSide = texture.height;
+                newWidth = (int)(texture.width * (max * 1.0f / shorterSide));
                 newHeight = max;
             }
             else
             {
-                ratio = texture.width;
-                newHeight = (int)(texture.height * (max * 1.0f / ratio));
+                shorterSide = texture.width;
+                newHeight = (int)(texture.height * (max * 1.0f / shorterSide));
                 newWidth = max;
             }
 

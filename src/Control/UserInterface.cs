@@ -292,7 +292,7 @@ namespace Mystic.Control
                     
                     .SetToolbarActive(setToolbarActive)
                     .SetDownloadButtonActions(
-                        op: sprite, 
+                        sprite: sprite, 
                         callback: () => { ShowPopup(message: "Saved!"); }) 
                     .SetParent(pinchSpace.transform);
             }

@@ -236,7 +236,7 @@ namespace Mystic.Chat.Command.Controller {
             // In the first branch the current section is added to the player's own history before
             // it is copied, so that live object changes too; in the second a new record starts
             // with only this section.
-            var script = CloudPhoneCall.GetLifeTimeId();
+            var lifeTimeId = CloudPhoneCall.GetLifeTimeId();
 
             var ltPhoneCall = Manager.Player.LTCallHistory;
             if (ltPhoneCall != null && ltPhoneCall.SID != null) {
@@ -245,7 +245,7 @@ namespace Mystic.Chat.Command.Controller {
             }
             else {
                 ltPhoneCall = new LifeTimePhone {
-                    SID = script,
+                    SID = lifeTimeId,
                     CreatedBy = Manager.Player.User.ID
                 };
                 ltPhoneCall.Sections.Add(_phoneCall.Section);

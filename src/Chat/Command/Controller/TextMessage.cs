@@ -65,14 +65,14 @@ namespace Mystic.Chat.Command.Controller {
         /// earlier than UTC now; unknown uids and a missing message give false.
         /// </summary>
         public override bool CanViewUid(string uid) {
-            var content = false;
+            var canView = false;
             var textmsg = Manager.GetCurrentTextMessage();
             if (textmsg != null) {
                 var susspectUids = textmsg.DatedUids;
                 if (susspectUids.ContainsKey(uid))
-                    content = RealTime.GetUtcNow(true) > RealTime.ParseStringToDate(susspectUids[uid]);
+                    canView = RealTime.GetUtcNow(true) > RealTime.ParseStringToDate(susspectUids[uid]);
             }
-            return content;
+            return canView;
         }
 
         public override void ContentFinished() {
@@ -118,16 +118,16 @@ namespace Mystic.Chat.Command.Controller {
 
             var messageBubble = GameObject.Instantiate(
                 Resources.Load<GameObject>("Prefabs/Chat/TextMessage/" + prefabType));
-            var scrtMsg = messageBubble.GetComponent<TextBubble>();
-            var tb = Mystic.SpriteControl.TextMessage.GetSpeechBubbleSprite(speaker);
-            var tc = Mystic.SpriteControl.TextMessage.GetSpeechCornerSprite(speaker);
+            var textBubble = messageBubble.GetComponent<TextBubble>();
+            var bubbleSprite = Mystic.SpriteControl.TextMessage.GetSpeechBubbleSprite(speaker);
+            var cornerSprite = Mystic.SpriteControl.TextMessage.GetSpeechCornerSprite(speaker);
 
-            scrtMsg
+            textBubble
                 .SetTimeText(Tracker.ConvertUtcToLocalGameTime(RealTime.ParseDateToString(textDate))
                     .ToString("MM/dd tt HH:mm"))
                 .SetText(cleanText)
                 .SetSpeakerImage(speaker, isPlayer)
-                .SetBackgroundImages(tb, tc);
+                .SetBackgroundImages(bubbleSprite, cornerSprite);
 
             Mystic.Chat.Engine.AddChild(messageBubble);
 
@@ -145,10 +145,10 @@ namespace Mystic.Chat.Command.Controller {
                         if (CanViewUid(latestUid)) {
                             var uids = new List<string>(tm.DatedUids.Keys);
 
-                            var responseIndex = Mystic.Chat.Engine.DetermineSelectCourse(commands, null, uids, true);
+                            var courseToTake = Mystic.Chat.Engine.DetermineSelectCourse(commands, null, uids, true);
                             // The answer button turns on only when the engine cannot pick the
                             // answer from the recorded uids.
-                            if (responseIndex == Constants.CHAT.SELECT_COURSE.MANUAL) ActivateAnswerButton();
+                            if (courseToTake == Constants.CHAT.SELECT_COURSE.MANUAL) ActivateAnswerButton();
                         }
                     }
                 }

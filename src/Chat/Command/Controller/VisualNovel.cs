@@ -70,14 +70,14 @@ namespace Mystic.Chat.Command.Controller {
             var scr = Manager.GetCurrentScript();
             var vnSelects = new List<string>();
 
-            var hasScript = false;
+            var hasVnSelects = false;
             if (scr != null) {
                 vnSelects = scr.VNSelects;
-                hasScript = scr.HasVnSelects();
+                hasVnSelects = scr.HasVnSelects();
             }
 
             var respondFinished = false;
-            if (hasScript) {
+            if (hasVnSelects) {
                 // Recorded VN selects are answered in order, using _currentSelectIndex; when none
                 // apply, the player chooses.
                 respondFinished =

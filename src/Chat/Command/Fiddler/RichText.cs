@@ -28,14 +28,13 @@ namespace Mystic.Chat.Command.Fiddler
         }
 
         /// <summary>
-        /// True only when the tag occurs at least twice. The names are swapped: lastIndex holds the
-        /// first occurrence.
+        /// True only when the tag occurs at least twice.
         /// </summary>
         public static bool HasOpeningAndClosingTags(string text, string tag)
         {
-            int lastIndex = text.IndexOf(tag);
-            int openIndex = text.LastIndexOf(tag);
-            return lastIndex != -1 && openIndex != -1 && openIndex > lastIndex;
+            int firstIndex = text.IndexOf(tag);
+            int lastIndex = text.LastIndexOf(tag);
+            return firstIndex != -1 && lastIndex != -1 && lastIndex > firstIndex;
         }
 
         /// <summary>

@@ -35,10 +35,10 @@ namespace Mystic.Chat.Command.Foundation
                 // The engine is halted at once so nothing runs while the bundle loads.
                 Arbiter.VisualNovelController.Config.CanContinue = false;
 
-                SoftLoadingView slVIew = Control.UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_data"));
+                SoftLoadingView loadingView = Control.UserInterface.ShowAndGetSoftLoadingView(Translation.Get("loading.load_data"));
                 MainThread.EnqueueCoroutine(AssetBundleManager.LoadBundle("Texture/Background/" + endingImage, AssetBundleManager.BundleType.BG, () =>
                 {
-                    slVIew.CloseDown();
+                    loadingView.CloseDown();
                     Control.UserInterface.DisplayGameOver(endingImage);
                     Arbiter.Current.StartGameOver(endingImage, timeDelay, route, npcNmae, endType);
                 }));

@@ -61,11 +61,11 @@ namespace Mystic.Chat.Command.Foundation
 		{
 			// The text between the first and second delimiters picks the movie; a line with no
 			// delimiter throws IndexOutOfRangeException here, while construction is still running.
-			string uidParams = Formatter.RemoveBrackets(Content).Split(Mystic.Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER)[1].Trim();
+			string endingType = Formatter.RemoveBrackets(Content).Split(Mystic.Config.Constants.CHAT.COMMAND_SYNTAX.DELIMITER)[1].Trim();
 			endingMovie = "aDQDF8iRhJA";
 
 			// "v" and "u" each pick their own video ID; anything else keeps the default ID.
-			switch (uidParams)
+			switch (endingType)
 			{
 				case "v":
 					endingMovie = "amzsHO7UPfE";
