@@ -293,7 +293,7 @@ namespace Mystic.Chat
 
 		public void AppearHourglass()
 		{
-			GameObject go = Instantiate(hourglass) as GameObject;
+			GameObject go = Instantiate(hourglass);
 			Audio.StartSfx(Constants.AUDIO.SFX.CHIME_CLICKBELL_TRIO, false);
 			go.transform.SetParent(chatScrollRect.transform, false);
 		}

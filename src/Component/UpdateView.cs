@@ -92,7 +92,7 @@ namespace Mystic.Component
         public void SetPercentage(int prograss, int baseValue)
         {
             PerentResult = 0;
-            PerentResult = ((float)prograss / (float)baseValue) * 100;
+            PerentResult = ((float)prograss / baseValue) * 100;
             // The int cast truncates, so values between 100 and 101 keep their fraction and are
             // caught by the >= 100 check below.
             if ((int)PerentResult > 100)

@@ -366,12 +366,10 @@ namespace Mystic.Control
                     Constants.ASSET_BUNDLE.VOICE_BUNBLE_NAMES.JAEHEE_ROUTE
             };
 
-            var targetRoute = route;
-
             CheckUpdateForAssetVoiceBundles(bundleTypes, Constants.ASSET_BUNDLE.VOICE_SCENARIO_BUNBLES, () =>
             {
                 successAction();
-            }, targetRoute, true);
+            }, route, true);
         }
 
 

@@ -48,8 +48,7 @@ namespace Mystic.Control
                 squareWidth = squareHeight = width;
             }
 
-            float[] retValues = new float[] { x, y, squareWidth, squareHeight };
-            return retValues;
+            return new float[] { x, y, squareWidth, squareHeight };
         }
 
         public static void ScaleTextureProportionally(ref Texture2D texture, int max)
@@ -69,13 +68,13 @@ namespace Mystic.Control
             if (texture.width > texture.height)
             {
                 shorterSide = texture.height;
-                newWidth = (int)(texture.width * (max * 1.0f / shorterSide));
+                newWidth = (int)(texture.width * (max / shorterSide));
                 newHeight = max;
             }
             else
             {
                 shorterSide = texture.width;
-                newHeight = (int)(texture.height * (max * 1.0f / shorterSide));
+                newHeight = (int)(texture.height * (max / shorterSide));
                 newWidth = max;
             }
 
@@ -95,7 +94,7 @@ namespace Mystic.Control
             {
                 for (int j = 0; j < result.width; ++j)
                 {
-                    Color newColor = source.GetPixelBilinear((float)j / (float)result.width, (float)i / (float)result.height);
+                    Color newColor = source.GetPixelBilinear((float)j / result.width, (float)i / result.height);
                     result.SetPixel(j, i, newColor);
                 }
             }

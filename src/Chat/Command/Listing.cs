@@ -89,7 +89,7 @@ namespace Mystic.Chat.Command
 			while (commandQueue.Size() > 0)
 			{
 				string tmpContent;
-				string originalContent = tmpContent = content = commandQueue.Dequeue();
+				tmpContent = content = commandQueue.Dequeue();
 				string uid = Basic.ExtractUidFromLine(ref tmpContent).Trim();
 
 				BaseCommand command = Resolver.Resolve(tmpContent, uid);
@@ -172,8 +172,7 @@ namespace Mystic.Chat.Command
 
 			if (queue != null && queue.Size() > 0)
 			{
-				string originalContent = queue.Peek();
-				string tmpContent = originalContent;
+				string tmpContent = queue.Peek();
 				string uid = Basic.ExtractUidFromLine(ref tmpContent);
 
 				// Resolving only to peek can still have side effects: a plain message line makes

@@ -165,8 +165,7 @@ namespace Mystic.Chat.Command.Controller
 
         public string InsertUsernameAndRichText(string text)
         {
-            string replacedText = Basic.InsertUsername(InsertRichTextTags(text));
-            return replacedText;
+            return Basic.InsertUsername(InsertRichTextTags(text));
         }
 
         public float ExtractDelayMultiplier(ref string text)

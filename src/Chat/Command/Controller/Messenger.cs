@@ -370,7 +370,7 @@ namespace Mystic.Chat.Command.Controller
                 // Only the part of each list entry before its first underscore is compared with
                 // the current script name. A match counts only at section "0". The parameter is
                 // not read; the current script name is read directly.
-                if (Cloud.Manager.Player.CurrentScript.Name == Constant.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0].ToString())
+                if (Cloud.Manager.Player.CurrentScript.Name == Constant.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0])
                 {
                     if (Cloud.Manager.Player.CurrentScript.Section == "0")
                         return true;

@@ -183,7 +183,7 @@ namespace Mystic.Chat.Command.Controller {
                 // before the first '_' of each list entry and needing a "v" at the same index in
                 // the mapping.
                 if (Manager.Player.CurrentScript.Name ==
-                    Constants.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0].ToString() &&
+                    Constants.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0] &&
                     Manager.Player.CurrentScript.Section == "0" &&
                     Constants.DIVIDE_SCENARIO.VISUALNOVEL_MAPPING[i] == "v") {
                     return true;

@@ -26,7 +26,7 @@ namespace Mystic.Chat.Command.Foundation
             const char tabChar = '\t';
             uint tabCount = (uint)Content.Count((ch) => ch == tabChar);
             // An unindented command counts as depth 1, so depth is never 0.
-            tabCount = tabCount <= 0 ? (uint)(1) : tabCount;
+            tabCount = tabCount <= 0 ? 1 : tabCount;
 
             return tabCount;
         }
