@@ -220,7 +220,7 @@ namespace Mystic.WebService
                         {
                             MainThread.EnqueueAction(success);
                         }
-                    }, null, 30, true, true, true);
+                    }, null, Constants.REWARD.JOIN, true, true, true);
 				}
                 else if (code > Constants.WEB_SERVICE.CODE.AUTH.REGISTER.VALID)
 				{
