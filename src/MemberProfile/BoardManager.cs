@@ -52,13 +52,13 @@ namespace Mystic.MemberProfile
             string profileType = SubManager.MemberProfileSystem.GetProfileType(curName);
             // Index used for both NpcFace.profileFace and NpcFace.profileText, so the two arrays
             // must share the same ordering.
-            int npcInfo = NpcFace.GetNpcIndex(curName);
+            int npcIndex = NpcFace.GetNpcIndex(curName);
 
-            Image uiSprite = profileName.GetComponent<Image>();
+            Image nameImage = profileName.GetComponent<Image>();
 
-            profileFace.sprite = NpcFace.profileFace[npcInfo];
+            profileFace.sprite = NpcFace.profileFace[npcIndex];
             profileBackground.sprite = SubManager.MemberProfileSystem.GetProfileImage(profileType, false);
-            profileText.text = NpcFace.profileText[npcInfo];
+            profileText.text = NpcFace.profileText[npcIndex];
             // Drops the last character of the stored text; an empty string here would make Remove
             // throw.
             profileText.text = profileText.text.Remove(profileText.text.Length - 1, 1);
@@ -68,7 +68,7 @@ namespace Mystic.MemberProfile
             // Clears this character's profile-update flag as soon as the board has been shown.
             NpcFace.ProfileUpdateSetOff(curName);
 
-            uiSprite.sprite = General.GetNpcProfileName(curName);
+            nameImage.sprite = General.GetNpcProfileName(curName);
             // JAEHEE's name image gets a taller box, 83 instead of 60, at the same 210 width.
             if(curName == Constants.NAMES.JAEHEE)
             {

@@ -46,11 +46,10 @@ namespace Mystic.RfaParty {
 				if (CommandControl.IsComment (currLine)) {
 					// Skips a two-character comment prefix; a later duplicate key overwrites the
 					// earlier one.
-					var nindex = currLine.Substring (2);
-					int nval;
-					bool parseable = int.TryParse (nindex, out nval);
-					if (parseable) {
-						index = nval;
+					var indexText = currLine.Substring (2);
+					int parsedIndex;
+					if (int.TryParse (indexText, out parsedIndex)) {
+						index = parsedIndex;
 					}
 				} else {
 					index = -1;

@@ -54,9 +54,7 @@ namespace Mystic.ScriptSelect {
     public void SetLanguage(string language) {
       // Only a successful language change reloads text, translations, button colours and text
       // bundles; the shown list is not rebuilt.
-      var flag = Locality.SetLanguage(language);
-
-      if (flag) {
+      if (Locality.SetLanguage(language)) {
         TextManager.LoadLanguage(Locality.GetLanguage());
         Translation.UpdateDictionary();
         HighlightLanguageButton();

@@ -52,15 +52,15 @@ namespace Mystic.TextMemo
 				ReturnToTextMessageList();
 			};
 			
-			TextMessage savedMessengerData = Manager.GetCurrentTextMessage();
+			TextMessage currentTextMessage = Manager.GetCurrentTextMessage();
 			Control.Extra.ExtraMode = false;
 			GamePlay.InTestingMode = false;
 
 			// Without a current conversation the sub-header keeps its scene text instead of a
 			// translated NPC name.
-			if (savedMessengerData != null)
+			if (currentTextMessage != null)
 			{
-				string npcName = savedMessengerData.Npc;
+				string npcName = currentTextMessage.Npc;
 				subHeaderText.text = Translation.Get("name." + npcName);
 			}
 		

@@ -29,23 +29,23 @@ public class Control {
         }
 
 
-    public static void StoreTextMessageReference(string chzId, string osId) {
+    public static void StoreTextMessageReference(string textMessageId, string osId) {
             lock(_notifications)
-                _notifications[TEXT_PREFIX + chzId] = osId;
+                _notifications[TEXT_PREFIX + textMessageId] = osId;
         }
 
-    public static bool HasTextMessage(string chzId) {
+    public static bool HasTextMessage(string textMessageId) {
             lock(_notifications)
-                return _notifications.ContainsKey(TEXT_PREFIX + chzId);
+                return _notifications.ContainsKey(TEXT_PREFIX + textMessageId);
         }
 
     /// <summary>
     /// Returns the stored id and removes its entry, or returns null if none is stored. The removal
     /// is not saved here.
     /// </summary>
-    public static string PopTextMessage(string chzId) {
+    public static string PopTextMessage(string textMessageId) {
             string osId = null;
-            string key = TEXT_PREFIX + chzId;
+            string key = TEXT_PREFIX + textMessageId;
 
             lock(_notifications) {
                 if(_notifications.ContainsKey(key)) {

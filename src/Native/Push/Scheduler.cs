@@ -33,11 +33,11 @@ public class Scheduler {
 
             for(int i=0; i<allChatrooms.Count; ++i) {
                 Chatroom currChatroom            = allChatrooms[i];
-                Chatroom preChatroom             = null;
+                Chatroom nextChatroom            = null;
 
                 // The last chatroom has no next entry, so it never schedules texts.
                 if(i+1 < allChatrooms.Count)
-                    preChatroom                  = allChatrooms[i+1];
+                    nextChatroom                 = allChatrooms[i+1];
 
                 List<string> missedTextMessages  = Mystic.Config.Arbiter.GetMissedTextMessageIdsByChatroom(currChatroom);
                 Script completedScript           = player.GetCloudScriptByChatroom(currChatroom);
@@ -47,14 +47,14 @@ public class Scheduler {
                 if(currChatroom.HasRouteCheckpoint() && completedScript == null)
                     break;
 
-                if(preChatroom != null 
+                if(nextChatroom != null 
                 && missedTextMessages.Count > 0 
                 && completedScript == null 
                 && !availableChatrooms.Contains(currChatroom) 
                 && TimeZone.Tracker.GetLocalGameTime(true) < chatroomDate
                 && !currChatroom.Equals(mintChatroom)) {
                     try {
-                        previewTime = preChatroom.ConvertStartTimeToDate(gameStartTime, false);
+                        previewTime = nextChatroom.ConvertStartTimeToDate(gameStartTime, false);
 
                     } catch {
                         // If the date conversion throws, a time one day in the past is used

@@ -74,33 +74,33 @@ namespace Mystic.RfaParty.Component {
 				UserInterface.RemoveAllChildren (partyRoom.transform);
 
 				if (Emails.Count > 0) {
-					var shedEmails = Probability.ShuffleList (Emails);
-					Email greatestEmail = shedEmails.FirstOrDefault();
+					var shuffledEmails = Probability.ShuffleList (Emails);
+					Email drawnEmail = shuffledEmails.FirstOrDefault();
 
 					// Comment keys are email index plus one; the guest state at the email's index
 					// is set to 2 before the comment is looked up.
-					var commentIndex = greatestEmail.Index + 1;
-					var defaultIndex = greatestEmail.Index;
-					Manager.Player.LTGuest.Guests [defaultIndex] = 2;
+					var commentIndex = drawnEmail.Index + 1;
+					var guestIndex = drawnEmail.Index;
+					Manager.Player.LTGuest.Guests [guestIndex] = 2;
 
 					// When no comment exists the email is not removed, so it is drawn again next
 					// frame.
 					if (Comments.ContainsKey(commentIndex)) {
 						UpdateDisplayCount ();
-						ShowNewContent (commentIndex, defaultIndex, greatestEmail);
+						ShowNewContent (commentIndex, guestIndex, drawnEmail);
 					}
 				}
 			}
 		}
 
-		void ShowNewContent(int commentIndex, int defaultIndex, Email email) {
+		void ShowNewContent(int commentIndex, int guestIndex, Email email) {
 			var text = Comments [commentIndex];
 			var parts = Basic.ParseSpeakerAndText (text);
 
 			SetSpeakerName (parts[0]);
 			SetSpeakerText (parts[1].Trim());
 
-			ShowGuest (defaultIndex);
+			ShowGuest (guestIndex);
 
 			CanContinue2 = CanContinue1 = false;
 			Emails.Remove (email);

@@ -163,22 +163,22 @@ namespace Mystic.Setting.Tabular {
 
     void SetupChatBubbleButtons() {
       // MEDIUM is used when no bubble count has been saved.
-      var bubbleColorSetting = PlayerPrefs.GetInt(Constants.SETTING.PREFS.CHAT.MAX_BUBBLES, Constants.CHAT.BUBBLE.QUANTITY.MEDIUM);
-      SetBubbleColors(bubbleColorSetting);
+      var bubbleCount = PlayerPrefs.GetInt(Constants.SETTING.PREFS.CHAT.MAX_BUBBLES, Constants.CHAT.BUBBLE.QUANTITY.MEDIUM);
+      SetBubbleCountChecks(bubbleCount);
 
       lowBubbleCountButton.onClick.AddListener(() => {
         PlayerPrefs.SetInt(Constants.SETTING.PREFS.CHAT.MAX_BUBBLES, Constants.CHAT.BUBBLE.QUANTITY.LOW);
-        SetBubbleColors(Constants.CHAT.BUBBLE.QUANTITY.LOW);
+        SetBubbleCountChecks(Constants.CHAT.BUBBLE.QUANTITY.LOW);
       });
 
       mediumBubbleCountButton.onClick.AddListener(() => {
         PlayerPrefs.SetInt(Constants.SETTING.PREFS.CHAT.MAX_BUBBLES, Constants.CHAT.BUBBLE.QUANTITY.MEDIUM);
-        SetBubbleColors(Constants.CHAT.BUBBLE.QUANTITY.MEDIUM);
+        SetBubbleCountChecks(Constants.CHAT.BUBBLE.QUANTITY.MEDIUM);
       });
 
       highBubbleCountButton.onClick.AddListener(() => {
         PlayerPrefs.SetInt(Constants.SETTING.PREFS.CHAT.MAX_BUBBLES, Constants.CHAT.BUBBLE.QUANTITY.HIGH);
-        SetBubbleColors(Constants.CHAT.BUBBLE.QUANTITY.HIGH);
+        SetBubbleCountChecks(Constants.CHAT.BUBBLE.QUANTITY.HIGH);
       });
     }
 
@@ -186,7 +186,7 @@ namespace Mystic.Setting.Tabular {
     /// Shows exactly one check mark for a known quantity; any other value leaves the marks as they
     /// were.
     /// </summary>
-    void SetBubbleColors(int bubbleCount) {
+    void SetBubbleCountChecks(int bubbleCount) {
       if (bubbleCount == Constants.CHAT.BUBBLE.QUANTITY.LOW) {
         lowButtonCheck.gameObject.SetActive(true);
         mediumButtonCheck.gameObject.SetActive(false);

@@ -295,12 +295,12 @@ namespace Mystic.Storage.Persistent
         {
             string directory = Native.Manager.GetPersistentPath();
             string persistentPath = directory + Path.DirectorySeparatorChar;
-            string copyExtension = useCopy ? "-copy" : "";
+            string folderSuffix = useCopy ? "-copy" : "";
             if (useBackup)
             {
-                copyExtension = "-backup";
+                folderSuffix = "-backup";
             }
-            string playerPath = Constants.STORAGE.PERSISTENT.BASE_PATH + Path.DirectorySeparatorChar + string.Format(Constants.STORAGE.PERSISTENT.SAVE_PATH, Manager.Player.User.ID) + copyExtension;
+            string playerPath = Constants.STORAGE.PERSISTENT.BASE_PATH + Path.DirectorySeparatorChar + string.Format(Constants.STORAGE.PERSISTENT.SAVE_PATH, Manager.Player.User.ID) + folderSuffix;
             if (useTemp)
             {
                 playerPath = Constants.STORAGE.PERSISTENT.TEMP_PATH;
@@ -449,11 +449,11 @@ namespace Mystic.Storage.Persistent
         /// The argument is a file name, not a full path; it is resolved under both the copy and
         /// live directories. Overwrite is on, and any exception becomes the generic IO message.
         /// </summary>
-        private static string ReplaceDataAtPath(string path)
+        private static string ReplaceDataAtPath(string fileName)
         {
             try
             {
-                File.Copy(BuildCopyPath(path), BuildPath(path), true);
+                File.Copy(BuildCopyPath(fileName), BuildPath(fileName), true);
                 return null;
             }
             catch (Exception e)

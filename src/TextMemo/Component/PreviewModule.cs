@@ -26,9 +26,9 @@ namespace Mystic.TextMemo.Component
 		{
 			string sectionCode = textMessage.Section;
 			// Element 0 is the shorthand speaker and element 1 the preview text.
-			string[] speakerTuple = Archive.Stem.TextMessageManager.DeterminePreviewSpeakerAndText(textMessage, sectionCode);
-			string shorthandSpeaker = speakerTuple[0];
-			string previewText = speakerTuple[1];
+			string[] speakerAndText = Archive.Stem.TextMessageManager.DeterminePreviewSpeakerAndText(textMessage, sectionCode);
+			string shorthandSpeaker = speakerAndText[0];
+			string previewText = speakerAndText[1];
 			DateTime? latestDate = textMessage.GetLastestViewableDate();
 			// Each setter returns this so the fields are filled in one chain; the button is wired
 			// last.
@@ -74,10 +74,10 @@ namespace Mystic.TextMemo.Component
 			string plainText = messenger.InsertUsernameAndRichText(text);
 			string additionalText = string.Empty;
 			// When the text holds a ';', only the part after the first ';' is previewed.
-			string[] strArray = plainText.Split(';');
-			if (strArray.Length > 1)
+			string[] parts = plainText.Split(';');
+			if (parts.Length > 1)
 			{
-				plainText = strArray[1];
+				plainText = parts[1];
 			}
 			// Texts over 23 characters are cut to 22 and get "...", so a 30-character text shows
 			// as 22 characters plus the ellipsis.
