@@ -53,9 +53,7 @@ public class Parser {
             if(text.Length > 0)
                 if(text[0] == Constants.CHAT.COMMAND_SYNTAX.START) {
                     // attempt to parse extracted value
-                    Boolean validInt       = Int32.TryParse(Formatter.RemoveBrackets(text), out value);
-
-                    if(validInt)
+                    if(Int32.TryParse(Formatter.RemoveBrackets(text), out value))
                         return value;
                 }
 

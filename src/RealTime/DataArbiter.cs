@@ -143,8 +143,7 @@ namespace Mystic.RealTime {
 					// forced available.
 					if (hiddenFlagIsUnset && nextChatroom != null) {
 						textCount += TextMessageScriptSystem.UnlockTextMessagesForChatroom (chatroom, nextChatroom, true);
-						bool missedCallWasSaved = SaveMissedCall (chatroom);
-						if (missedCallWasSaved) {
+						if (SaveMissedCall (chatroom)) {
 							missedCallCount++;
 						}
 					}

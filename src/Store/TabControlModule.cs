@@ -75,11 +75,9 @@ this.callingCardButton.onClick.RemoveAllListeners ();
 			this.callingCardButton.image.sprite = this.callingCardSprites [1];
 			this.titleImage_calling.gameObject.SetActive (false);
 			this.titleImage_hourglass.gameObject.SetActive (true);
-BaseTab[] array = this.tabs;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < this.tabs.Length; i++)
 			{
-				BaseTab baseTab = array [i];
-				baseTab.gameObject.SetActive (false);
+				this.tabs [i].gameObject.SetActive (false);
 			}
 		}
 	}

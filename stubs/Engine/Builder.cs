@@ -159,8 +159,7 @@ namespace UnityEngine
                 {
                     if (child.asset)
                     {
-                        var asset = BuildAsset(child, null);
-                        objects.Add(asset);
+                        objects.Add(BuildAsset(child, null));
                     }
                     else
                     {
@@ -368,8 +367,7 @@ namespace UnityEngine
                 {
                     return null;
                 }
-                var child = NewChild(owner, name);
-                return Add(child, type, null, depth + 1);
+                return Add(NewChild(owner, name), type, null, depth + 1);
             }
 
             GameObject NewChild(GameObject owner, string name)

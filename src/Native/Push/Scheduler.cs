@@ -62,9 +62,7 @@ public class Scheduler {
                         previewTime = System.DateTime.Now.AddDays(-1);
                     }
 
-                    bool creationSucceeded = CreateTextMessageNotifications(missedTextMessages, previewTime);
-
-                    if(creationSucceeded)
+                    if(CreateTextMessageNotifications(missedTextMessages, previewTime))
                         textMessageAdded = true;
                 }
             }

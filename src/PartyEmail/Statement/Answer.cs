@@ -128,9 +128,7 @@ public abstract class BaseStatement {
         }
 
     protected bool IsPCommand(string text) {
-            bool command       = IsCommand(text);
-
-            return command && Char.ToUpperInvariant(text[1]) == Constants.EMAIL_BOX.COMMAND_SYNTAX.RATING;
+            return IsCommand(text) && Char.ToUpperInvariant(text[1]) == Constants.EMAIL_BOX.COMMAND_SYNTAX.RATING;
         }
 
     protected void SaveRating(string text) {
@@ -154,9 +152,7 @@ public abstract class BaseStatement {
         }
 
     protected bool IsChildDepthReached(string text) {
-            int depthValue         = CalculateDepth(text);
-
-            return ChildDepth == depthValue;
+            return ChildDepth == CalculateDepth(text);
         }
 
     protected int CalculateDepth(string text) {

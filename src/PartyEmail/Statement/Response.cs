@@ -138,8 +138,7 @@ namespace Mystic.PartyEmail.Statement {
 			return IsAnswerOfType(text, Constants.EMAIL_BOX.COMMAND_SYNTAX.ANSWER.GOOD);
 		}
 		private bool IsBadAnswer(string text) {
-			bool isBadAnswer = IsAnswerOfType(text, Constants.EMAIL_BOX.COMMAND_SYNTAX.ANSWER.BAD);
-			return isBadAnswer;
+			return IsAnswerOfType(text, Constants.EMAIL_BOX.COMMAND_SYNTAX.ANSWER.BAD);
 		}
 		private bool IsAnswerOfType(string text, char type) {
 			// The answer type is the character just before the first END marker.

@@ -33,9 +33,7 @@ public class Interval {
     /// An interval with no participant only matches an empty npc.
     /// </summary>
     public bool IsWithin(int section, string npc) {
-            bool validNpc      = participant == npc;
-
-            return validNpc && IsWithin(section);
+            return participant == npc && IsWithin(section);
         }
 
     /// <summary>

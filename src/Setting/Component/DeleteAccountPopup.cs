@@ -53,8 +53,7 @@ namespace Mystic.Setting.Component
                 }
                 else
                 {
-                    var message = Translation.Get("register.passwords_must_match");
-                    UserInterface.ShowPopup(message);
+                    UserInterface.ShowPopup(Translation.Get("register.passwords_must_match"));
                 }
             }
             else UserInterface.ShowPopup(Translation.Get("register.fill_all_fields"));

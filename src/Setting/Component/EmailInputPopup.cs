@@ -54,8 +54,7 @@ namespace Mystic.Setting.Component
                 }
                 else
                 {
-                    var message = Translation.Get("login.invalid_email");
-                    UserInterface.ShowPopup(message);
+                    UserInterface.ShowPopup(Translation.Get("login.invalid_email"));
                 }
             }
             else UserInterface.ShowPopup(Translation.Get("register.fill_all_fields"));

@@ -306,8 +306,7 @@ namespace Mystic.Storage.Persistent
                 playerPath = Constants.STORAGE.PERSISTENT.TEMP_PATH;
             }
             string file = (fileName.Length > 0) ? Path.DirectorySeparatorChar + fileName : "";
-            string path = string.Format("{0}{1}{2}", persistentPath, playerPath, file);
-            return path;
+            return string.Format("{0}{1}{2}", persistentPath, playerPath, file);
         }
         /// <summary>
         /// ErrorCode.Success and any code not listed map to null, which callers read as success.

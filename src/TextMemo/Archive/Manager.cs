@@ -267,9 +267,7 @@ namespace Mystic.TextMemo.Archive
 
             var speakerAndText = Basic.ParseSpeakerAndText(scriptLine);
 
-            var finalText = Basic.InsertUsername(speakerAndText[1]);
-
-            return finalText;
+            return Basic.InsertUsername(speakerAndText[1]);
         }
 
         /// <summary>

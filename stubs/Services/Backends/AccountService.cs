@@ -330,8 +330,7 @@ namespace ServiceStandIns
 
 		static string Hash(string password, string salt)
 		{
-			byte[] hash = Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), Convert.FromBase64String(salt), 10000, HashAlgorithmName.SHA256, 32);
-			return Convert.ToBase64String(hash);
+			return Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), Convert.FromBase64String(salt), 10000, HashAlgorithmName.SHA256, 32));
 		}
 
 		static Account Find(List<Account> accounts, string email)

@@ -123,7 +123,7 @@ namespace ServiceStandIns
 			else if (value.N != null) json["N"] = value.N;
 			else if (value.SS != null) json["SS"] = new JsonArray(value.SS.Select(s => (JsonNode)s).ToArray());
 			else if (value.NS != null) json["NS"] = new JsonArray(value.NS.Select(s => (JsonNode)s).ToArray());
-			else if (value.L != null) json["L"] = new JsonArray(value.L.Select(v => (JsonNode)Write(v)).ToArray());
+			else if (value.L != null) json["L"] = new JsonArray(value.L.Select(v => Write(v)).ToArray());
 			else json["BOOL"] = value.BOOL;
 			return json;
 		}
