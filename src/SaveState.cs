@@ -341,14 +341,13 @@ namespace Mystic
 					}
 
 					// After the null check, this reduces to serverTime != 0. Negative times are
-					// rejected later by IsContatinsCts.
+					// rejected later by IsNewCts.
 					if (serverTime != null && (serverTime != 0 || serverTime == null)) {
 						int intTime = (int)serverTime;
 
-						// Despite its name, IsContatinsCts returns true when the entry is new. The
-						// entry is added only if neither the timestamp nor the chatroom id is
+						// The entry is added only if neither the timestamp nor the chatroom id is
 						// already present.
-						if (this.IsContatinsCts (intTime, chatroomId)) {
+						if (this.IsNewCts (intTime, chatroomId)) {
 							if (CTS.Count < 3) {
 								// Entries use the form "timestamp:chatroomId". Reading code splits
 								// on ':' and reads index 1, so everything after a second ':' in
@@ -624,7 +623,7 @@ namespace Mystic
 						return 1;
 				}
 
-				private bool IsContatinsCts(int timestamp, string chatroomId) 
+				private bool IsNewCts(int timestamp, string chatroomId) 
 				{
 
 					List<int> timestamps = GetCtsTimestamps ();

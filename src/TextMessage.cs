@@ -190,9 +190,9 @@ namespace Mystic
 						timeToParse = DatedUids [uid];
 					} else {
 						if (DatedUids.Count > 0) {
-							List<KeyValuePair<string, string>> flippedDict = Boilerplate.DictionaryToList<string, string> (DatedUids);
-							if (flippedDict.Count > 0) {
-								timeToParse = flippedDict [flippedDict.Count - 1].Value;
+							List<KeyValuePair<string, string>> datedUidList = Boilerplate.DictionaryToList<string, string> (DatedUids);
+							if (datedUidList.Count > 0) {
+								timeToParse = datedUidList [datedUidList.Count - 1].Value;
 							}
 						}
 					}
@@ -221,7 +221,7 @@ namespace Mystic
 
 					if (unsortedPairs.Count > 0) {
 						// Sorts ascending by unlock time, so the last element is the latest.
-						sortedPairs = unsortedPairs.OrderBy (keySelector => RealTime.ParseStringToDate (keySelector.Value)).ToList ();
+						sortedPairs = unsortedPairs.OrderBy (pair => RealTime.ParseStringToDate (pair.Value)).ToList ();
 					}
 
 					return sortedPairs;

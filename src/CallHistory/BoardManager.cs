@@ -61,12 +61,12 @@ namespace Mystic.CallHistory
                 }
             }
 
-            var weekLyCalls = Player.CallHistory.Where(c => c.Direction == Cloud.Save.CallDirection.Outgoing).ToList();
-            for (var x = 0; x < weekLyCalls.Count; x++)
+            var outgoingCalls = Player.CallHistory.Where(c => c.Direction == Cloud.Save.CallDirection.Outgoing).ToList();
+            for (var x = 0; x < outgoingCalls.Count; x++)
             {
-                if (!images.ContainsKey(weekLyCalls[x]))
+                if (!images.ContainsKey(outgoingCalls[x]))
                 {
-                    images[weekLyCalls[x]] = CreateHistoryListItem(weekLyCalls[x]);
+                    images[outgoingCalls[x]] = CreateHistoryListItem(outgoingCalls[x]);
                 }
             }
 

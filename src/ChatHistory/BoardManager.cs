@@ -83,7 +83,7 @@ namespace Mystic.ChatHistory
 			{
 				// Enum.Parse throws on any route that is not an NPC name. This is why "p" and "fd"
 				// are filtered out first.
-				int tempInt = (int)Enum.Parse(typeof(NPC), route.ToUpper());
+				int npcIndex = (int)Enum.Parse(typeof(NPC), route.ToUpper());
 				string[] createdRoutes = player.User.BRC.Split('/');
 
 				if (route == "y")
@@ -116,23 +116,23 @@ namespace Mystic.ChatHistory
 
 				// A common route with ALL_CLEARED gets "b". The BAD checks below still run on the
 				// same status value.
-				if (tempInt == (int)NPC.C1 || tempInt == (int)NPC.C2)
+				if (npcIndex == (int)NPC.C1 || npcIndex == (int)NPC.C2)
 				{
-					if (clearStatus[tempInt] == (int)CLEAR.ALL_CLEARED)
+					if (clearStatus[npcIndex] == (int)CLEAR.ALL_CLEARED)
 					{
 						route = route + "b";
 					}
 				}
 
-				if (clearStatus[tempInt] == (int)CLEAR.BAD1) 
+				if (clearStatus[npcIndex] == (int)CLEAR.BAD1) 
 				{
 					route = route + "b_rp";
 				}
-				else if (clearStatus[tempInt] == (int)CLEAR.BAD2) 
+				else if (clearStatus[npcIndex] == (int)CLEAR.BAD2) 
 				{
 					route = route + "b";
 				}
-				else if (clearStatus[tempInt] == (int)CLEAR.BAD3) 
+				else if (clearStatus[npcIndex] == (int)CLEAR.BAD3) 
 				{
 					route = route + "b2_rp";
 				}

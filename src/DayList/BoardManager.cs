@@ -127,7 +127,7 @@ namespace Mystic.DayList
 			// list, or days the route may not open yet, get a blank tile numbered childIndex + 1.
 			for (var childIndex = 0; childIndex < (InExtraDayList ? days.Length : 11); childIndex++)
 			{
-				Day day = null;
+				Day nextDay = null;
 				if (childIndex < thisDay && childIndex < days.Length)
 				{
 					var currentDay = days[childIndex];
@@ -142,10 +142,10 @@ namespace Mystic.DayList
 						var nextDayNumber = (childIndex + 1);
 						if (nextDayNumber < days.Length)
 						{
-							day = days[nextDayNumber];
+							nextDay = days[nextDayNumber];
 						}
 
-						AddChild(previousDay, currentDay, day, thisDay);
+						AddChild(previousDay, currentDay, nextDay, thisDay);
 					}
 					// previousDay advances even when the current day was shown as an empty tile.
 					previousDay = currentDay;
@@ -205,10 +205,10 @@ namespace Mystic.DayList
 			// 보드판 모듈이 들어있는 큐
 			while (children.Count > 0)
 			{
-				var temp = children.Dequeue();
+				var child = children.Dequeue();
 				// totalOffset only grows; the queue is emptied, so each tile is counted once.
-				totalOffset += temp.GetComponent<LayoutElement>().preferredWidth;
-				temp.transform.localScale = Vector3.one;
+				totalOffset += child.GetComponent<LayoutElement>().preferredWidth;
+				child.transform.localScale = Vector3.one;
 			}
 
 			var rect = dayListPanel.GetComponent<RectTransform>();

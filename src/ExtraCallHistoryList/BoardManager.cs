@@ -288,17 +288,17 @@ namespace Mystic.ExtraCallHistoryList
             }
             else
             {
-                Dictionary<string, List<string>> _availableSections = Config.Archives.PHONE.LATE_SECTIONS;
-                List<string> _availableSection = new List<string>();
+                Dictionary<string, List<string>> _lateSections = Config.Archives.PHONE.LATE_SECTIONS;
+                List<string> _lateSection = new List<string>();
 
                 Dictionary<string, List<string>> _normalSections = Config.Archives.PHONE.NORMAL_SECTIONS;
                 List<string> _normalSection = new List<string>();
 
-                foreach (var item in _availableSections)
+                foreach (var item in _lateSections)
                 {
                     if(item.Key == chatrooms[0].ArchiveScript.Name)
                     {
-                        _availableSection = item.Value;
+                        _lateSection = item.Value;
                         break;
                     }
                 }
@@ -330,7 +330,7 @@ namespace Mystic.ExtraCallHistoryList
                     phoneCall.Participant = GetParticipationName(phoneCall.Section);
                     phoneCall.Direction = CallDirection.Outgoing;
                     // Only made calls in the day's late sections are listed.
-                    if (_availableSection.Contains(phoneCall.Section))
+                    if (_lateSection.Contains(phoneCall.Section))
                     {
                         calls.Add(phoneCall);
                     }
@@ -355,7 +355,7 @@ namespace Mystic.ExtraCallHistoryList
                             // Received-call history sections are listed only if they are late but
                             // not normal; each is also a new instance, so Contains finds it only
                             // if PhoneCall compares by value.
-                            if (_availableSection.Contains(phoneCall.Section) && !_normalSection.Contains(phoneCall.Section) && !calls.Contains(phoneCall))
+                            if (_lateSection.Contains(phoneCall.Section) && !_normalSection.Contains(phoneCall.Section) && !calls.Contains(phoneCall))
                             {
                                 calls.Add(phoneCall);
                             }

@@ -18,7 +18,7 @@ public class BoardManager : MonoBehaviour {
         AssetBundleManager.Unload(AssetBundleManager.BundleType.BG);
         // The returned index can be -1 when no split scenario matches. The index is read before
         // the current script is detached.
-        int divideIndex = IsDivideScenario(Cloud.Manager.Player.CurrentScript.Name);
+        int divideIndex = FindDivideScenarioIndex(Cloud.Manager.Player.CurrentScript.Name);
         Cloud.Manager.Player.DetachScript(Cloud.Manager.Player.CurrentScript);
         // Index -1 would make this lookup throw. A null mapping skips the scene load, and any
         // value other than "v" or the empty string does nothing.
@@ -43,7 +43,7 @@ public class BoardManager : MonoBehaviour {
          }
     }
 
-    public int IsDivideScenario(string currentScriptName)
+    public int FindDivideScenarioIndex(string currentScriptName)
     {
         for (int i = 0; i < Constants.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST.Count; i++)
         {
