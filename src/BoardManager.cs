@@ -172,8 +172,7 @@ namespace Mystic
 					System.Random r = new System.Random ();
 					// Next's upper bound is exclusive, so the other side picks up after 4 to 11
 					// whole seconds.
-					int temp = r.Next (4, 12);
-					this.Invoke ("AnswerClick", temp);
+					this.Invoke ("AnswerClick", r.Next (4, 12));
 				} else {
 					Audio.StartSfx (_ringtone, true, Constants.SETTING.PUSH.PHONE_PATH, true);
 

@@ -127,9 +127,7 @@ namespace Mystic
 					file = Script + "_" + Section;
 				}
 
-				string assetBundle = string.Format("{0}/{1}", Constants.ASSET_BUNDLE.DIRECTORY.PHONE_VOICE, file);
-
-				return assetBundle;
+				return string.Format("{0}/{1}", Constants.ASSET_BUNDLE.DIRECTORY.PHONE_VOICE, file);
 			}
 
 			public string GetConciseInfo()

@@ -274,9 +274,7 @@ namespace Mystic
 					// of day is earlier than the save's time of day.
 					LoadDay = Mathf.Clamp (Day, 1, 11);
 
-					int loadDay_loadTimeDifference = CalculateLoadDayDifference (UTCSaveTime);
-
-					LoadDay += loadDay_loadTimeDifference;
+					LoadDay += CalculateLoadDayDifference (UTCSaveTime);
 
 					return LoadDay;
 				}

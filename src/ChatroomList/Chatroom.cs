@@ -629,8 +629,6 @@ namespace Mystic.ChatroomList
 
         private static string CgNameExceptionCheck(string filename)
         {
-            string rawName = filename;
-
             // Extraneous Characters
             if (filename.Length > 2 && filename.IndexOf('b') == 1)
             {
@@ -643,14 +641,11 @@ namespace Mystic.ChatroomList
                 }
             }
 
-            rawName = filename;
-            return rawName;
+            return filename;
         }
 
         private static string VoiceNameExceptionCheck(string filename, string voiceBundlePrefix = null)
         {
-            string rawName = filename;
-
             // Exceptions? Only compacted names use this function.
             // Multiple checks on the filename are redundant, but better for readability.
             if (filename.Equals("c23b"))
@@ -698,8 +693,7 @@ namespace Mystic.ChatroomList
                 filename = filename.Insert(2, voiceBundlePrefix);
             }
             
-            rawName = filename;
-            return rawName;
+            return filename;
         }
         #endregion CONVERSION UTILITIES
     }

@@ -300,7 +300,7 @@ namespace Mystic.DayList
 			}
 
 			// 퍼센테이지 value 계산
-			percentageValue = ((float)clearCount / (float)chatroomCount) * 100;
+			percentageValue = ((float)clearCount / chatroomCount) * 100;
 
 			// 인스턴스 (Day Module)가 가지고 있는 스크립트 취득
 			// 인스턴스(보드 모듈)에 정보주입과 이벤트 핸들러 셋팅
@@ -339,16 +339,13 @@ namespace Mystic.DayList
 			// 새로운 day 모듈 인스턴스 생성
 			var instance = Instantiate(this.dayModule);
 
-			float percentageValue = 0;
-			percentageValue = 0;
-
 			// 인스턴스 (day 모듈)가 가지고 있는 스크립트 취득
 			// 인스턴스(보드 모듈)에 정보주입
 			var dayModule = instance.GetComponent<DayModule>();
 			// thisDay defaults to 0 here, so an empty tile is always compared against day 1 as the
 			// current day.
 			dayModule.SetStartButtonText(day)
-				.SetPercentage(percentageValue);
+				.SetPercentage(0);
 
             // 모드 선택 화면에서 일기장으로 들어왔을때는 출석바 숨기기
             if (ListResolver.SelectRoute != null)

@@ -227,23 +227,23 @@ namespace Mystic.ExtraCallHistory
                     // The string is the route's RC flag, its NRC flag, then its BRC segment, e.g.
                     // "1" + "0" + "00100". The BRC index for y and s is not i + 1, so these
                     // indexes are matched to the data order.
-                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.Y].ToString() + _player.User.NRC[(int)NPC.Y].ToString() + _clearRoutes[(int)NPC.J].ToString();
+                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.Y].ToString() + _player.User.NRC[(int)NPC.Y].ToString() + _clearRoutes[(int)NPC.J];
                 }
                 else if (route == "h")
                 {
-                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.H].ToString() + _player.User.NRC[(int)NPC.H].ToString() + _clearRoutes[(int)NPC.H + 1].ToString();
+                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.H].ToString() + _player.User.NRC[(int)NPC.H].ToString() + _clearRoutes[(int)NPC.H + 1];
                 }
                 else if (route == "g")
                 {
-                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.G].ToString() + _player.User.NRC[(int)NPC.G].ToString() + _clearRoutes[(int)NPC.G + 1].ToString();
+                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.G].ToString() + _player.User.NRC[(int)NPC.G].ToString() + _clearRoutes[(int)NPC.G + 1];
                 }
                 else if (route == "s")
                 {
-                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.S].ToString() + _player.User.NRC[(int)NPC.S].ToString() + _clearRoutes[(int)NPC.Y].ToString();
+                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.S].ToString() + _player.User.NRC[(int)NPC.S].ToString() + _clearRoutes[(int)NPC.Y];
                 }
                 else if (route == "j")
                 {
-                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.J].ToString() + _player.User.NRC[(int)NPC.J].ToString() + _clearRoutes[(int)NPC.J + 1].ToString();
+                    ListResolver.ClearedRoutes = _player.User.RC[(int)NPC.J].ToString() + _player.User.NRC[(int)NPC.J].ToString() + _clearRoutes[(int)NPC.J + 1];
                 }
 
                 // Runs after the per-route strings so it overrides them.

@@ -61,7 +61,7 @@ namespace Mystic.ExtraCallHistoryList
             string[] _sectionText = section.Split('_');
             if (_sectionText.Length > 2)
             {
-                return _sectionText[2].ToString();
+                return _sectionText[2];
             }
             else
             {
@@ -479,9 +479,7 @@ namespace Mystic.ExtraCallHistoryList
 
         private void LoadText()
         {
-            string _phoneCallTitlePath = string.Empty;
-            _phoneCallTitlePath += Constants.LOCAL_TEXT.PHONE_CALL_PATH;
-            TextAsset _multiLanguage = Resources.Load(_phoneCallTitlePath) as TextAsset;
+            TextAsset _multiLanguage = Resources.Load(Constants.LOCAL_TEXT.PHONE_CALL_PATH) as TextAsset;
             // Split on '\n' only, so with CRLF line endings a trailing '\r' stays in the last
             // field.
             string[] _text = _multiLanguage.text.Split('\n');

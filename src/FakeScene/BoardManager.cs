@@ -49,7 +49,7 @@ public class BoardManager : MonoBehaviour {
         {
             // Matches the current script name against the part before the first underscore of each
             // entry, and only at section "0". The parameter is not used.
-            if (Cloud.Manager.Player.CurrentScript.Name == Constants.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0].ToString() &&
+            if (Cloud.Manager.Player.CurrentScript.Name == Constants.DIVIDE_SCENARIO.DIVIDE_SCENARIO_LIST[i].Split('_')[0] &&
                Cloud.Manager.Player.CurrentScript.Section == "0")
             {
                 return i;

@@ -189,7 +189,7 @@ namespace Mystic.LoadAsset
 		/// </summary>
 		public void SetPercentage(int prograss, int baseValue) {
 			PerentResult = 0;
-			PerentResult = (float)prograss / (float)baseValue * 100;
+			PerentResult = (float)prograss / baseValue * 100;
 		
 			if ((int)PerentResult > 100) {
 				PerentResult = 100;
@@ -548,12 +548,9 @@ namespace Mystic.LoadAsset
 						var fileVersion = assetVersionArbiter[key];
 						var newVersion = Boilerplate.ConvertToShortTimestamp(s3object.LastModified);
 
-						var checkBundleAdd = true;
-					
 						if(fileVersion != newVersion)
 						{
-							checkBundleAdd = CheckBundleAdd(key);
-							if(checkBundleAdd == true)
+							if(CheckBundleAdd(key))
 							{
 								clean = true;
 								result.Add(s3object);
@@ -562,9 +559,7 @@ namespace Mystic.LoadAsset
 					}
 					else
 					{
-						var checkBundleAdd = true;
-						checkBundleAdd = CheckBundleAdd(key);
-						if(checkBundleAdd == true)
+						if(CheckBundleAdd(key))
 						{
 							result.Add(s3object);
 						}

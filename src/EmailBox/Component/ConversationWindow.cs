@@ -77,10 +77,9 @@ namespace Mystic.EmailBox.Component
 				lastResponseText.text = email.GetNiceLastReplyTime();
 				
 				// Set content
-				string content = BuildContent(firstResponse, email, email.IsResponseDateReached());
 				// Setting the text starts a layout change that is only measured a frame later in
 				// Update, after ResetTextScrollRect below.
-				contentText.text = content;
+				contentText.text = BuildContent(firstResponse, email, email.IsResponseDateReached());
 
 				// Reset text for fresh update
 				ResetTextScrollRect();
