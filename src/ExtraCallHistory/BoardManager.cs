@@ -116,12 +116,12 @@ namespace Mystic.ExtraCallHistory
                         if (j == 0 || j == 2)
                         {
                             commonButton[1].interactable = true;
-                            clearStatus[6] = (int)CLEAR.IMPERFECT_CLEAR;
+                            clearStatus[(int)NPC.C2] = (int)CLEAR.IMPERFECT_CLEAR;
                         }
                         else
                         {
                             commonButton[0].interactable = true;
-                            clearStatus[5] = (int)CLEAR.IMPERFECT_CLEAR;
+                            clearStatus[(int)NPC.C1] = (int)CLEAR.IMPERFECT_CLEAR;
                         }
                         // A '1' in RC or NRC marks the route fully cleared; this pass runs first
                         // so the bad-ending pass below cannot lower it.
@@ -145,12 +145,12 @@ namespace Mystic.ExtraCallHistory
                             if (j == 0)
                             {
                                 commonButton[0].interactable = true;
-                                clearStatus[5] = (int)CLEAR.ALL_CLEARED;
+                                clearStatus[(int)NPC.C1] = (int)CLEAR.ALL_CLEARED;
                             }
                             else
                             {
                                 commonButton[1].interactable = true;
-                                clearStatus[6] = (int)CLEAR.ALL_CLEARED;
+                                clearStatus[(int)NPC.C2] = (int)CLEAR.ALL_CLEARED;
                             }
                         }
                         else
@@ -160,17 +160,17 @@ namespace Mystic.ExtraCallHistory
                                 commonButton[1].interactable = true;
                                 // Keeps a full clear from the common segment, which may have been
                                 // set earlier in this loop.
-                                if (clearStatus[6] != (int)CLEAR.ALL_CLEARED)
+                                if (clearStatus[(int)NPC.C2] != (int)CLEAR.ALL_CLEARED)
                                 {
-                                    clearStatus[6] = (int)CLEAR.IMPERFECT_CLEAR;
+                                    clearStatus[(int)NPC.C2] = (int)CLEAR.IMPERFECT_CLEAR;
                                 }
                             }
                             else
                             {
                                 commonButton[0].interactable = true;
-                                if (clearStatus[5] != (int)CLEAR.ALL_CLEARED)
+                                if (clearStatus[(int)NPC.C1] != (int)CLEAR.ALL_CLEARED)
                                 {
-                                    clearStatus[5] = (int)CLEAR.IMPERFECT_CLEAR;
+                                    clearStatus[(int)NPC.C1] = (int)CLEAR.IMPERFECT_CLEAR;
                                 }
                             }
                             routeButton[i - 1].interactable = true;
