@@ -260,12 +260,12 @@ namespace Mystic.Cloud
 
 			if (Player != null && Player.SaveStates.Count > 0) {
 				//get all the save states skipping the zero index (the current save state)
-				List<SaveState> unorderedStates = (from s in Player.SaveStates where s.Index != 0 orderby s.Index select s).ToList();
+				List<SaveState> orderedStates = (from s in Player.SaveStates where s.Index != 0 orderby s.Index select s).ToList();
                 if (getZeroData) {
-                    unorderedStates.Clear();
-                    unorderedStates = (from s in Player.SaveStates orderby s.Index select s).ToList();
+                    orderedStates.Clear();
+                    orderedStates = (from s in Player.SaveStates orderby s.Index select s).ToList();
                 }
-				foreach (var state in unorderedStates) {
+				foreach (var state in orderedStates) {
 					stateMap[state.Index] = state;
 				}
 			}
@@ -762,11 +762,11 @@ namespace Mystic.Cloud
             }
 
             //default case; the chatrooms are new, but were not eligible because checkpoint was not passed....skip after checkpoint and unlock
-            DateTime pastureDate = Tracker.GetLocalGameTime().AddHours(12);
+            DateTime stopDate = Tracker.GetLocalGameTime().AddHours(12);
             if (currentSaveState.UnopenedCheckpointTime != null) {
-                pastureDate = Tracker.ConvertUtcToLocalTime(currentSaveState.UnopenedCheckpointTime); //the actual checkpoint time, but no manipulate here...keep it the same
+                stopDate = Tracker.ConvertUtcToLocalTime(currentSaveState.UnopenedCheckpointTime); //the actual checkpoint time, but no manipulate here...keep it the same
             }
-            ForceParticipationNewScripts(chatrooms, false, pastureDate);
+            ForceParticipationNewScripts(chatrooms, false, stopDate);
 
 
 

@@ -31,8 +31,8 @@ namespace Mystic.Cloud.Client {
     protected override CognitoAWSCredentials.IdentityState RefreshIdentity () {
       CognitoAWSCredentials.IdentityState state = null;
       ManualResetEvent waitLock = new ManualResetEvent (false);
-      MainThread.EnqueueCoroutine (ContactProvider ((CognitoAWSCredentials.IdentityState sim) => {
-        state = sim;
+      MainThread.EnqueueCoroutine (ContactProvider ((CognitoAWSCredentials.IdentityState refreshedState) => {
+        state = refreshedState;
         waitLock.Set ();
       }));
       waitLock.WaitOne ();

@@ -1474,14 +1474,14 @@ namespace Mystic.Cloud.Client
 				Prefix = prefix
 			};
 
-			s3Client.ListObjectsAsync(listObjectsRequest, (AmazonServiceResult<ListObjectsRequest, ListObjectsResponse> request) => {
-				if (request.Exception == null)
+			s3Client.ListObjectsAsync(listObjectsRequest, (AmazonServiceResult<ListObjectsRequest, ListObjectsResponse> result) => {
+				if (result.Exception == null)
 				{
-					successAction (request.Response.S3Objects);
+					successAction (result.Response.S3Objects);
 				}
 				else
 				{
-					UnityEngine.Debug.Log(request.Exception.Message);
+					UnityEngine.Debug.Log(result.Exception.Message);
 					UserInterface.ShowRetryPopup(Translation.Get("general.error_network"), () => {
 						GetS3ObjectsAsync(prefix, successAction);
 					});
@@ -2357,10 +2357,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreCurrentSaveState(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveAllDataToCopy();
-			if (s1 != null)
+			string error = Arbiter.SaveAllDataToCopy();
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreCurrentSaveState(successAction);
 				});
 				return;
@@ -2374,8 +2374,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceAllDataWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceAllDataWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -2384,7 +2384,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreCurrentSaveState(successAction);
 				});
 			}
@@ -2392,15 +2392,15 @@ namespace Mystic.Cloud.Client
 
 		public void ZipSaveDataOnDisk(System.Action<string> successAction)
 		{
-			string s1 = Arbiter.SaveAllDataToCopy();
+			string error = Arbiter.SaveAllDataToCopy();
 
 			System.Action failAction = () => {
 				ZipSaveDataOnDisk(successAction);
 			};
 
-			if (s1 != null)
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, failAction);
+				UserInterface.ShowRetryPopup(error, failAction);
 				return;
 			}
 
@@ -2718,11 +2718,11 @@ namespace Mystic.Cloud.Client
 			
 			Mystic.Native.Push.Arbiter.CancelAllNotifications();
 
-			string cpResult = Arbiter.SaveAllDataToCopy();
+			string error = Arbiter.SaveAllDataToCopy();
 
-			if (cpResult != null)
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(cpResult, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					OrganizeSaveDataAfterLoading(cloudData, preparedSaveState, callback);
 				});
 				return;
@@ -2941,10 +2941,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreTextMessages(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveTextMessage(true);
-			if (s1 != null)
+			string error = Arbiter.SaveTextMessage(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreTextMessages(successAction);
 				});
 				return;
@@ -2958,8 +2958,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceTextMessagesWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceTextMessagesWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -2968,7 +2968,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreTextMessages(successAction);
 				});
 			}
@@ -2976,10 +2976,10 @@ namespace Mystic.Cloud.Client
 
 		public void StorePhoneCalls(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SavePhoneCalls(true);
-			if (s1 != null)
+			string error = Arbiter.SavePhoneCalls(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StorePhoneCalls(successAction);
 				});
 				return;
@@ -2993,8 +2993,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplacePhoneCallsWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplacePhoneCallsWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -3003,7 +3003,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StorePhoneCalls(successAction);
 				});
 			}
@@ -3011,10 +3011,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreScripts(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveScripts(true);
-			if (s1 != null)
+			string error = Arbiter.SaveScripts(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreScripts(successAction);
 				});
 				return;
@@ -3028,8 +3028,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceScriptsWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceScriptsWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -3038,7 +3038,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreScripts(successAction);
 				});
 			}
@@ -3046,10 +3046,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreEmails(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveEmails(true);
-			if (s1 != null)
+			string error = Arbiter.SaveEmails(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreEmails(successAction);
 				});
 				return;
@@ -3063,8 +3063,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceEmailsWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceEmailsWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -3073,7 +3073,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreEmails(successAction);
 				});
 			}
@@ -3081,10 +3081,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreHeart(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveHeart(true);
-			if (s1 != null)
+			string error = Arbiter.SaveHeart(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreHeart(successAction);
 				});
 				return;
@@ -3098,8 +3098,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceHeartWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceHeartWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -3108,7 +3108,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreHeart(successAction);
 				});
 			}
@@ -3116,10 +3116,10 @@ namespace Mystic.Cloud.Client
 
 		public void StoreSaveState(System.Action successAction = null)
 		{
-			string s1 = Arbiter.SaveSaveState(true);
-			if (s1 != null)
+			string error = Arbiter.SaveSaveState(true);
+			if (error != null)
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreSaveState(successAction);
 				});
 				return;
@@ -3133,8 +3133,8 @@ namespace Mystic.Cloud.Client
 				return;
 			}
 
-			s1 = Arbiter.ReplaceSaveStateWithCopy();
-			if (s1 == null)
+			error = Arbiter.ReplaceSaveStateWithCopy();
+			if (error == null)
 			{
 				if (successAction != null)
 				{
@@ -3143,7 +3143,7 @@ namespace Mystic.Cloud.Client
 			}
 			else
 			{
-				UserInterface.ShowRetryPopup(s1, () => {
+				UserInterface.ShowRetryPopup(error, () => {
 					StoreSaveState(successAction);
 				});
 			}

@@ -187,7 +187,7 @@ namespace Mystic.Cloud.SubManager
                     string name = data[1];
                     string clear = data[2];
 
-                    string imgType = profile[i].Substring(profile[i].IndexOf(';')+1,profile[i].Length -profile[i].IndexOf(';') -1);
+                    string profileText = profile[i].Substring(profile[i].IndexOf(';')+1,profile[i].Length -profile[i].IndexOf(';') -1);
                     int profileDay = GetRouteDay(type);
                     int profileSection = Convert.ToInt32(clear);
                     if(SelectName == name) {
@@ -202,7 +202,7 @@ namespace Mystic.Cloud.SubManager
                                     NpcFace.SetNewId(SelectName,id,Constants.MEMBER_PROFILE.TYPE_TEXT);
                                     return result;
                                 } else {
-                                    result = imgType;
+                                    result = profileText;
                                 }
                             }
                         } else {
@@ -215,7 +215,7 @@ namespace Mystic.Cloud.SubManager
                                         NpcFace.SetNewId(SelectName,id,Constants.MEMBER_PROFILE.TYPE_TEXT);
                                         return result;
                                     } else {
-                                        result = imgType;
+                                        result = profileText;
                                     }
                                 }
                             }
@@ -235,19 +235,19 @@ namespace Mystic.Cloud.SubManager
             // Stays a blank sprite, not null, when no entry matched, so the default-image fallback
             // runs only when ExistsSprite returns null.
             Sprite profileSprite = new Sprite();
-            string[] itemType = new []{String.Empty};
+            string[] imageNames = new []{String.Empty};
             string idType = Constants.MEMBER_PROFILE.TYPE_FACE;
 
             if(!profile)
                 idType = Constants.MEMBER_PROFILE.TYPE_BG;
 
             if(profile) {
-                itemType = Constants.MEMBER_PROFILE.PROFILE_IMAGE_PIC;
+                imageNames = Constants.MEMBER_PROFILE.PROFILE_IMAGE_PIC;
             } else {
-                itemType = Constants.MEMBER_PROFILE.PROFILE_IMAGE_BG;
+                imageNames = Constants.MEMBER_PROFILE.PROFILE_IMAGE_BG;
             }
 
-            string isAvailableImage = String.Empty;
+            string availableImage = String.Empty;
             if(player != null) {
                 string route = player.CurrentSaveState.Route;
                 int day = Manager.Player.GetThisDay();
@@ -256,8 +256,8 @@ namespace Mystic.Cloud.SubManager
 
                 int section = Convert.ToInt32(player.GetThisSection());
 
-                for(int i=0; i<itemType.Length;i++) {
-                    string[]data = itemType[i].Split('_');
+                for(int i=0; i<imageNames.Length;i++) {
+                    string[]data = imageNames[i].Split('_');
                     string type = data[0];
                     string name = data[1];
                     string clear = data[2];
@@ -266,13 +266,13 @@ namespace Mystic.Cloud.SubManager
                     if(SelectName == name) {
                         if(route[0].ToString() == "s" || route[0].ToString() == "h" || route.Contains("c2")) {
                             if(type.Contains("c2") || type == "f" || type[0] == route[0]) {
-                                if(profileDay == day && profileSection > section && !itemType[i].Contains("c1")) {
+                                if(profileDay == day && profileSection > section && !imageNames[i].Contains("c1")) {
                                     //현재 시간 얼굴 x
                                     break;
-                                } else if(profileDay > day && !itemType[i].Contains("c1")) {
+                                } else if(profileDay > day && !imageNames[i].Contains("c1")) {
                                     break;
                                 } else { // 올바른 이미지
-                                    isAvailableImage = itemType[i];
+                                    availableImage = imageNames[i];
                                 }
                             }
                         } else {
@@ -283,15 +283,15 @@ namespace Mystic.Cloud.SubManager
                                     } else if(profileDay > day) {
                                         break;
                                     } else {
-                                        isAvailableImage = itemType[i];
+                                        availableImage = imageNames[i];
                                     }
                                 }
                             }
                         }
                     } 
                 }
-                if(isAvailableImage != String.Empty) {
-                    profileSprite = ExistsSprite(isAvailableImage, profile, idType);
+                if(availableImage != String.Empty) {
+                    profileSprite = ExistsSprite(availableImage, profile, idType);
                 }
             } 
             if(profileSprite == null) {

@@ -103,10 +103,10 @@ namespace Mystic.Cloud.SubManager
                 if (ServerTimestamp > 0)
                 {
                     // 현재 UTC - 변경된 시간이 5일 안에 있는지
-                    double def = System.Math.Abs(ServerTimestamp - edit_time);
+                    double diff = System.Math.Abs(ServerTimestamp - edit_time);
                     // 432000 seconds is five days (5 × 86400). Because of Abs, an edit time later
                     // than the server time is measured by its distance too.
-                    if (def >= 432000)
+                    if (diff >= 432000)
                     {
                         if (SuccessAction != null) SuccessAction();
                     }
@@ -212,11 +212,11 @@ namespace Mystic.Cloud.SubManager
             });
         }
 
-        static IEnumerator SaveSaveStates(List<SaveState> item, Action successAction)
+        static IEnumerator SaveSaveStates(List<SaveState> saveStates, Action successAction)
         {
-            for (int i = 0; i < item.Count; i++)
+            for (int i = 0; i < saveStates.Count; i++)
             {
-                SaveSaveState(item[i], i);
+                SaveSaveState(saveStates[i], i);
             }
 
             // Polls once a second. With no saves to rewrite, Contains(false) is false at once and
