@@ -353,8 +353,7 @@ namespace Mystic.Cloud
                 return System.DateTime.Now;
             }
 
-            var currentDate = TimeZone.RealTime.ParseTimestampToDate(startTimeStamp);
-            return currentDate;
+            return TimeZone.RealTime.ParseTimestampToDate(startTimeStamp);
         } //end func
 
 
@@ -466,8 +465,7 @@ namespace Mystic.Cloud
                     Player.MetaData = new MetaData();
 
                     //try to set it to the local if it already exist
-                    var pPath = Player.BuildLocalProfilePhotoPath();
-                    Player.MetaData.SetprofilePhoto(pPath);
+                    Player.MetaData.SetprofilePhoto(Player.BuildLocalProfilePhotoPath());
                 }
                 profilePhoto = Player.MetaData.ProfilePhoto;
             }

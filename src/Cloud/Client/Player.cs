@@ -2449,13 +2449,11 @@ namespace Mystic.Cloud.Client
 				}
 				else
 				{
-					UnityAction imTryAgain = () => {
-						LoadSaveStateData(preparedSaveState, callback);
-					};
-
 					UserInterface.ShowPopup(
 						Translation.Get("general.error_network"),
-						imTryAgain
+						() => {
+							LoadSaveStateData(preparedSaveState, callback);
+						}
 					);
 				}
 			}
@@ -2590,8 +2588,6 @@ namespace Mystic.Cloud.Client
 				SaveStateFetchFailCount = 0;
 
 
-				string message = readableText;
-
 				var options = new List<string>();
 				options.Add(Translation.Get("select.retry"));
 				options.Add(Translation.Get("select.start_over"));
@@ -2604,7 +2600,7 @@ namespace Mystic.Cloud.Client
 					StartOverPrograss(legacyKey, callback);
 				});
 
-				UserInterface.ShowSelectPopup(message, options, actions, () =>
+				UserInterface.ShowSelectPopup(readableText, options, actions, () =>
 				{
 					
 				}, true);

@@ -328,8 +328,7 @@ namespace Mystic.Cloud.Save
 
         public static Heart MakeFor()
         {
-            var heart = new Heart();
-            return heart.Reset();
+            return new Heart().Reset();
         }
 	}
 
