@@ -76,7 +76,7 @@ namespace Mystic.Cloud.Save
         public static LifeTimePhoto MakeFor(User user)
         {
             // The array has 64 elements, all zero, so each album starts with 64 slots.
-            var values = Boilerplate.ArrayFill<int>(new int[64], 0);
+            var values = Boilerplate.ArrayFill<int>(new int[64], Constants.PHOTO_ALBUM.STATUS.LOCKED);
             LifeTimePhoto lp = new LifeTimePhoto();
             lp.ID = user.ID;
             // Each album gets its own List copy of the array, so marking a photo in one album
