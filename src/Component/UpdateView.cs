@@ -168,7 +168,6 @@ namespace Mystic.Component
                 {
                     Caching.CleanCache();
                 }
-                // The cache is cleared only when the list changed.
                 if (_objectCount > 0)
                 {
                     updateView.SetActive(true);
