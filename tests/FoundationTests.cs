@@ -3,6 +3,7 @@ using Mystic.Archive;
 using Mystic.Chat.Command;
 using Mystic.Chat.Command.Fiddler;
 using Mystic.Chat.Command.Foundation;
+using Mystic.ChatroomList;
 using Mystic.Localization;
 using Mystic.Qrypt;
 using UnityEngine;
@@ -56,6 +57,13 @@ namespace Mystic.Tests
             Assert.IsType<SelectEnd>(Resolver.Resolve("SelectEnd", "u2"));
             Assert.IsType<Empty>(Resolver.Resolve("// a comment", "u3"));
             Assert.Equal(new[] { "s", "Hello; there" }, Basic.ParseSpeakerAndText("s ; Hello; there"));
+        }
+
+        [Fact]
+        public void CgBundleNameAddsTheImageSuffixWithOrWithoutANumericSection()
+        {
+            Assert.Equal("Texture/CinematicGraphic/p_1_img", Chatroom.GetCgBundleName("p", "1", true));
+            Assert.Equal("Texture/CinematicGraphic/p_img", Chatroom.GetCgBundleName("p", "", true));
         }
 
         [Fact]

@@ -432,8 +432,8 @@ namespace Mystic.ChatroomList
                 string adjustedName = CgNameExceptionCheck(rawName);
 
                 string path = Constants.ASSET_BUNDLE.DIRECTORY.CG_TEXTURE + "/" + adjustedName;
-                // The "_img" suffix is decided by the bare adjusted name here, but by the full
-                // path in the fallback branch below.
+                // The "_img" suffix is decided by the bare adjusted name, here and in the
+                // fallback branch below.
                 if (Constants.ASSET_BUNDLE.NEED_IMG.Contains(adjustedName))
                 {
                     return path + "_img";
@@ -448,7 +448,7 @@ namespace Mystic.ChatroomList
             string adjustedName2 = CgNameExceptionCheck(rawName2);
 
             string path2 = Constants.ASSET_BUNDLE.DIRECTORY.CG_TEXTURE + "/" + adjustedName2;
-            if (Constants.ASSET_BUNDLE.NEED_IMG.Contains(path2))
+            if (Constants.ASSET_BUNDLE.NEED_IMG.Contains(adjustedName2))
             {
                 return path2 + "_img";
             }

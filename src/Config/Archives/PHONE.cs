@@ -422,7 +422,7 @@ namespace Mystic.Config.Archives
 				  new Dictionary<string, string>()
 				  {
 					{ "1_2", "jaehee_work_off" },
-					{ "2_9", "jaehee_work" },
+					{ "3_9", "jaehee_work" },
 					{ "10_11", "jaehee_work_off" }
 				  }
 				}

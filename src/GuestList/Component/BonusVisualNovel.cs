@@ -158,8 +158,8 @@ namespace Mystic.GuestList.Component
         private void SaveData()
         {
             SoftLoadingView softLoadingView;
-            // Sets the tray's shown hourglass amount to 0 before the guest's reward state is
-            // saved.
+            // The tray shows the balance with the reward (0 adds nothing uncounted) before the
+            // guest's reward state is saved.
             tray.SetHourGlassAmount(0);
 
             // The guest's reward state is saved first and the cloud save runs only in its
