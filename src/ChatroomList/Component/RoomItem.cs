@@ -192,10 +192,10 @@ namespace Mystic.ChatroomList.Component
                 {
                     GameObject newImageObject = new GameObject("Room " + timeText.text + " - " + i);
                     Image newImage = newImageObject.AddComponent<Image>();
-                    newImageObject.AddComponent<LayoutElement>();
+                    LayoutElement layout = newImageObject.AddComponent<LayoutElement>();
                     newImage.sprite = Mystic.SpriteControl.General.ResolveNpcThumbnail(lateParticipants[i]);
-                    newImage.GetComponent<LayoutElement>().minWidth = 35;
-                    newImage.GetComponent<LayoutElement>().preferredWidth = 35;
+                    layout.minWidth = 35;
+                    layout.preferredWidth = 35;
                     newImageObject.transform.SetParent(sParticipantsContainer.transform, false);
                 }
             }

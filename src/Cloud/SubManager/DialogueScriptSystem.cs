@@ -408,20 +408,19 @@ namespace Mystic.Cloud.SubManager
 
 				player.UnlockPhotosAsync(Storage.Temporary.Arbiter.PopPhotos());
 				TextMessageScriptSystem.UnlockTextMessages(Storage.Temporary.Arbiter.PopTextMessages());
+				Action saveUser = () => {
+					player.IncrementHourglasses (hourGlassCount);
+					// Temporary data is cleared before the save, because the photos and
+					// messages were already taken from it.
+					Storage.Temporary.Arbiter.Clear ();
+					player.MultiAttemptSaveAsync(player.User, successCallback);
+				};
 				// When a route is selected the lifetime chats are not unlocked, but hourglasses
 				// and the save still run and successCallback is called.
 				if(DayList.ListResolver.SelectRoute == null) {
-					player.UnlockLifeTimeChatsAsync (scriptName, selectData, true, () => {
-						player.IncrementHourglasses (hourGlassCount);
-						// Temporary data is cleared before the save, because the photos and
-						// messages were already taken from it.
-						Storage.Temporary.Arbiter.Clear ();
-						player.MultiAttemptSaveAsync(player.User, successCallback);
-					});
+					player.UnlockLifeTimeChatsAsync (scriptName, selectData, true, saveUser);
 				} else {
-					player.IncrementHourglasses (hourGlassCount);
-					Storage.Temporary.Arbiter.Clear ();
-					player.MultiAttemptSaveAsync(player.User, successCallback);
+					saveUser ();
 				}
 			});
 		}
